@@ -3,6 +3,14 @@ using System.Collections.Generic;
 namespace GameLogic
 {
 	/// <summary>
+	/// Maps one input to a sequence of values.
+	/// </summary>
+	public interface IListOperation<TI, TS>
+	{
+		IEnumerable<TS> Traverse(TI i);
+	}
+
+	/// <summary>
 	/// Always yields exactly one value and ignores the input.
 	/// </summary>
 	public class ConstListOperation<TI, TS>: IListOperation<TI, TS>

@@ -2,6 +2,7 @@ using System;
 using GameLogic;
 using GameLogic.Puzzling.Data;
 using DataBaseLib;
+using NetLoggerLib;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Utils;

@@ -1,6 +1,7 @@
 using System;
 using GameLogic;
 using DataBaseLib;
+using NetLoggerLib;
 using UnityEngine;
 using Random = System.Random;
 

@@ -19,11 +19,11 @@ namespace GameLogic
         }
 
         /// <summary>
-        /// The process removes itself once its progress passes 1, and has no visual of its own.
+        /// The process removes itself once it has run for one second, and has no visual of its own.
         /// </summary>
         public override void OnUpdateProcess(float elapse)
         {
-            if (ej > 1f) SetNeedDestroy();
+            if (ElapsedTime > 1f) SetNeedDestroy();
         }
 
         public override void OnDestroyProcess()

@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+
+namespace DataBaseLib
+{
+	public interface ILocalizer
+	{
+		string GetLocalizedText(LocalizedTextType type);
+		string GetLocalizedNumber(int number);
+	}
+}

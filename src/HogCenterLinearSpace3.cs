@@ -1,0 +1,14 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using DataBaseLib;
+using UnityEngine;
+using Utils;
+
+namespace GameLogic
+{
+	public class HogCenterLinearSpace3
+	{
+		public HogCenterLinearSpace3(GameObject gameObject) { throw new NotImplementedException(); }
+	}
+}

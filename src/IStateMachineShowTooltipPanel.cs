@@ -1,0 +1,9 @@
+using System;
+using DataBaseLib;
+using UnityEngine;
+using Utils;
+
+namespace GameLogic
+{
+	public interface IStateMachineShowTooltipPanel { }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+using DataBaseLib;
+using UnityEngine;
+using Utils;
+
+namespace GameLogic
+{
+	public interface IStateMachineSwitcher
+	{
+		void SetLevelMenuState();
+		void SetSplashScreenState();
+	}
+}

@@ -1,0 +1,23 @@
+using System.Collections;
+using System.Collections.Generic;
+
+namespace GameLogic
+{
+	/// <summary>
+	/// Every level: each sublevel of each episode, in order.
+	/// </summary>
+	public class LevelSet : IEnumerable<Index2<LevelSet>>
+	{
+		public IEnumerator<Index2<LevelSet>> GetEnumerator()
+		{
+			foreach (var episode in SetInfoHelper.EpisodeSet)
+				foreach (var sublevel in SetInfoHelper.SublevelSet)
+					yield return new Index2<LevelSet>(episode.Value, sublevel.Value);
+		}
+
+		IEnumerator IEnumerable.GetEnumerator()
+		{
+			return GetEnumerator();
+		}
+	}
+}

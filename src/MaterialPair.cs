@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using DataBaseLib;
+using UnityEngine;
+using Utils;
+
+namespace GameLogic
+{
+	public struct MaterialPair
+	{
+		public string AtlasName;
+	}
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using DataBaseLib;
+using NetLoggerLib;
+using UnityEngine;
+using Utils;
+
+namespace GameLogic
+{
+	public class ProfileManager : IHogProfileManager
+	{
+		public ProfileManager(LogMessager logMessager, IResourceLoader resourceLoader, SettingsManager settingsManager, AssetBundleManager assetBundleManager, DataBase dataBase, System.Random random) { throw new NotImplementedException(); }
+		public void RefreshFakeProfileName() { throw new NotImplementedException(); }
+		public void CompleteSublevel(Index2<LevelSet> levelIndex, ScoreInfo scoreInfo, bool skipped, int timeTaken, bool flag) { throw new NotImplementedException(); }
+		public void SetLeaderboardLevelIndex(Index2<LevelSet> levelIndex) { throw new NotImplementedException(); }
+	}
+}

@@ -1,0 +1,11 @@
+using DataBaseLib;
+using GameLogic;
+using System.Collections.Generic;
+using System;
+using UnityEngine;
+using Utils;
+
+namespace GameLogic.Puzzling.Data
+{
+	public class PuzzleStartSettings { }
+}

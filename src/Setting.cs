@@ -1,0 +1,14 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using DataBaseLib;
+using UnityEngine;
+using Utils;
+
+namespace GameLogic
+{
+	public class Setting<T>
+	{
+		public T Value { get { throw new NotImplementedException(); } set { } }
+	}
+}

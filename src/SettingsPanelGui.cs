@@ -1,0 +1,14 @@
+using System;
+using DataBaseLib;
+using UnityEngine;
+using Utils;
+
+namespace GameLogic
+{
+	public class SettingsPanelGui
+	{
+		public interface IListener { }
+		public static SettingsPanelGui Find(SettingsWindowPanelGui.StateType stateType, IStateMachine stateMachine, ApplicationConfig applicationConfig, SettingsManager settingsManager, CursorManager cursorManager, AssetBundleManager assetBundleManager, ILocalizer localizer) { throw new NotImplementedException(); }
+		public void SetListener(IListener listener) { throw new NotImplementedException(); }
+	}
+}

@@ -1,0 +1,14 @@
+namespace Utils
+{
+	public class Cortege2<T1, T2>
+	{
+		public Cortege2(T1 first, T2 second)
+		{
+			First = first;
+			Second = second;
+		}
+
+		public T1 First { get; }
+		public T2 Second { get; }
+	}
+}

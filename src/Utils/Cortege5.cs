@@ -1,0 +1,20 @@
+namespace Utils
+{
+	public class Cortege5<T1, T2, T3, T4, T5>
+	{
+		public Cortege5(T1 first, T2 second, T3 third, T4 fourth, T5 fifth)
+		{
+			First = first;
+			Second = second;
+			Third = third;
+			Fourth = fourth;
+			Fifth = fifth;
+		}
+
+		public T1 First { get; }
+		public T2 Second { get; }
+		public T3 Third { get; }
+		public T4 Fourth { get; }
+		public T5 Fifth { get; }
+	}
+}

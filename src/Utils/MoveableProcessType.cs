@@ -1,0 +1,7 @@
+using System;
+using System.Collections.Generic;
+
+namespace Utils
+{
+	public enum MoveableProcessType { Set, Reset, FxProcess }
+}

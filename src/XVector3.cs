@@ -1,0 +1,18 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using DataBaseLib;
+using UnityEngine;
+using Utils;
+
+namespace GameLogic
+{
+	public struct XVector3<TSpace>
+	{
+		public float X;
+		public float Y;
+		public float Z;
+		public XVector3(float x, float y, float z) { X = x; Y = y; Z = z; }
+		public Vector3 Vector3 { get { throw new NotImplementedException(); } }
+	}
+}

@@ -1,0 +1,7 @@
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.Analytics
+{
+	public enum AnalyticsResult { Ok }
+}

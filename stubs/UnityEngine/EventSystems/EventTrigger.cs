@@ -1,0 +1,6 @@
+namespace UnityEngine.EventSystems
+{
+	public class EventTrigger : Behaviour
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace UnityEngine.UI
+{
+	public class Text : Behaviour
+	{
+		public string text { get; set; }
+	}
+}

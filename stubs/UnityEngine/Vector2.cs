@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public struct Vector2
+	{
+		public float x;
+		public float y;
+		public Vector2(float x, float y) { this.x = x; this.y = y; }
+	}
+}
