@@ -1,20 +1,41 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
+	/// <summary>
+	/// Draws one process. Finish lets the processes waiting for it start; SetNeedDestroy asks the
+	/// controller to drop the renderer, which also counts as finished.
+	/// </summary>
 	public abstract class FxProcessRender
 	{
-		protected FxProcessRender(FxProcess fxProcess) { throw new NotImplementedException(); }
+		public readonly FxProcess FxProcess;
+
+		public bool NeedDestroy { get; private set; }
+
+		/// <summary>Seconds since the process started.</summary>
+		protected float ElapsedTime { get; private set; }
+
+		protected FxProcessRender(FxProcess fxProcess)
+		{
+			FxProcess = fxProcess;
+		}
+
 		public abstract void OnStartProcess();
 		public abstract void OnUpdateProcess(float elapse);
 		public abstract void OnDestroyProcess();
-		protected void SetNeedDestroy() { throw new NotImplementedException(); }
-		protected void Finish() { throw new NotImplementedException(); }
-		/// <summary>Seconds since the process started.</summary>
-		protected float ElapsedTime { get { throw new NotImplementedException(); } }
+
+		internal void Update(float elapse)
+		{
+			ElapsedTime += elapse;
+			OnUpdateProcess(elapse);
+		}
+
+		protected void SetNeedDestroy()
+		{
+			NeedDestroy = true;
+		}
+
+		protected void Finish()
+		{
+			FxProcess.Finished = true;
+		}
 	}
 }

@@ -1,62 +1,144 @@
-using System;
 using System.Collections.Generic;
 using DataBaseLib;
 using UnityEngine;
-using Utils;
 
 namespace GameLogic
 {
-	public class TimeoutFxProcess : FxProcess { }
+	public class TimeoutFxProcess : FxProcess
+	{
+		public readonly float Time;
+		public TimeoutFxProcess(float time) { Time = time; }
+	}
 
-	public class HideQueueItemFxProcess : FxProcess { public HideQueueItemFxProcess(ItemProgress itemProgress) { throw new NotImplementedException(); } }
+	public class ItemFxProcess : FxProcess
+	{
+		public readonly ItemProgress ItemProgress;
+		public ItemFxProcess(ItemProgress itemProgress) { ItemProgress = itemProgress; }
+	}
 
-	public class SetCounterHogFxProcess : FxProcess { public SetCounterHogFxProcess(int matchCount) { throw new NotImplementedException(); } }
+	public class HideQueueItemFxProcess : ItemFxProcess { public HideQueueItemFxProcess(ItemProgress itemProgress) : base(itemProgress) { } }
 
-	public class SetScoreHogFxProcess : FxProcess { public SetScoreHogFxProcess(int score) { throw new NotImplementedException(); } }
+	public class SetCounterHogFxProcess : FxProcess
+	{
+		public readonly int MatchCount;
+		public SetCounterHogFxProcess(int matchCount) { MatchCount = matchCount; }
+	}
 
-	public class SelectHogFxProcess : FxProcess { public SelectHogFxProcess(ItemProgress itemProgress, bool select) { throw new NotImplementedException(); } }
+	public class SetScoreHogFxProcess : FxProcess
+	{
+		public readonly int Score;
+		public SetScoreHogFxProcess(int score) { Score = score; }
+	}
 
-	public class CombineHogFxProcess : FxProcess { public CombineHogFxProcess(List<ItemProgress> itemProgressList, int scoreOnPick, int bonusLevel, int timeGain, RotationHogMode rotationHogMode) { throw new NotImplementedException(); } }
+	public class SelectHogFxProcess : ItemFxProcess
+	{
+		public readonly bool Select;
+		public SelectHogFxProcess(ItemProgress itemProgress, bool select) : base(itemProgress) { Select = select; }
+	}
 
-	public class PickHogFxProcess : FxProcess { public PickHogFxProcess(ItemQueueRecord itemQueueRecord, ItemProgress firstSelected, List<ItemProgress> itemProgressList) { throw new NotImplementedException(); } }
+	public class CombineHogFxProcess : FxProcess
+	{
+		public readonly List<ItemProgress> ItemProgressList;
+		public readonly int ScoreOnPick;
+		public readonly int BonusLevel;
+		public readonly int TimeGain;
+		public readonly RotationHogMode RotationHogMode;
 
-	public class HideRestrictionHogFxProcess : FxProcess { public HideRestrictionHogFxProcess(Index1<RestrictionSet> index, ItemTemplate itemTemplate) { throw new NotImplementedException(); } }
+		public CombineHogFxProcess(List<ItemProgress> itemProgressList, int scoreOnPick, int bonusLevel, int timeGain, RotationHogMode rotationHogMode)
+		{
+			ItemProgressList = itemProgressList;
+			ScoreOnPick = scoreOnPick;
+			BonusLevel = bonusLevel;
+			TimeGain = timeGain;
+			RotationHogMode = rotationHogMode;
+		}
+	}
 
-	public class ShowRestrictionHogFxProcess : FxProcess { public ShowRestrictionHogFxProcess(Index1<RestrictionSet> index, ItemTemplate itemTemplate) { throw new NotImplementedException(); } }
+	public class PickHogFxProcess : FxProcess
+	{
+		public readonly ItemQueueRecord ItemQueueRecord;
+		public readonly ItemProgress FirstSelected;
+		public readonly List<ItemProgress> ItemProgressList;
 
-	public class SetVisibleWasteHogFxProcess : FxProcess { public SetVisibleWasteHogFxProcess(ItemProgress itemProgress, bool visible) { throw new NotImplementedException(); } }
+		public PickHogFxProcess(ItemQueueRecord itemQueueRecord, ItemProgress firstSelected, List<ItemProgress> itemProgressList)
+		{
+			ItemQueueRecord = itemQueueRecord;
+			FirstSelected = firstSelected;
+			ItemProgressList = itemProgressList;
+		}
+	}
 
-	public class HintFlashFxProcess : FxProcess { public HintFlashFxProcess(List<ItemProgress> itemProgressList, Dictionary<ItemProgress, Vector3> shiftMap) { throw new NotImplementedException(); } }
+	public class RestrictionHogFxProcess : FxProcess
+	{
+		public readonly Index1<RestrictionSet> Index;
+		public readonly ItemTemplate ItemTemplate;
+		public RestrictionHogFxProcess(Index1<RestrictionSet> index, ItemTemplate itemTemplate) { Index = index; ItemTemplate = itemTemplate; }
+	}
 
-	public class RefreshHintFxProcess : FxProcess { public RefreshHintFxProcess(int count, int fill) { throw new NotImplementedException(); } }
+	public class HideRestrictionHogFxProcess : RestrictionHogFxProcess { public HideRestrictionHogFxProcess(Index1<RestrictionSet> index, ItemTemplate itemTemplate) : base(index, itemTemplate) { } }
 
-	public class PickStarFxProcess : FxProcess { public PickStarFxProcess(ItemProgress itemProgress) { throw new NotImplementedException(); } }
+	public class ShowRestrictionHogFxProcess : RestrictionHogFxProcess { public ShowRestrictionHogFxProcess(Index1<RestrictionSet> index, ItemTemplate itemTemplate) : base(index, itemTemplate) { } }
 
-	public class HideStarFxProcess : FxProcess { public HideStarFxProcess(ItemProgress itemProgress) { throw new NotImplementedException(); } }
+	public class SetVisibleWasteHogFxProcess : ItemFxProcess
+	{
+		public readonly bool Visible;
+		public SetVisibleWasteHogFxProcess(ItemProgress itemProgress, bool visible) : base(itemProgress) { Visible = visible; }
+	}
 
-	public class ShowLoseWindowFxProcess : FxProcess { public ShowLoseWindowFxProcess() { throw new NotImplementedException(); } }
+	public class HintFlashFxProcess : FxProcess
+	{
+		public readonly List<ItemProgress> ItemProgressList;
+		/// <summary>New positions of the items pushed aside so the hinted set stays in view.</summary>
+		public readonly Dictionary<ItemProgress, Vector3> ShiftMap;
+		public HintFlashFxProcess(List<ItemProgress> itemProgressList, Dictionary<ItemProgress, Vector3> shiftMap) { ItemProgressList = itemProgressList; ShiftMap = shiftMap; }
+	}
 
-	public class ShowWinWindowFxProcess : FxProcess { public ShowWinWindowFxProcess(int score) { throw new NotImplementedException(); } }
+	public class RefreshHintFxProcess : FxProcess
+	{
+		public readonly int Count;
+		public readonly int Fill;
+		public RefreshHintFxProcess(int count, int fill) { Count = count; Fill = fill; }
+	}
+
+	public class PickStarFxProcess : ItemFxProcess { public PickStarFxProcess(ItemProgress itemProgress) : base(itemProgress) { } }
+
+	public class HideStarFxProcess : ItemFxProcess { public HideStarFxProcess(ItemProgress itemProgress) : base(itemProgress) { } }
+
+	public class ShowLoseWindowFxProcess : FxProcess { }
+
+	public class ShowWinWindowFxProcess : FxProcess
+	{
+		public readonly int Score;
+		public ShowWinWindowFxProcess(int score) { Score = score; }
+	}
 
 	public class HideWinWindowFxProcess : FxProcess { }
 
-	public class StartFireworkFxProcess : FxProcess { public StartFireworkFxProcess() { throw new NotImplementedException(); } }
+	public class StartFireworkFxProcess : FxProcess { }
 
-	public class InitHogFxProcess : FxProcess { public InitHogFxProcess() { throw new NotImplementedException(); } }
+	public class InitHogFxProcess : FxProcess { }
 
-	public class HideAllHogFxProcess : FxProcess { public HideAllHogFxProcess() { throw new NotImplementedException(); } }
+	public class HideAllHogFxProcess : FxProcess { }
 
-	public class ClickBlockerFxProcess : FxProcess { public ClickBlockerFxProcess(ItemProgress itemProgress) { throw new NotImplementedException(); } }
+	public class ClickBlockerFxProcess : ItemFxProcess { public ClickBlockerFxProcess(ItemProgress itemProgress) : base(itemProgress) { } }
 
-	public class ShowInstructionFxProcess : FxProcess { public ShowInstructionFxProcess() { throw new NotImplementedException(); } }
+	public class ShowInstructionFxProcess : FxProcess { }
 
-	public class HideInstructionFxProcess : FxProcess { public HideInstructionFxProcess() { throw new NotImplementedException(); } }
+	public class HideInstructionFxProcess : FxProcess { }
 
-	public class ItemFlyawayFxProcess : FxProcess { public ItemFlyawayFxProcess() { throw new NotImplementedException(); } }
+	public class ItemFlyawayFxProcess : FxProcess { }
 
-	public class ShufffleHogFxProcess : FxProcess { public ShufffleHogFxProcess(Dictionary<ItemProgress, XVector3<HogCenterLinearSpace3>> targetMap) { throw new NotImplementedException(); } }
+	public class ShufffleHogFxProcess : FxProcess
+	{
+		public readonly Dictionary<ItemProgress, XVector3<HogCenterLinearSpace3>> TargetMap;
+		public ShufffleHogFxProcess(Dictionary<ItemProgress, XVector3<HogCenterLinearSpace3>> targetMap) { TargetMap = targetMap; }
+	}
 
-	public class BurstBubbleFxProcess : FxProcess { public BurstBubbleFxProcess(ItemProgress itemProgress, XVector3<HogCenterLinearSpace3> position) { throw new NotImplementedException(); } }
+	public class BurstBubbleFxProcess : ItemFxProcess
+	{
+		public readonly XVector3<HogCenterLinearSpace3> Position;
+		public BurstBubbleFxProcess(ItemProgress itemProgress, XVector3<HogCenterLinearSpace3> position) : base(itemProgress) { Position = position; }
+	}
 
-	public class SpawnBubbleFxProcess : FxProcess { public SpawnBubbleFxProcess(ItemProgress itemProgress) { throw new NotImplementedException(); } }
+	public class SpawnBubbleFxProcess : ItemFxProcess { public SpawnBubbleFxProcess(ItemProgress itemProgress) : base(itemProgress) { } }
 }

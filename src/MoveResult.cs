@@ -1,14 +1,18 @@
-using System;
 using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
 
 namespace GameLogic
 {
+	/// <summary>
+	/// The processes a move produced, in the order they were added.
+	/// </summary>
 	public class MoveResult
 	{
-		public MoveResult() { throw new NotImplementedException(); }
-		public T Add<T>(T fxProcess) where T : FxProcess { throw new NotImplementedException(); }
+		public readonly List<FxProcess> FxProcessList = new List<FxProcess>();
+
+		public T Add<T>(T fxProcess) where T : FxProcess
+		{
+			FxProcessList.Add(fxProcess);
+			return fxProcess;
+		}
 	}
 }

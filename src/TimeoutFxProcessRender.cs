@@ -1,10 +1,27 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
-	public class TimeoutFxProcessRender : FxProcessRender { public TimeoutFxProcessRender(TimeoutFxProcess fxProcess) : base(fxProcess) { } public override void OnStartProcess() { } public override void OnUpdateProcess(float elapse) { } public override void OnDestroyProcess() { } }
+	/// <summary>
+	/// Shows nothing; finishes and asks to be destroyed once its time has passed.
+	/// </summary>
+	public class TimeoutFxProcessRender : FxProcessRender
+	{
+		private readonly TimeoutFxProcess TimeoutFxProcess;
+
+		public TimeoutFxProcessRender(TimeoutFxProcess fxProcess) : base(fxProcess)
+		{
+			TimeoutFxProcess = fxProcess;
+		}
+
+		public override void OnStartProcess() { }
+
+		public override void OnUpdateProcess(float elapse)
+		{
+			if (ElapsedTime >= TimeoutFxProcess.Time)
+			{
+				SetNeedDestroy();
+			}
+		}
+
+		public override void OnDestroyProcess() { }
+	}
 }
