@@ -1,10 +1,8 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
-	public interface IStateMachine : IStateMachineSwitcher, IStateMachineShowTooltipPanel { }
+	public interface IStateMachine : IStateMachineSwitcher, IStateMachineShowTooltipPanel, IStateMachineShowDialoguePanel, IStateMachineLocalization
+	{
+		void LoadOtherDataBase();
+		void ExitGame();
+	}
 }

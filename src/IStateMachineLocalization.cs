@@ -1,10 +1,7 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
-	public interface IStateMachineLocalization { }
+	public interface IStateMachineLocalization
+	{
+		void SwitchLanguage(string languageId);
+	}
 }

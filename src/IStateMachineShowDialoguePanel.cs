@@ -1,10 +1,13 @@
 using System;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
 
 namespace GameLogic
 {
-	public interface IStateMachineShowDialoguePanel { }
+	public interface IStateMachineShowDialoguePanel
+	{
+		void ShowDialoguePanel(string text, Action onOk, Action onCancel);
+		void ShowDialoguePanel(string text, Action onOk);
+		void ShowMessagePanel(string text, MessagePanelGui.PanelSize size, Action onClose);
+		void ShowMessagePanel(string text, MessagePanelGui.PanelSize size);
+		bool IsStateFocused();
+	}
 }

@@ -1,9 +1,11 @@
-using System;
 using DataBaseLib;
-using UnityEngine;
-using Utils;
 
 namespace GameLogic
 {
-	public interface IStateMachineShowTooltipPanel { }
+	public interface IStateMachineShowTooltipPanel
+	{
+		void ShowTooltipPanel(LocalizedTextType text, XVector2<RealScreenSpace> position);
+		void ShowTooltipPanel(string text, XVector2<RealScreenSpace> position);
+		void HideTooltipPanel();
+	}
 }

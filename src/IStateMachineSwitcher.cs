@@ -1,14 +1,17 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
+using GameLogic.Puzzling.Data;
 
 namespace GameLogic
 {
 	public interface IStateMachineSwitcher
 	{
-		void SetLevelMenuState();
 		void SetSplashScreenState();
+		void SetAssetBundleLoadingState();
+		void SetMainMenuState(string backgroundScene);
+		void SetLevelMenuState();
+		void SetHogState(HogStartSettings hogStartSettings);
+		void SetPuzzleState(PuzzleStartSettings puzzleStartSettings);
+		void SetStoreState(bool fromPuzzle);
+		void SetTestMenuState();
+		void SetTestLevelMenuState();
 	}
 }
