@@ -1,10 +1,45 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
 using UnityEngine;
 using Utils;
 
 namespace GameLogic
 {
-	public class CombineHogFxProcessRender : HogFxProcessRender<CombineHogFxProcess> { public CombineHogFxProcessRender(HogFxManager hogFxManager, CombineHogFxProcess fxProcess) : base(hogFxManager, fxProcess) { } public override void OnStartProcess() { } public override void OnDestroyProcess() { } }
+	/// <summary>
+	/// The matched set gathers at its centre while a popup shows the score and the time bonus.
+	/// </summary>
+	public class CombineHogFxProcessRender : HogFxProcessRender<CombineHogFxProcess>
+	{
+		public CombineHogFxProcessRender(HogFxManager hogFxManager, CombineHogFxProcess fxProcess) : base(hogFxManager, fxProcess) { }
+
+		private const float GatherTime = 0.25f;
+
+		public override void OnStartProcess()
+		{
+			var center = Vector3.zero;
+			foreach (var itemProgress in HogFxProcess.ItemProgressList)
+			{
+				center += itemProgress.Position / HogFxProcess.ItemProgressList.Count;
+			}
+			var target = HogHelper.GetItemPositionMatch(center);
+			foreach (var itemProgress in HogFxProcess.ItemProgressList)
+			{
+				GridManager.GetItem(itemProgress).MoveTo(target, 1f / GatherTime, Helper.Slow);
+			}
+			var global = SceneHierarchy.HogCenter.transform.TransformPoint(target.Vector3);
+			ScoreContainerGui.Add(new XVector3<GlobalLinearSpace3>(global.x, global.y, global.z), HogFxProcess.ScoreOnPick, HogFxProcess.TimeGain);
+		}
+
+		/// <summary>
+		/// Finishes once the set has gathered, so the pick into the pipeline starts from there.
+		/// </summary>
+		public override void OnUpdateProcess(float elapse)
+		{
+			if (ElapsedTime >= GatherTime && !HogFxProcess.Finished)
+			{
+				FinishStartWait(0f);
+			}
+			base.OnUpdateProcess(elapse);
+		}
+
+		public override void OnDestroyProcess() { }
+	}
 }

@@ -1,10 +1,35 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
-	public class HideAllHogFxProcessRender : HogFxProcessRender<HideAllHogFxProcess> { public HideAllHogFxProcessRender(HogFxManager hogFxManager, HideAllHogFxProcess fxProcess) : base(hogFxManager, fxProcess) { } public override void OnStartProcess() { } public override void OnDestroyProcess() { } }
+	/// <summary>
+	/// Clears the field before a restart: items fade, popups go, the end windows close.
+	/// </summary>
+	public class HideAllHogFxProcessRender : HogFxProcessRender<HideAllHogFxProcess>
+	{
+		public HideAllHogFxProcessRender(HogFxManager hogFxManager, HideAllHogFxProcess fxProcess) : base(hogFxManager, fxProcess) { }
+
+		private const float HideTime = 0.5f;
+
+		public override void OnStartProcess()
+		{
+			GridManager.HideAll();
+			GridManager.StopHintFlash();
+			ScoreContainerGui.HideAll();
+			LoseWindowPanelGui.Hide();
+			WinWindowPanelGui.Hide();
+		}
+
+		/// <summary>
+		/// Finishes once the items have faded, so a following Init does not rebuild them mid-fade.
+		/// </summary>
+		public override void OnUpdateProcess(float elapse)
+		{
+			if (ElapsedTime >= HideTime && !HogFxProcess.Finished)
+			{
+				FinishStartWait(0f);
+			}
+			base.OnUpdateProcess(elapse);
+		}
+
+		public override void OnDestroyProcess() { }
+	}
 }

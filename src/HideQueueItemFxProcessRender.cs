@@ -1,10 +1,26 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
 using Utils;
 
 namespace GameLogic
 {
-	public class HideQueueItemFxProcessRender : HogFxProcessRender<HideQueueItemFxProcess> { public HideQueueItemFxProcessRender(HogFxManager hogFxManager, HideQueueItemFxProcess fxProcess) : base(hogFxManager, fxProcess) { } public override void OnStartProcess() { } public override void OnDestroyProcess() { } }
+	/// <summary>
+	/// The oldest item leaves the pipeline and the ones behind it move up a place.
+	/// </summary>
+	public class HideQueueItemFxProcessRender : HogFxProcessRender<HideQueueItemFxProcess>
+	{
+		public HideQueueItemFxProcessRender(HogFxManager hogFxManager, HideQueueItemFxProcess fxProcess) : base(hogFxManager, fxProcess) { }
+
+		public override void OnStartProcess()
+		{
+			var render = GridManager.GetItem(HogFxProcess.ItemProgress);
+			render.StopPipelineAnimation();
+			render.SetVisible(false, 2f, MoveableProcessType.FxProcess);
+			foreach (var itemQueueRecord in PipelineController.Traverse())
+			{
+				GridManager.GetItem(itemQueueRecord.ItemProgress).StartPipelineAnimation(PipelineController.GetPosition(itemQueueRecord));
+			}
+			FinishStartWait(0.5f);
+		}
+
+		public override void OnDestroyProcess() { }
+	}
 }

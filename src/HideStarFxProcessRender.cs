@@ -1,10 +1,17 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
 using Utils;
 
 namespace GameLogic
 {
-	public class HideStarFxProcessRender : HogFxProcessRender<HideStarFxProcess> { public HideStarFxProcessRender(HogFxManager hogFxManager, HideStarFxProcess fxProcess) : base(hogFxManager, fxProcess) { } public override void OnStartProcess() { } public override void OnDestroyProcess() { } }
+	public class HideStarFxProcessRender : HogFxProcessRender<HideStarFxProcess>
+	{
+		public HideStarFxProcessRender(HogFxManager hogFxManager, HideStarFxProcess fxProcess) : base(hogFxManager, fxProcess) { }
+
+		public override void OnStartProcess()
+		{
+			GridManager.GetItem(HogFxProcess.ItemProgress).SetVisible(false, 4f, MoveableProcessType.FxProcess);
+			FinishStartWait(0.25f);
+		}
+
+		public override void OnDestroyProcess() { }
+	}
 }

@@ -1,12 +1,8 @@
-using System;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
 	public class LeaderboardWindowPanelGui
 	{
+		/// <summary>Which board the rows show; the game keeps only the local one.</summary>
 		public enum StateType { Local }
 	}
 }

@@ -1,10 +1,27 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
 using Utils;
 
 namespace GameLogic
 {
-	public class PickHogFxProcessRender : HogFxProcessRender<PickHogFxProcess> { public PickHogFxProcessRender(HogFxManager hogFxManager, PickHogFxProcess fxProcess) : base(hogFxManager, fxProcess) { } public override void OnStartProcess() { } public override void OnDestroyProcess() { } }
+	/// <summary>
+	/// The first selected item goes into the pipeline to wait in the combo queue; the rest of the set fades.
+	/// </summary>
+	public class PickHogFxProcessRender : HogFxProcessRender<PickHogFxProcess>
+	{
+		public PickHogFxProcessRender(HogFxManager hogFxManager, PickHogFxProcess fxProcess) : base(hogFxManager, fxProcess) { }
+
+		public override void OnStartProcess()
+		{
+			foreach (var itemProgress in HogFxProcess.ItemProgressList)
+			{
+				if (itemProgress != HogFxProcess.FirstSelected)
+				{
+					GridManager.GetItem(itemProgress).SetVisible(false, 4f, MoveableProcessType.FxProcess);
+				}
+			}
+			GridManager.GetItem(HogFxProcess.FirstSelected).StartPipelineAnimation(PipelineController.GetPosition(HogFxProcess.ItemQueueRecord));
+			FinishStartWait(0.25f);
+		}
+
+		public override void OnDestroyProcess() { }
+	}
 }

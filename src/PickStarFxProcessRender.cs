@@ -1,10 +1,34 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
 using Utils;
 
 namespace GameLogic
 {
-	public class PickStarFxProcessRender : HogFxProcessRender<PickStarFxProcess> { public PickStarFxProcessRender(HogFxManager hogFxManager, PickStarFxProcess fxProcess) : base(hogFxManager, fxProcess) { } public override void OnStartProcess() { } public override void OnDestroyProcess() { } }
+	/// <summary>
+	/// The star flies to the hint button.
+	/// </summary>
+	public class PickStarFxProcessRender : HogFxProcessRender<PickStarFxProcess>
+	{
+		public PickStarFxProcessRender(HogFxManager hogFxManager, PickStarFxProcess fxProcess) : base(hogFxManager, fxProcess) { }
+
+		private const float FlyTime = 0.5f;
+
+		public override void OnStartProcess()
+		{
+			var target = SceneHierarchy.HogCenter.transform.InverseTransformPoint(GridManager.GetStarGuiPosition().Vector3);
+			GridManager.GetItem(HogFxProcess.ItemProgress).MoveTo(HogHelper.GetItemPositionMatch(target), 1f / FlyTime, Helper.Square);
+		}
+
+		/// <summary>
+		/// Finishes when the star reaches the hint button, which then refreshes.
+		/// </summary>
+		public override void OnUpdateProcess(float elapse)
+		{
+			if (ElapsedTime >= FlyTime && !HogFxProcess.Finished)
+			{
+				FinishStartWait(0f);
+			}
+			base.OnUpdateProcess(elapse);
+		}
+
+		public override void OnDestroyProcess() { }
+	}
 }

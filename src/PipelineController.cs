@@ -1,13 +1,32 @@
-using System;
 using System.Collections.Generic;
-using DataBaseLib;
+using System.Linq;
 using UnityEngine;
-using Utils;
 
 namespace GameLogic
 {
+	/// <summary>
+	/// Places the items of the combo queue in the pipeline below the field, oldest first.
+	/// </summary>
 	public class PipelineController
 	{
-		public PipelineController(HogProgress progress) { throw new NotImplementedException(); }
+		private const float SlotStep = 150f;
+
+		private readonly HogProgress Progress;
+
+		public PipelineController(HogProgress progress)
+		{
+			Progress = progress;
+		}
+
+		public XVector3<HogCenterLinearSpace3> GetPosition(ItemQueueRecord itemQueueRecord)
+		{
+			var slot = Progress.ItemQueue.TakeWhile(r => r != itemQueueRecord).Count();
+			return HogHelper.GetItemPositionMatch(new Vector3(-1100f + slot * SlotStep, -650f, 0f));
+		}
+
+		public IEnumerable<ItemQueueRecord> Traverse()
+		{
+			return Progress.ItemQueue;
+		}
 	}
 }

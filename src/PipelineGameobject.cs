@@ -1,13 +1,22 @@
-using System;
-using DataBaseLib;
 using UnityEngine;
-using Utils;
 
 namespace GameLogic
 {
-	public class PipelineGameobject
+	/// <summary>
+	/// The pipe under the field in which the combo queue's items wait.
+	/// </summary>
+	public class PipelineGameobject : GameObjectGui
 	{
-		public static PipelineGameobject Find() { throw new NotImplementedException(); }
-		public void Show() { throw new NotImplementedException(); }
+		private PipelineGameobject(GameObject gameObject) : base(gameObject) { }
+
+		public static PipelineGameobject Find()
+		{
+			return new PipelineGameobject(RenderHelper.Find("PipelineGameobject"));
+		}
+
+		public void Show()
+		{
+			SetActive(true);
+		}
 	}
 }

@@ -1,10 +1,17 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
 using Utils;
 
 namespace GameLogic
 {
-	public class RefreshHintFxProcessRender : HogFxProcessRender<RefreshHintFxProcess> { public RefreshHintFxProcessRender(HogFxManager hogFxManager, RefreshHintFxProcess fxProcess) : base(hogFxManager, fxProcess) { } public override void OnStartProcess() { } public override void OnDestroyProcess() { } }
+	public class RefreshHintFxProcessRender : HogFxProcessRender<RefreshHintFxProcess>
+	{
+		public RefreshHintFxProcessRender(HogFxManager hogFxManager, RefreshHintFxProcess fxProcess) : base(hogFxManager, fxProcess) { }
+
+		public override void OnStartProcess()
+		{
+			GridManager.HintButtonGui.Refresh(MoveableProcessType.FxProcess);
+			FinishStartWait(0f);
+		}
+
+		public override void OnDestroyProcess() { }
+	}
 }

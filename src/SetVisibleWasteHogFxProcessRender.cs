@@ -1,10 +1,17 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
 using Utils;
 
 namespace GameLogic
 {
-	public class SetVisibleWasteHogFxProcessRender : HogFxProcessRender<SetVisibleWasteHogFxProcess> { public SetVisibleWasteHogFxProcessRender(HogFxManager hogFxManager, SetVisibleWasteHogFxProcess fxProcess) : base(hogFxManager, fxProcess) { } public override void OnStartProcess() { } public override void OnDestroyProcess() { } }
+	public class SetVisibleWasteHogFxProcessRender : HogFxProcessRender<SetVisibleWasteHogFxProcess>
+	{
+		public SetVisibleWasteHogFxProcessRender(HogFxManager hogFxManager, SetVisibleWasteHogFxProcess fxProcess) : base(hogFxManager, fxProcess) { }
+
+		public override void OnStartProcess()
+		{
+			GridManager.GetItem(HogFxProcess.ItemProgress).SetVisible(HogFxProcess.Visible, 2f, MoveableProcessType.FxProcess);
+			FinishStartWait(0.5f);
+		}
+
+		public override void OnDestroyProcess() { }
+	}
 }

@@ -1,10 +1,20 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
 using Utils;
 
 namespace GameLogic
 {
-	public class ShufffleHogFxProcessRender : HogFxProcessRender<ShufffleHogFxProcess> { public ShufffleHogFxProcessRender(HogFxManager hogFxManager, ShufffleHogFxProcess fxProcess) : base(hogFxManager, fxProcess) { } public override void OnStartProcess() { } public override void OnDestroyProcess() { } }
+	public class ShufffleHogFxProcessRender : HogFxProcessRender<ShufffleHogFxProcess>
+	{
+		public ShufffleHogFxProcessRender(HogFxManager hogFxManager, ShufffleHogFxProcess fxProcess) : base(hogFxManager, fxProcess) { }
+
+		public override void OnStartProcess()
+		{
+			foreach (var target in HogFxProcess.TargetMap)
+			{
+				GridManager.GetItem(target.Key).MoveTo(target.Value, 1f, Helper.Slow);
+			}
+			FinishStartWait(1f);
+		}
+
+		public override void OnDestroyProcess() { }
+	}
 }

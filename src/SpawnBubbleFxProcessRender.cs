@@ -1,10 +1,15 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
-	public class SpawnBubbleFxProcessRender : HogFxProcessRender<SpawnBubbleFxProcess> { public SpawnBubbleFxProcessRender(HogFxManager hogFxManager, SpawnBubbleFxProcess fxProcess) : base(hogFxManager, fxProcess) { } public override void OnStartProcess() { } public override void OnDestroyProcess() { } }
+	public class SpawnBubbleFxProcessRender : HogFxProcessRender<SpawnBubbleFxProcess>
+	{
+		public SpawnBubbleFxProcessRender(HogFxManager hogFxManager, SpawnBubbleFxProcess fxProcess) : base(hogFxManager, fxProcess) { }
+
+		public override void OnStartProcess()
+		{
+			GridManager.GetItem(HogFxProcess.ItemProgress).SpawnBubble();
+			FinishStartWait(0f);
+		}
+
+		public override void OnDestroyProcess() { }
+	}
 }

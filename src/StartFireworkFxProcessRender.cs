@@ -1,10 +1,15 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
-	public class StartFireworkFxProcessRender : HogFxProcessRender<StartFireworkFxProcess> { public StartFireworkFxProcessRender(HogFxManager hogFxManager, StartFireworkFxProcess fxProcess) : base(hogFxManager, fxProcess) { } public override void OnStartProcess() { } public override void OnDestroyProcess() { } }
+	public class StartFireworkFxProcessRender : HogFxProcessRender<StartFireworkFxProcess>
+	{
+		public StartFireworkFxProcessRender(HogFxManager hogFxManager, StartFireworkFxProcess fxProcess) : base(hogFxManager, fxProcess) { }
+
+		public override void OnStartProcess()
+		{
+			HogFxManager.StartFirework();
+			FinishStartWait(0f);
+		}
+
+		public override void OnDestroyProcess() { }
+	}
 }
