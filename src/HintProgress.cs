@@ -1,17 +1,27 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
+	/// <summary>
+	/// Hints ready to use, and the gauge that stars fill: a full gauge gives one more hint.
+	/// </summary>
 	public class HintProgress
 	{
-		public HintProgress() { throw new NotImplementedException(); }
+		public const int FillMax = 3;
 		public int Count;
 		public int Fill;
-		public void Increment() { throw new NotImplementedException(); }
-		public void IncrementCount(int count) { throw new NotImplementedException(); }
+
+		public void Increment()
+		{
+			Fill++;
+			if (Fill >= FillMax)
+			{
+				Fill = 0;
+				Count++;
+			}
+		}
+
+		public void IncrementCount(int count)
+		{
+			Count += count;
+		}
 	}
 }

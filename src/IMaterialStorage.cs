@@ -1,10 +1,9 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
 using UnityEngine;
-using Utils;
 
 namespace GameLogic
 {
-	public interface IMaterialStorage { }
+	public interface IMaterialStorage
+	{
+		Material GetSharedMaterial(string atlasName, bool monochrome);
+	}
 }

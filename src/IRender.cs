@@ -1,10 +1,10 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
-	public interface IRender { }
+	/// <summary>
+	/// A picture drawn in the level that can be destroyed with it.
+	/// </summary>
+	public interface IRender
+	{
+		void Destroy();
+	}
 }

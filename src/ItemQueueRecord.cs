@@ -1,16 +1,27 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
+	/// <summary>
+	/// A matched set in the combo queue; it leaves the queue LifeTime seconds after the match.
+	/// </summary>
 	public class ItemQueueRecord
 	{
-		public ItemQueueRecord(ItemProgress itemProgress) { throw new NotImplementedException(); }
-		public ItemProgress ItemProgress { get { throw new NotImplementedException(); } }
-		public void OnUpdate(float elapse) { throw new NotImplementedException(); }
-		public bool NeedToRemove() { throw new NotImplementedException(); }
+		public const float LifeTime = 5f;
+		public readonly ItemProgress ItemProgress;
+		private float Elapsed;
+
+		public ItemQueueRecord(ItemProgress itemProgress)
+		{
+			ItemProgress = itemProgress;
+		}
+
+		public void OnUpdate(float elapse)
+		{
+			Elapsed += elapse;
+		}
+
+		public bool NeedToRemove()
+		{
+			return Elapsed >= LifeTime;
+		}
 	}
 }

@@ -1,9 +1,3 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
 	public enum ItemType { Main, Waste, Star, Blocker }

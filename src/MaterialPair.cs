@@ -1,11 +1,8 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
+	/// <summary>
+	/// Key of the shared material cache.
+	/// </summary>
 	public struct MaterialPair
 	{
 		public string AtlasName;

@@ -1,10 +1,7 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
+	/// <summary>
+	/// A position within a set (the first, second... item of a pair, triple or quad).
+	/// </summary>
 	public enum ParamValue { Position1, Position2, Position3, Position4 }
 }

@@ -1,12 +1,9 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
-	/// <summary>Integer layout constraint (HogProgress.cs:524-528): Pair* = 2..3, Triple* = 4..6, Quad* = 7..10.</summary>
+	/// <summary>
+	/// A position within a set of a given size. HogProgress.GetRandom relies on the integer layout:
+	/// Single = 1, Pair 2-3, Triple 4-6, Quad 7-10.
+	/// </summary>
 	public enum ParamValueVariant
 	{
 		SinglePosition1 = 1,

@@ -1,14 +1,10 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
+	/// <summary>
+	/// One restriction box: the template that may be picked now, or null when the box is empty.
+	/// </summary>
 	public class RestrictionProgress
 	{
-		public RestrictionProgress() { throw new NotImplementedException(); }
 		public ItemTemplate ItemTemplate;
 	}
 }
