@@ -1,12 +1,19 @@
-using System;
-using System.Collections.Generic;
-
+// Part of the Unity engine stand-in: application paths (set by the player) and quitting.
 namespace UnityEngine
 {
 	public class Application
 	{
-		public static string identifier { get { throw new NotImplementedException(); } }
-		public static string streamingAssetsPath { get { throw new NotImplementedException(); } }
-		public static void Quit() { throw new NotImplementedException(); }
+		public static string identifier { get { return "com.program.game"; } }
+		public static string dataPath { get; set; } = "Assets";
+		public static string streamingAssetsPath { get; set; } = "Assets/StreamingAssets";
+		public static string persistentDataPath { get; set; } = "Saved";
+
+		/// <summary>Set by Quit; the player ends after the frame.</summary>
+		public static bool QuitRequested { get; private set; }
+
+		public static void Quit()
+		{
+			QuitRequested = true;
+		}
 	}
 }

@@ -1,10 +1,9 @@
-using System;
-using System.Collections.Generic;
-
+// Part of the Unity engine stand-in: a component that can be enabled.
 namespace UnityEngine
 {
 	public class Behaviour : Component
 	{
-		public bool enabled { get { throw new NotImplementedException(); } set { } }
+		public bool enabled { get; set; } = true;
+		public bool isActiveAndEnabled { get { return enabled && gameObject.activeInHierarchy; } }
 	}
 }

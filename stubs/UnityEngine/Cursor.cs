@@ -1,10 +1,8 @@
-using System;
-using System.Collections.Generic;
-
+// Part of the Unity engine stand-in: the system cursor state.
 namespace UnityEngine
 {
 	public class Cursor
 	{
-		public static bool visible { get { throw new NotImplementedException(); } set { } }
+		public static bool visible { get; set; } = true;
 	}
 }

@@ -1,12 +1,28 @@
+// Part of the Unity engine stand-in: log lines go to standard output.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
 	public sealed class Debug
 	{
-		public static void Log(object message) { throw new NotImplementedException(); }
-		public static void LogWarning(object message) { throw new NotImplementedException(); }
-		public static void LogError(object message) { throw new NotImplementedException(); }
+		public static void Log(object message)
+		{
+			Console.WriteLine(message);
+		}
+
+		public static void LogWarning(object message)
+		{
+			Console.WriteLine("Warning: " + message);
+		}
+
+		public static void LogError(object message)
+		{
+			Console.WriteLine("Error: " + message);
+		}
+
+		public static void LogException(Exception exception)
+		{
+			Console.WriteLine("Exception: " + exception);
+		}
 	}
 }

@@ -1,6 +1,4 @@
-using System;
-using System.Collections.Generic;
-
+// Part of the Unity engine stand-in: a layout option of GUILayout (layout is not computed).
 namespace UnityEngine
 {
 	public sealed class GUILayoutOption { }

@@ -1,6 +1,4 @@
-using System;
-using System.Collections.Generic;
-
+// Part of the Unity engine stand-in: key codes (Unity's values).
 namespace UnityEngine
 {
 	public enum KeyCode

@@ -1,11 +1,10 @@
-using System;
-using System.Collections.Generic;
-
+// Part of the Unity engine stand-in: a mesh keeps its vertex data.
 namespace UnityEngine
 {
 	public sealed class Mesh : Object
 	{
-		public Color32[] colors32 { get { throw new NotImplementedException(); } set { } }
-		public Vector2[] uv { get { throw new NotImplementedException(); } set { } }
+		public Vector3[] vertices { get; set; }
+		public Vector2[] uv { get; set; }
+		public Color32[] colors32 { get; set; }
 	}
 }

@@ -1,12 +1,88 @@
-using System;
+// Part of the Unity engine stand-in: the base of engine objects; destroyed objects compare equal to null.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
 	public class Object
 	{
-		public static void Destroy(Object obj) { throw new NotImplementedException(); }
-		public static void DontDestroyOnLoad(Object target) { throw new NotImplementedException(); }
-		public static T Instantiate<T>(T original) where T : Object { throw new NotImplementedException(); }
+		private string Name;
+		internal bool Destroyed;
+
+		public virtual string name { get { return Name; } set { Name = value; } }
+
+		public static bool operator ==(Object a, Object b)
+		{
+			return IsNull(a) ? IsNull(b) : ReferenceEquals(a, b);
+		}
+
+		public static bool operator !=(Object a, Object b)
+		{
+			return !(a == b);
+		}
+
+		public static implicit operator bool(Object o)
+		{
+			return !IsNull(o);
+		}
+
+		public override bool Equals(object other)
+		{
+			return other is Object o ? this == o : other == null && IsNull(this);
+		}
+
+		public override int GetHashCode()
+		{
+			return base.GetHashCode();
+		}
+
+		public override string ToString()
+		{
+			return name + " (" + GetType().Name + ")";
+		}
+
+		private static bool IsNull(Object o)
+		{
+			return ReferenceEquals(o, null) || o.Destroyed;
+		}
+
+		public static void Destroy(Object obj)
+		{
+			if (obj != null) obj.OnDestroyed();
+		}
+
+		internal virtual void OnDestroyed()
+		{
+			Destroyed = true;
+		}
+
+		public static void DontDestroyOnLoad(Object target)
+		{
+			var go = target as GameObject ?? (target as Component)?.gameObject;
+			go.transform.root.gameObject.Kept = true;
+		}
+
+		public static T Instantiate<T>(T original) where T : Object
+		{
+			return (T)original.Clone();
+		}
+
+		public static T Instantiate<T>(T original, Transform parent) where T : Object
+		{
+			var clone = Instantiate(original);
+			(clone as GameObject)?.transform.SetParent(parent, false);
+			return clone;
+		}
+
+		internal virtual Object Clone()
+		{
+			return (Object)MemberwiseClone();
+		}
+
+		public static T[] FindObjectsOfType<T>() where T : Object
+		{
+			var live = GameObject.Live.Where(go => go.activeInHierarchy);
+			return live.OfType<T>().Concat(live.SelectMany(go => go.Components.OfType<T>())).ToArray();
+		}
 	}
 }

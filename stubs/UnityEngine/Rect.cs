@@ -1,10 +1,15 @@
-using System;
-using System.Collections.Generic;
-
+// Part of the Unity engine stand-in: a rectangle.
 namespace UnityEngine
 {
 	public struct Rect
 	{
-		public Rect(float x, float y, float width, float height) { throw new NotImplementedException(); }
+		public float x;
+		public float y;
+		public float width;
+		public float height;
+
+		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+
+		public override string ToString() { return $"(x:{x:F2}, y:{y:F2}, width:{width:F2}, height:{height:F2})"; }
 	}
 }

@@ -1,11 +1,28 @@
-using System;
-using System.Collections.Generic;
-
+// Part of the Unity engine stand-in: a renderer's material; reading material gives it its own copy, as in Unity.
 namespace UnityEngine
 {
 	public class Renderer : Component
 	{
-		public Material material { get { throw new NotImplementedException(); } set { } }
-		public Material sharedMaterial { get { throw new NotImplementedException(); } set { } }
+		private Renderer Owner;
+		private Material Material;
+
+		public bool enabled { get; set; } = true;
+		public int sortingOrder { get; set; }
+
+		public Material sharedMaterial { get { return Material; } set { Material = value; Owner = null; } }
+
+		public Material material
+		{
+			get
+			{
+				if (Owner != this)
+				{
+					Material = Material == null ? new Material() : new Material(Material);
+					Owner = this;
+				}
+				return Material;
+			}
+			set { Material = value; Owner = this; }
+		}
 	}
 }

@@ -1,7 +1,14 @@
-using System;
-using System.Collections.Generic;
-
+// Part of the Unity engine stand-in: a sprite is a rectangle of a texture.
 namespace UnityEngine
 {
-	public sealed class Sprite : Object { }
+	public sealed class Sprite : Object
+	{
+		public Texture2D texture { get; private set; }
+		public Rect rect { get; private set; }
+
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
+		{
+			return new Sprite { texture = texture, rect = rect, name = texture.name };
+		}
+	}
 }

@@ -1,10 +1,9 @@
-using System;
-using System.Collections.Generic;
-
+// Part of the Unity engine stand-in: draws a sprite with a tint (nothing is drawn).
 namespace UnityEngine
 {
 	public sealed class SpriteRenderer : Renderer
 	{
-		public Color color { get { throw new NotImplementedException(); } set { } }
+		public Sprite sprite { get; set; }
+		public Color color { get; set; } = Color.white;
 	}
 }

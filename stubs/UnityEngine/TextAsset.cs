@@ -1,10 +1,10 @@
-using System;
-using System.Collections.Generic;
-
+// Part of the Unity engine stand-in: a text file asset.
 namespace UnityEngine
 {
 	public class TextAsset : Object
 	{
-		public string text { get { throw new NotImplementedException(); } }
+		public TextAsset(string text) { this.text = text; }
+
+		public string text { get; }
 	}
 }

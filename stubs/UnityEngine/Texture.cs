@@ -1,11 +1,9 @@
-using System;
-using System.Collections.Generic;
-
+// Part of the Unity engine stand-in: a texture's size.
 namespace UnityEngine
 {
 	public class Texture : Object
 	{
-		public virtual int width { get { throw new NotImplementedException(); } set { } }
-		public virtual int height { get { throw new NotImplementedException(); } set { } }
+		public virtual int width { get; set; }
+		public virtual int height { get; set; }
 	}
 }

@@ -1,5 +1,5 @@
+// Part of the Unity engine stand-in: a 3D vector.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -8,13 +8,20 @@ namespace UnityEngine
 		public float x;
 		public float y;
 		public float z;
+
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 		public Vector3(float x, float y) { this.x = x; this.y = y; this.z = 0; }
-		public float magnitude { get { throw new NotImplementedException(); } }
-		public static Vector3 zero { get { throw new NotImplementedException(); } }
-		public static Vector3 operator +(Vector3 a, Vector3 b) { throw new NotImplementedException(); }
-		public static Vector3 operator -(Vector3 a, Vector3 b) { throw new NotImplementedException(); }
-		public static Vector3 operator *(Vector3 a, float d) { throw new NotImplementedException(); }
-		public static Vector3 operator /(Vector3 a, float d) { throw new NotImplementedException(); }
+
+		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
+		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
+		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
+
+		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
+		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
+		public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
+		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
+		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
+
+		public override string ToString() { return $"({x:F2}, {y:F2}, {z:F2})"; }
 	}
 }

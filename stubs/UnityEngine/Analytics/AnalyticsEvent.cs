@@ -1,10 +1,15 @@
-using System;
+// Part of the Unity engine stand-in: there is no analytics service; an event is printed as a log line.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine.Analytics
 {
 	public static class AnalyticsEvent
 	{
-		public static AnalyticsResult Custom(string customEventName, IDictionary<string, object> eventData = null) { throw new NotImplementedException(); }
+		public static AnalyticsResult Custom(string customEventName, IDictionary<string, object> eventData = null)
+		{
+			Debug.Log("Analytics " + customEventName + " {" + string.Join(", ", (eventData ?? new Dictionary<string, object>()).Select(p => p.Key + "=" + p.Value)) + "}");
+			return AnalyticsResult.Ok;
+		}
 	}
 }

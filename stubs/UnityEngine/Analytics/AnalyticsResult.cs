@@ -1,6 +1,4 @@
-using System;
-using System.Collections.Generic;
-
+// Part of the Unity engine stand-in: the result of an analytics call.
 namespace UnityEngine.Analytics
 {
 	public enum AnalyticsResult { Ok }

@@ -1,7 +1,9 @@
+// Part of the Unity engine stand-in: a UI text (nothing is drawn; the player's screen prints it).
 namespace UnityEngine.UI
 {
-	public class Text : Behaviour
+	public class Text : Graphic
 	{
-		public string text { get; set; }
+		public string text { get; set; } = "";
+		public int fontSize { get; set; } = 14;
 	}
 }

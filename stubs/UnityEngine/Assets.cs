@@ -1,0 +1,29 @@
+// Part of the Unity engine stand-in: assets from a folder; art is not decoded, so existing art files give blank placeholders.
+using System;
+using System.IO;
+using System.Linq;
+
+namespace UnityEngine
+{
+	internal static class Assets
+	{
+		/// <summary>Prefabs and materials are not written, so they are always blank; other assets need their file.</summary>
+		internal static Object Load(Type type, string folder, string name)
+		{
+			name = Path.GetFileNameWithoutExtension(name);
+			var file = Directory.Exists(folder)
+				? Directory.EnumerateFiles(folder).FirstOrDefault(f => string.Equals(Path.GetFileNameWithoutExtension(f), name, StringComparison.OrdinalIgnoreCase))
+				: null;
+			Object asset = type == typeof(GameObject) ? new GameObject(name, false)
+				: type == typeof(Material) ? new Material()
+				: file == null ? null
+				: type == typeof(TextAsset) ? new TextAsset(File.ReadAllText(file))
+				: type == typeof(AudioClip) ? new AudioClip()
+				: type == typeof(Sprite) ? Sprite.Create(new Texture2D(Texture2D.BlankSize, Texture2D.BlankSize) { name = name }, new Rect(0, 0, Texture2D.BlankSize, Texture2D.BlankSize), new Vector2(0.5f, 0.5f))
+				: typeof(Texture).IsAssignableFrom(type) ? new Texture2D(Texture2D.BlankSize, Texture2D.BlankSize)
+				: null;
+			if (asset != null) asset.name = name;
+			return asset;
+		}
+	}
+}

@@ -1,0 +1,5 @@
+// Part of the Unity engine stand-in: a sound (its data is not decoded).
+namespace UnityEngine
+{
+	public sealed class AudioClip : Object { }
+}

@@ -1,0 +1,11 @@
+// Part of the Unity engine stand-in: data of a pointer event.
+namespace UnityEngine.EventSystems
+{
+	public class PointerEventData : BaseEventData
+	{
+		public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
+
+		public Vector2 position { get; set; }
+		public GameObject pointerEnter { get; set; }
+	}
+}

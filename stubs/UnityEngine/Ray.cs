@@ -1,0 +1,11 @@
+// Part of the Unity engine stand-in: a ray.
+namespace UnityEngine
+{
+	public struct Ray
+	{
+		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
+
+		public Vector3 origin { get; set; }
+		public Vector3 direction { get; set; }
+	}
+}
