@@ -24,8 +24,7 @@ namespace GameLogic
 			{
 				GridManager.GetItem(itemProgress).MoveTo(target, 1f / GatherTime, Helper.Slow);
 			}
-			var global = SceneHierarchy.HogCenter.transform.TransformPoint(target.Vector3);
-			ScoreContainerGui.Add(new XVector3<GlobalLinearSpace3>(global.x, global.y, global.z), HogFxProcess.ScoreOnPick, HogFxProcess.TimeGain);
+			ScoreContainerGui.Add(GridManager.GetItem(HogFxProcess.ItemProgressList[0]).GlobalPosition, HogFxProcess.ScoreOnPick, HogFxProcess.TimeGain);
 		}
 
 		/// <summary>

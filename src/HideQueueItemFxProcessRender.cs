@@ -16,7 +16,7 @@ namespace GameLogic
 			render.SetVisible(false, 2f, MoveableProcessType.FxProcess);
 			foreach (var itemQueueRecord in PipelineController.Traverse())
 			{
-				GridManager.GetItem(itemQueueRecord.ItemProgress).StartPipelineAnimation(PipelineController.GetPosition(itemQueueRecord));
+				GridManager.GetItem(itemQueueRecord.ItemProgress).MoveTo(PipelineController.GetPosition(itemQueueRecord), 4f, Helper.Slow);
 			}
 			FinishStartWait(0.5f);
 		}

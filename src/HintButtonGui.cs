@@ -19,11 +19,13 @@ namespace GameLogic
 		private readonly TextGui CountText;
 		private readonly GameObjectGui FillBar;
 		private readonly MoveableFloat Fill = new MoveableFloat(0f);
+		private readonly Transform Transform;
 
 		private HintButtonGui(HintProgress hintProgress, IStateMachineShowTooltipPanel stateMachine, GameObject gameObject)
 			: base(LocalizedTextType.HintHint, stateMachine, gameObject)
 		{
 			HintProgress = hintProgress;
+			Transform = gameObject.transform;
 			CountText = new TextGui(GetChild("CountText"));
 			FillBar = new GameObjectGui(GetChild("FillBar"));
 		}
@@ -41,7 +43,7 @@ namespace GameLogic
 		public void Refresh(MoveableProcessType processType)
 		{
 			CountText.SetText(HintProgress.Count.ToString());
-			Fill.MoveToWithConstTime((float)HintProgress.Fill / HintProgress.MaxFill, 0.5f, Helper.Slow, processType);
+			Fill.MoveToWithConstTime((float)HintProgress.Fill / HintProgress.FillMax, 0.5f, Helper.Slow, processType);
 		}
 
 		public new void OnUpdate(float elapse)
@@ -53,7 +55,7 @@ namespace GameLogic
 
 		public XVector3<GlobalLinearSpace3> GetHintButtonPosition()
 		{
-			var position = GameObject.transform.position;
+			var position = Transform.position;
 			return new XVector3<GlobalLinearSpace3>(position.x, position.y, position.z);
 		}
 	}

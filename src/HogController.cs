@@ -17,5 +17,7 @@ namespace GameLogic
 		public void OnWinPanelReplayButtonClick() { throw new NotImplementedException(); }
 		public void OnWinPanelOkButtonClick() { throw new NotImplementedException(); }
 		public void OnInstructionOkButtonClick() { throw new NotImplementedException(); }
+		public void OnHintButtonClick() { throw new NotImplementedException(); }
+		public void OnLosePanelOkButtonClick() { throw new NotImplementedException(); }
 	}
 }

@@ -18,7 +18,9 @@ namespace GameLogic
 					GridManager.GetItem(itemProgress).SetVisible(false, 4f, MoveableProcessType.FxProcess);
 				}
 			}
-			GridManager.GetItem(HogFxProcess.FirstSelected).StartPipelineAnimation(PipelineController.GetPosition(HogFxProcess.ItemQueueRecord));
+			var render = GridManager.GetItem(HogFxProcess.FirstSelected);
+			render.MoveTo(PipelineController.GetPosition(HogFxProcess.ItemQueueRecord), 4f, Helper.Slow);
+			render.StartPipelineAnimation();
 			FinishStartWait(0.25f);
 		}
 

@@ -14,5 +14,7 @@ namespace GameLogic
 		public void RefreshFakeProfileName() { throw new NotImplementedException(); }
 		public void CompleteSublevel(Index2<LevelSet> levelIndex, ScoreInfo scoreInfo, bool skipped, int timeTaken, bool flag) { throw new NotImplementedException(); }
 		public void SetLeaderboardLevelIndex(Index2<LevelSet> levelIndex) { throw new NotImplementedException(); }
+		/// <summary>Names and scores of the leaderboard level's local board, best first.</summary>
+		public List<KeyValuePair<string, int>> GetLeaderboard() { throw new NotImplementedException(); }
 	}
 }

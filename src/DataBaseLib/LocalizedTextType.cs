@@ -14,6 +14,6 @@ namespace DataBaseLib
 		BananaCategoryInstructionText, Animals, AnimeVenturesSpirited, AsianOrientalCulinary, BikesCars,
 		CakesPastry, CandiesChocolates, Christmas, Computers, DishesVegetablesCereal, EasterItems,
 		FruitsVegetables, GeneralKidLife, HalloweenItems, ItalianCuisine, Sports,
-		HogInfo_ScorePanelTime, HogInfo_WinPanelLevelCaption,
+		HogInfo_ScorePanelTime, HogInfo_WinPanelLevelCaption, HogInfo_LosePanelCaption, HintHint,
 	}
 }
