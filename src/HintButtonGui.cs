@@ -7,7 +7,10 @@ namespace GameLogic
 {
 	public class HintButtonGui
 	{
-		public interface IListener { }
+		public interface IListener
+		{
+			void OnHintButtonClick();
+		}
 		public static HintButtonGui Find(HintProgress hintProgress, IStateMachineShowTooltipPanel stateMachine) { throw new NotImplementedException(); }
 		public void SetListener(IListener listener) { throw new NotImplementedException(); }
 		public void Refresh(MoveableProcessType processType) { throw new NotImplementedException(); }

@@ -17,5 +17,9 @@ namespace GameLogic
 		public void OnWinPanelReplayButtonClick() { throw new NotImplementedException(); }
 		public void OnWinPanelOkButtonClick() { throw new NotImplementedException(); }
 		public void OnInstructionOkButtonClick() { throw new NotImplementedException(); }
+		public void OnHintButtonClick() { throw new NotImplementedException(); }
+		public void OnLosePanelOkButtonClick() { throw new NotImplementedException(); }
+		public void OnSettingsOpen() { throw new NotImplementedException(); }
+		public void OnSettingsClose() { throw new NotImplementedException(); }
 	}
 }

@@ -1,18 +1,81 @@
 using System;
-using System.Collections.Generic;
-using DataBaseLib;
 using UnityEngine;
 using Utils;
 
 namespace GameLogic
 {
-	public class RestrictionProgressRender
+	/// <summary>
+	/// A restriction box: shows the picture of the template its restriction allows, fading it out
+	/// and in when the template changes. Show and Hide return the box itself as the fade's status.
+	/// </summary>
+	public class RestrictionProgressRender : IProcessStatus
 	{
-		public RestrictionProgressRender(RestrictionProgress restrictionProgress, GameObject gameObject, bool monochrome, IMaterialStorage materialStorage) { throw new NotImplementedException(); }
-		public RestrictionProgress RestrictionProgress { get { throw new NotImplementedException(); } }
-		public void SetVisible(bool visible) { throw new NotImplementedException(); }
-		public IProcessStatus Show(ItemTemplate itemTemplate) { throw new NotImplementedException(); }
-		public IProcessStatus Hide() { throw new NotImplementedException(); }
-		public void OnUpdate(float elapse) { throw new NotImplementedException(); }
+		private const float FadeSpeed = 2f;
+
+		public readonly RestrictionProgress RestrictionProgress;
+		private readonly GameObject GameObject;
+		private readonly bool Monochrome;
+		private readonly IMaterialStorage MaterialStorage;
+		private Item Item;
+		private float Alpha;
+		private float AlphaTarget;
+
+		public RestrictionProgressRender(RestrictionProgress restrictionProgress, GameObject gameObject, bool monochrome, IMaterialStorage materialStorage)
+		{
+			RestrictionProgress = restrictionProgress;
+			GameObject = gameObject;
+			Monochrome = monochrome;
+			MaterialStorage = materialStorage;
+		}
+
+		public bool Finished { get { return Alpha == AlphaTarget; } }
+
+		public void SetVisible(bool visible)
+		{
+			GameObject.SetActive(visible);
+		}
+
+		public IProcessStatus Show(ItemTemplate itemTemplate)
+		{
+			if (itemTemplate == null)
+			{
+				return Hide();
+			}
+			var material = MaterialStorage.GetSharedMaterial(itemTemplate.TextureName, Monochrome);
+			if (Item == null)
+			{
+				Item = new Item(itemTemplate, Monochrome, GameObject.transform, "Item", material);
+			}
+			else
+			{
+				Item.SetItemId(itemTemplate, material);
+			}
+			AlphaTarget = 1f;
+			Refresh();
+			return this;
+		}
+
+		public IProcessStatus Hide()
+		{
+			AlphaTarget = 0f;
+			return this;
+		}
+
+		public void OnUpdate(float elapse)
+		{
+			if (Alpha != AlphaTarget)
+			{
+				Alpha = AlphaTarget > Alpha ? Math.Min(AlphaTarget, Alpha + elapse * FadeSpeed) : Math.Max(AlphaTarget, Alpha - elapse * FadeSpeed);
+				Refresh();
+			}
+		}
+
+		private void Refresh()
+		{
+			if (Item != null)
+			{
+				Item.SetModulateColor(new Color(1f, 1f, 1f, Alpha));
+			}
+		}
 	}
 }

@@ -3,5 +3,9 @@ using System.Collections.Generic;
 
 namespace Utils
 {
-	public interface IProcessStatus { }
+	public interface IProcessStatus
+	{
+		/// <summary>True once the process has reached its end.</summary>
+		bool Finished { get; }
+	}
 }
