@@ -15,7 +15,7 @@ namespace GameLogic
 
 		public override void OnUpdateProcess(float elapse)
 		{
-			if (!Status.InProgress && !HogFxProcess.Finished)
+			if (Status.Finished && !HogFxProcess.Finished)
 			{
 				FinishStartWait(0f);
 			}

@@ -19,5 +19,7 @@ namespace GameLogic
 		public void OnInstructionOkButtonClick() { throw new NotImplementedException(); }
 		public void OnHintButtonClick() { throw new NotImplementedException(); }
 		public void OnLosePanelOkButtonClick() { throw new NotImplementedException(); }
+		public void OnSettingsOpen() { throw new NotImplementedException(); }
+		public void OnSettingsClose() { throw new NotImplementedException(); }
 	}
 }

@@ -1,10 +1,11 @@
+using System;
+using System.Collections.Generic;
+
 namespace Utils
 {
-	/// <summary>
-	/// A running visual process, such as a panel appearing; SimpleAnimator is one.
-	/// </summary>
 	public interface IProcessStatus
 	{
-		bool InProgress { get; }
+		/// <summary>True once the process has reached its end.</summary>
+		bool Finished { get; }
 	}
 }
