@@ -1,14 +1,17 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
+	/// <summary>
+	/// Relates two 3D spaces.
+	/// </summary>
 	public class BilinearMap3<TFrom, TTo>
 	{
-		public BilinearMap3(TFrom from, TTo to) { throw new NotImplementedException(); }
+		public readonly TFrom From;
+		public readonly TTo To;
+
+		public BilinearMap3(TFrom from, TTo to)
+		{
+			From = from;
+			To = to;
+		}
 	}
 }

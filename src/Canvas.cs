@@ -1,18 +1,34 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using DataBaseLib;
 using UnityEngine;
-using Utils;
 
 namespace GameLogic
 {
-	/// <summary>Custom canvas wrapper (NOT UnityEngine.Canvas: Unity's has no static Find(string), SetRealSize(), SetScale(...) or GameObject property).</summary>
+	/// <summary>
+	/// A scene canvas laid out in virtual units; its real size maps them onto the real screen.
+	/// </summary>
 	public class Canvas
 	{
-		public static Canvas Find(string name) { throw new NotImplementedException(); }
-		public void SetRealSize() { throw new NotImplementedException(); }
-		public void SetScale(float scale) { throw new NotImplementedException(); }
-		public GameObject GameObject { get { throw new NotImplementedException(); } }
+		public readonly GameObject GameObject;
+		float RealScale = 1f;
+
+		Canvas(GameObject gameObject)
+		{
+			GameObject = gameObject;
+		}
+
+		public static Canvas Find(string name)
+		{
+			return new Canvas(RenderHelper.Find(name));
+		}
+
+		public void SetRealSize()
+		{
+			RealScale = Screen.height / VirtualScreenSpace.Height;
+			SetScale(1f);
+		}
+
+		public void SetScale(float scale)
+		{
+			GameObject.transform.localScale = RenderHelper.FloatToScale(RealScale * scale);
+		}
 	}
 }

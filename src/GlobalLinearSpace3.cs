@@ -1,11 +1,9 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
-	public class GlobalLinearSpace3 { }
+	/// <summary>
+	/// The scene's world space.
+	/// </summary>
+	public class GlobalLinearSpace3
+	{
+	}
 }

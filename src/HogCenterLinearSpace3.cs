@@ -1,14 +1,17 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using DataBaseLib;
 using UnityEngine;
-using Utils;
 
 namespace GameLogic
 {
+	/// <summary>
+	/// The local space of the level's centre object, in which item positions are given.
+	/// </summary>
 	public class HogCenterLinearSpace3
 	{
-		public HogCenterLinearSpace3(GameObject gameObject) { throw new NotImplementedException(); }
+		public readonly GameObject Center;
+
+		public HogCenterLinearSpace3(GameObject center)
+		{
+			Center = center;
+		}
 	}
 }

@@ -5,5 +5,9 @@ using Utils;
 
 namespace GameLogic
 {
-	public interface IStateMachineShowTooltipPanel { }
+	public interface IStateMachineShowTooltipPanel
+	{
+		void ShowTooltipPanel(LocalizedTextType text, XVector2<RealScreenSpace> position);
+		void HideTooltipPanel();
+	}
 }

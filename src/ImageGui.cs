@@ -1,13 +1,20 @@
-using System;
-using DataBaseLib;
 using UnityEngine;
-using Utils;
+using UnityEngine.UI;
 
 namespace GameLogic
 {
 	public class ImageGui : GameObjectGui
 	{
-		public ImageGui(GameObject gameObject) : base(gameObject) { }
-		public void SetSprite(Sprite sprite) { throw new NotImplementedException(); }
+		readonly Image Image;
+
+		public ImageGui(GameObject gameObject) : base(gameObject)
+		{
+			Image = gameObject.GetComponent<Image>();
+		}
+
+		public void SetSprite(Sprite sprite)
+		{
+			Image.sprite = sprite;
+		}
 	}
 }

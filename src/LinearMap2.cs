@@ -1,14 +1,20 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
+	/// <summary>
+	/// Scales a vector of one space into another with a common origin.
+	/// </summary>
 	public class LinearMap2<TFrom, TTo>
 	{
-		public XVector2<TTo> Map(XVector2<TFrom> v) { throw new NotImplementedException(); }
+		readonly float Scale;
+
+		public LinearMap2(float scale)
+		{
+			Scale = scale;
+		}
+
+		public XVector2<TTo> Map(XVector2<TFrom> v)
+		{
+			return new XVector2<TTo>(v.X * Scale, v.Y * Scale);
+		}
 	}
 }

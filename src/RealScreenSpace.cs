@@ -1,11 +1,9 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
-	public class RealScreenSpace { }
+	/// <summary>
+	/// Screen pixels from the bottom left corner, as the mouse reports them.
+	/// </summary>
+	public class RealScreenSpace
+	{
+	}
 }

@@ -1,23 +1,71 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using DataBaseLib;
 using UnityEngine;
-using Utils;
+using UnityEngine.UI;
 
 namespace GameLogic
 {
 	public static class RenderHelper
 	{
-		public static GameObject Find(string name) { throw new NotImplementedException(); }
-		public static GameObject GetChild(GameObject gameObject, string name) { throw new NotImplementedException(); }
-		public static GameObject CreateGameObject(string prefabPath) { throw new NotImplementedException(); }
-		public static void DestroyGameObject(GameObject gameObject) { throw new NotImplementedException(); }
-		public static Material LoadMaterial(string path) { throw new NotImplementedException(); }
-		public static UnityEngine.Color Color(int r, int g, int b, int a) { throw new NotImplementedException(); }
-		public static UnityEngine.Color WhiteColor(float alpha) { throw new NotImplementedException(); }
-		public static Vector3 FloatToScale(float scale) { throw new NotImplementedException(); }
-		public static void RefreshResolution(bool fullScreen) { throw new NotImplementedException(); }
-		public static void SetTextFit(TextGui textGui, string text, int size) { throw new NotImplementedException(); }
+		public static GameObject Find(string name)
+		{
+			return GameObject.Find(name);
+		}
+
+		public static GameObject GetChild(GameObject gameObject, string name)
+		{
+			return gameObject.transform.Find(name).gameObject;
+		}
+
+		public static GameObject CreateGameObject(string prefabPath)
+		{
+			return Object.Instantiate(Resources.Load<GameObject>(prefabPath));
+		}
+
+		public static void DestroyGameObject(GameObject gameObject)
+		{
+			Object.Destroy(gameObject);
+		}
+
+		public static Material LoadMaterial(string path)
+		{
+			return Resources.Load<Material>(path);
+		}
+
+		public static UnityEngine.Color Color(int r, int g, int b, int a)
+		{
+			return new UnityEngine.Color(r / 255f, g / 255f, b / 255f, a / 255f);
+		}
+
+		public static UnityEngine.Color WhiteColor(float alpha)
+		{
+			return new UnityEngine.Color(1f, 1f, 1f, alpha);
+		}
+
+		public static Vector3 FloatToScale(float scale)
+		{
+			return new Vector3(scale, scale, 1f);
+		}
+
+		/// <summary>
+		/// On desktop the window takes the virtual screen's aspect at its current height.
+		/// </summary>
+		public static void RefreshResolution(bool fullScreen)
+		{
+			if (PlatformHelper.IsMobile())
+			{
+				return;
+			}
+
+			Screen.SetResolution((int)(Screen.height * VirtualScreenSpace.Width / VirtualScreenSpace.Height), Screen.height, fullScreen);
+		}
+
+		/// <summary>
+		/// The text shrinks to fit its box, from at most the given font size.
+		/// </summary>
+		public static void SetTextFit(TextGui textGui, string text, int size)
+		{
+			textGui.Text.resizeTextForBestFit = true;
+			textGui.Text.resizeTextMaxSize = size;
+			textGui.SetText(text);
+		}
 	}
 }

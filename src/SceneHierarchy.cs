@@ -1,15 +1,16 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using DataBaseLib;
 using UnityEngine;
-using Utils;
 
 namespace GameLogic
 {
 	public class SceneHierarchy
 	{
-		public SceneHierarchy() { }
-		protected float GridScale { get { throw new NotImplementedException(); } }
+		/// <summary>
+		/// The play field shrinks on screens narrower than the virtual screen, so it stays whole.
+		/// </summary>
+		protected float GridScale
+		{
+			get { return Math.Min(1f, Screen.width * VirtualScreenSpace.Height / (Screen.height * VirtualScreenSpace.Width)); }
+		}
 	}
 }

@@ -1,14 +1,25 @@
-using System;
-using DataBaseLib;
 using UnityEngine;
-using Utils;
+using UnityEngine.UI;
 
 namespace GameLogic
 {
 	public class TextGui : GameObjectGui
 	{
-		public TextGui(GameObject gameObject) : base(gameObject) { }
-		public void SetText(string text) { throw new NotImplementedException(); }
-		public void SetColor(UnityEngine.Color color) { throw new NotImplementedException(); }
+		public readonly Text Text;
+
+		public TextGui(GameObject gameObject) : base(gameObject)
+		{
+			Text = gameObject.GetComponent<Text>();
+		}
+
+		public void SetText(string text)
+		{
+			Text.text = text;
+		}
+
+		public void SetColor(UnityEngine.Color color)
+		{
+			Text.color = color;
+		}
 	}
 }

@@ -1,11 +1,11 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
-	public class VirtualScreenSpace { }
+	/// <summary>
+	/// The screen the interface is laid out for; it is scaled to the real screen by height.
+	/// </summary>
+	public class VirtualScreenSpace
+	{
+		public const float Width = 1920f;
+		public const float Height = 1080f;
+	}
 }

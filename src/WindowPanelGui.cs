@@ -1,14 +1,47 @@
 using System;
-using DataBaseLib;
 using UnityEngine;
-using Utils;
 
 namespace GameLogic
 {
+	/// <summary>
+	/// A window that grows from nothing when shown and shrinks away when hidden, becoming inactive
+	/// once fully hidden.
+	/// </summary>
 	public class WindowPanelGui : GameObjectGui
 	{
-		public WindowPanelGui(GameObject gameObject) : base(gameObject) { }
-		public virtual void OnUpdate(float elapse) { throw new NotImplementedException(); }
-		public void SetVisible(bool visible) { throw new NotImplementedException(); }
+		const float AnimationTime = 0.25f;
+
+		bool Visible;
+		float Shown;
+
+		public WindowPanelGui(GameObject gameObject) : base(gameObject)
+		{
+		}
+
+		public virtual void OnUpdate(float elapse)
+		{
+			var shown = Math.Clamp(Shown + (Visible ? elapse : -elapse) / AnimationTime, 0f, 1f);
+			if (shown == Shown)
+			{
+				return;
+			}
+
+			Shown = shown;
+			SetScale(Shown, Shown);
+			if (Shown == 0f)
+			{
+				SetActive(false);
+			}
+		}
+
+		public void SetVisible(bool visible)
+		{
+			Visible = visible;
+			if (visible)
+			{
+				SetActive(true);
+				SetScale(Shown, Shown);
+			}
+		}
 	}
 }

@@ -1,9 +1,4 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using DataBaseLib;
 using UnityEngine;
-using Utils;
 
 namespace GameLogic
 {
@@ -12,7 +7,17 @@ namespace GameLogic
 		public float X;
 		public float Y;
 		public float Z;
-		public XVector3(float x, float y, float z) { X = x; Y = y; Z = z; }
-		public Vector3 Vector3 { get { throw new NotImplementedException(); } }
+
+		public XVector3(float x, float y, float z)
+		{
+			X = x;
+			Y = y;
+			Z = z;
+		}
+
+		public Vector3 Vector3
+		{
+			get { return new Vector3(X, Y, Z); }
+		}
 	}
 }

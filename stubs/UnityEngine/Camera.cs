@@ -10,5 +10,6 @@ namespace UnityEngine
 		public int pixelHeight { get { throw new NotImplementedException(); } }
 		public RenderTexture targetTexture { get { throw new NotImplementedException(); } set { } }
 		public void Render() { throw new NotImplementedException(); }
+		public Vector3 WorldToScreenPoint(Vector3 position) { throw new NotImplementedException(); }
 	}
 }

@@ -7,5 +7,6 @@ namespace UnityEngine
 	{
 		public static bool GetKeyDown(KeyCode key) { throw new NotImplementedException(); }
 		public static bool GetKey(KeyCode key) { throw new NotImplementedException(); }
+		public static Vector3 mousePosition { get; set; }
 	}
 }

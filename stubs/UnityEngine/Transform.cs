@@ -8,5 +8,8 @@ namespace UnityEngine
 		public Transform parent { get { throw new NotImplementedException(); } set { } }
 		public Vector3 localScale { get { throw new NotImplementedException(); } set { } }
 		public Vector3 position { get { throw new NotImplementedException(); } set { } }
+		public Vector3 localPosition { get { throw new NotImplementedException(); } set { } }
+		public void SetParent(Transform parent, bool worldPositionStays) { throw new NotImplementedException(); }
+		public Transform Find(string n) { throw new NotImplementedException(); }
 	}
 }
