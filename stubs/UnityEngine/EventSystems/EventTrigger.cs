@@ -1,25 +1,16 @@
-// Stand-in for Unity's event trigger: the player raises its pointer events.
+// Part of the Unity engine stand-in: passes the pointer events the player sends to the entries' callbacks.
+using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
 
 namespace UnityEngine.EventSystems
 {
-	public enum EventTriggerType { PointerEnter, PointerExit, PointerDown, PointerUp, PointerClick }
-
-	public class BaseEventData
+	public class EventTrigger : MonoBehaviour
 	{
-	}
+		[Serializable]
+		public class TriggerEvent : UnityEvent<BaseEventData> { }
 
-	public class PointerEventData : BaseEventData
-	{
-	}
-
-	public class EventTrigger : Behaviour
-	{
-		public class TriggerEvent : UnityEvent<BaseEventData>
-		{
-		}
-
+		[Serializable]
 		public class Entry
 		{
 			public EventTriggerType eventID = EventTriggerType.PointerClick;
@@ -32,11 +23,17 @@ namespace UnityEngine.EventSystems
 		public virtual void OnPointerExit(PointerEventData eventData) { Execute(EventTriggerType.PointerExit, eventData); }
 		public virtual void OnPointerClick(PointerEventData eventData) { Execute(EventTriggerType.PointerClick, eventData); }
 
-		void Execute(EventTriggerType id, BaseEventData eventData)
+		private void Execute(EventTriggerType id, BaseEventData eventData)
 		{
 			foreach (var entry in triggers.ToArray())
-				if (entry.eventID == id)
-					entry.callback.Invoke(eventData);
+			{
+				if (entry.eventID == id) entry.callback.Invoke(eventData);
+			}
+		}
+
+		internal override void CloneTo(GameObject owner)
+		{
+			owner.AddComponent<EventTrigger>();
 		}
 	}
 }

@@ -1,33 +1,33 @@
-// Stand-in for Unity's events: listeners called in the order they were added.
+// Part of the Unity engine stand-in: an event with run-time listeners.
 using System.Collections.Generic;
 
 namespace UnityEngine.Events
 {
-	public delegate void UnityAction<T0>(T0 arg0);
-
 	public class UnityEvent
 	{
-		readonly List<UnityAction> Listeners = new List<UnityAction>();
+		private readonly List<UnityAction> Listeners = new List<UnityAction>();
 
 		public void AddListener(UnityAction call) { Listeners.Add(call); }
+		public void RemoveListener(UnityAction call) { Listeners.Remove(call); }
+		public void RemoveAllListeners() { Listeners.Clear(); }
 
 		public void Invoke()
 		{
-			foreach (var listener in Listeners.ToArray())
-				listener();
+			foreach (var listener in Listeners.ToArray()) listener();
 		}
 	}
 
 	public class UnityEvent<T0>
 	{
-		readonly List<UnityAction<T0>> Listeners = new List<UnityAction<T0>>();
+		private readonly List<UnityAction<T0>> Listeners = new List<UnityAction<T0>>();
 
 		public void AddListener(UnityAction<T0> call) { Listeners.Add(call); }
+		public void RemoveListener(UnityAction<T0> call) { Listeners.Remove(call); }
+		public void RemoveAllListeners() { Listeners.Clear(); }
 
 		public void Invoke(T0 arg0)
 		{
-			foreach (var listener in Listeners.ToArray())
-				listener(arg0);
+			foreach (var listener in Listeners.ToArray()) listener(arg0);
 		}
 	}
 }

@@ -1,14 +1,26 @@
-// Stand-in for Unity's UI button: its onClick is invoked when the player clicks it.
+// Part of the Unity engine stand-in: a UI button; the player's click invokes onClick.
+using System;
+using UnityEngine.EventSystems;
 using UnityEngine.Events;
 
 namespace UnityEngine.UI
 {
-	public class Button : Behaviour
+	public class Button : UIBehaviour
 	{
-		public class ButtonClickedEvent : UnityEvent
+		[Serializable]
+		public class ButtonClickedEvent : UnityEvent { }
+
+		public bool interactable { get; set; } = true;
+		public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+
+		public virtual void OnPointerClick(PointerEventData eventData)
 		{
+			if (interactable && isActiveAndEnabled) onClick.Invoke();
 		}
 
-		public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+		internal override void CloneTo(GameObject owner)
+		{
+			owner.AddComponent<Button>().interactable = interactable;
+		}
 	}
 }
