@@ -1,4 +1,6 @@
 // Part of the Unity engine stand-in: plays no sound; keeps what it would be playing.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
 	public sealed class AudioSource : Behaviour
@@ -8,12 +10,11 @@ namespace UnityEngine
 		public float volume { get; set; } = 1;
 		public bool isPlaying { get; private set; }
 
-		/// <summary>The last clip played once, for the player's screen.</summary>
-		public AudioClip LastOneShot { get; private set; }
+		/// <summary>Names of the clips played once since the player last showed them.</summary>
+		public static readonly List<string> OneShots = new List<string>();
 
 		public void Play() { isPlaying = clip != null; }
 		public void Stop() { isPlaying = false; }
-		public void PlayOneShot(AudioClip clip) { LastOneShot = clip; }
-		public void PlayOneShot(AudioClip clip, float volumeScale) { LastOneShot = clip; }
+		public void PlayOneShot(AudioClip clip, float volumeScale = 1) { OneShots.Add(clip.name); }
 	}
 }

@@ -22,7 +22,8 @@ namespace UnityEngine
 
 		public static void LogException(Exception exception)
 		{
-			Console.WriteLine("Exception: " + exception);
+			var at = exception.StackTrace?.Split('\n')[0].Trim();
+			Console.WriteLine(exception.GetType().Name + ": " + exception.Message + " " + at);
 		}
 	}
 }

@@ -48,6 +48,17 @@ namespace UnityEngine
 			return found;
 		}
 
+		public T[] GetComponents<T>()
+		{
+			return Components.OfType<T>().ToArray();
+		}
+
+		public T GetComponentInParent<T>()
+		{
+			var found = Components.OfType<T>().FirstOrDefault();
+			return found != null || transform.parent == null ? found : transform.parent.gameObject.GetComponentInParent<T>();
+		}
+
 		public T GetComponentInChildren<T>()
 		{
 			var found = Components.OfType<T>().FirstOrDefault();
