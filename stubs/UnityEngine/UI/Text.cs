@@ -5,5 +5,7 @@ namespace UnityEngine.UI
 	{
 		public string text { get; set; } = "";
 		public int fontSize { get; set; } = 14;
+		public bool resizeTextForBestFit { get; set; }
+		public int resizeTextMaxSize { get; set; } = 40;
 	}
 }
