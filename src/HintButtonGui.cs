@@ -19,13 +19,11 @@ namespace GameLogic
 		private readonly TextGui CountText;
 		private readonly GameObjectGui FillBar;
 		private readonly MoveableFloat Fill = new MoveableFloat(0f);
-		private readonly Transform Transform;
 
 		private HintButtonGui(HintProgress hintProgress, IStateMachineShowTooltipPanel stateMachine, GameObject gameObject)
 			: base(LocalizedTextType.HintHint, stateMachine, gameObject)
 		{
 			HintProgress = hintProgress;
-			Transform = gameObject.transform;
 			CountText = new TextGui(GetChild("CountText"));
 			FillBar = new GameObjectGui(GetChild("FillBar"));
 		}
@@ -55,7 +53,7 @@ namespace GameLogic
 
 		public XVector3<GlobalLinearSpace3> GetHintButtonPosition()
 		{
-			var position = Transform.position;
+			var position = GameObject.transform.position;
 			return new XVector3<GlobalLinearSpace3>(position.x, position.y, position.z);
 		}
 	}

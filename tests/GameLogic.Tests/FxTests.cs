@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using GameLogic;
+using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace GameLogic.Tests
@@ -72,6 +74,33 @@ namespace GameLogic.Tests
 			Assert.True(first.Finished);
 			fxManager.OnUpdate(0.1f);
 			Assert.True(second.Finished);
+		}
+
+		class LoseListener : LoseWindowPanelGui.IListener
+		{
+			public int Clicks;
+			public void OnLosePanelOkButtonClick() { Clicks++; }
+		}
+
+		[Fact]
+		public void LoseProcessShowsTheLoseWindowWhoseOkButtonRetries()
+		{
+			var loseWindow = LoseWindowPanelGui.Find(null);
+			var listener = new LoseListener();
+			loseWindow.SetListener(listener);
+			var fxManager = new HogFxManager(null, loseWindow, null, null, null, null, null, null);
+			var moveResult = new MoveResult();
+			var show = moveResult.Add(new ShowLoseWindowFxProcess());
+
+			var panel = GameObject.Find("LoseWindowPanelGui");
+			Assert.False(panel.activeSelf);
+			fxManager.Add(moveResult);
+			fxManager.OnUpdate(0.1f);
+			Assert.True(show.Finished);
+			Assert.True(panel.activeSelf);
+
+			panel.transform.Find("OkButton").GetComponent<Button>().onClick.Invoke();
+			Assert.Equal(1, listener.Clicks);
 		}
 	}
 }
