@@ -25,6 +25,19 @@ namespace Player
 			var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 0) return true;
 			var rest = line.Trim().Substring(words[0].Length).Trim();
+			try
+			{
+				Run(words, rest);
+			}
+			catch (Exception e)
+			{
+				Debug.LogException(e);
+			}
+			return words[0] != "quit" && !Application.QuitRequested;
+		}
+
+		private void Run(string[] words, string rest)
+		{
 			switch (words[0])
 			{
 				case "wait": Frames((int)Math.Ceiling(Number(words[1]) / FrameLoop.FrameTime)); break;
@@ -41,10 +54,9 @@ namespace Player
 					Frame();
 					break;
 				case "screen": new ScreenText(Out).Print(); break;
-				case "quit": return false;
+				case "quit": break;
 				default: Out.WriteLine("unknown command: " + words[0]); break;
 			}
-			return !Application.QuitRequested;
 		}
 
 		private static float Number(string s)

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
@@ -38,11 +37,11 @@ namespace Player
 			return parent == null ? go.name : Path(parent.gameObject) + "/" + go.name;
 		}
 
-		/// <summary>UI objects are placed in screen pixels; the others are seen through the camera.</summary>
+		/// <summary>Objects with a renderer or collider are seen through the camera; the interface is placed in screen pixels.</summary>
 		public static Vector3 ScreenPoint(GameObject go, Camera camera)
 		{
-			var ui = go.GetComponentInParent<UIBehaviour>() != null;
-			return ui || camera == null ? go.transform.position : camera.WorldToScreenPoint(go.transform.position);
+			var world = go.GetComponents<Renderer>().Length + go.GetComponents<Collider>().Length > 0;
+			return world && camera != null ? camera.WorldToScreenPoint(go.transform.position) : go.transform.position;
 		}
 
 		public void Print()
