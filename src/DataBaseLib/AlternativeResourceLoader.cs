@@ -1,11 +1,27 @@
-using System;
-using System.Collections.Generic;
-
 namespace DataBaseLib
 {
+	/// <summary>
+	/// Reads from the first loader and, where it has nothing, from the second; writes go to the first.
+	/// </summary>
 	public class AlternativeResourceLoader : IResourceLoader
 	{
-		public AlternativeResourceLoader(IResourceLoader first, IResourceLoader second) { throw new NotImplementedException(); }
-		public string ReadAllText(string path) { throw new NotImplementedException(); }
+		readonly IResourceLoader First;
+		readonly IResourceLoader Second;
+
+		public AlternativeResourceLoader(IResourceLoader first, IResourceLoader second)
+		{
+			First = first;
+			Second = second;
+		}
+
+		public string ReadAllText(string path)
+		{
+			return First.ReadAllText(path) ?? Second.ReadAllText(path);
+		}
+
+		public void WriteAllText(string path, string text)
+		{
+			First.WriteAllText(path, text);
+		}
 	}
 }

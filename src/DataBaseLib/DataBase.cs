@@ -1,21 +1,76 @@
-using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 
 namespace DataBaseLib
 {
+	/// <summary>
+	/// The game's tables. The database folder holds the episode table, and the other level table that
+	/// LoadOther puts in place of the current one; the rest is filled through XmlHelper.
+	/// </summary>
 	public class DataBase
 	{
-		public DataBase(string path, IResourceLoader resourceLoader, bool flag) { throw new NotImplementedException(); }
-		public Dictionary<int, LevelTable> LevelTable { get { throw new NotImplementedException(); } }
-		public Dictionary<int, PuzzleTable> PuzzleTable { get { throw new NotImplementedException(); } }
-		public Dictionary<int, LocalizedTextTable> LocalizedTextTable { get { throw new NotImplementedException(); } }
-		public Dictionary<int, DialogTable> DialogTable { get { throw new NotImplementedException(); } }
-		public EpisodeTable GetEpisode(int episodeIndex) { throw new NotImplementedException(); }
-		public LevelTable GetLevelIfExist(int episodeIndex, int sublevelIndex) { throw new NotImplementedException(); }
-		public PuzzleTable GetPuzzle(int episodeIndex) { throw new NotImplementedException(); }
-		public void SetNumberSplitterType(NumberSplitterType type) { throw new NotImplementedException(); }
-		public void LoadOther(string path, IResourceLoader resourceLoader) { throw new NotImplementedException(); }
-		public string GetLocalizedText(LocalizedTextType type) { throw new NotImplementedException(); }
-		public string GetLocalizedNumber(int number) { throw new NotImplementedException(); }
+		const string EpisodeTableFile = "episode_table.xml";
+		const string OtherLevelTableFile = "level_table_other.xml";
+
+		readonly Dictionary<int, EpisodeTable> EpisodeTable = new Dictionary<int, EpisodeTable>();
+		readonly NumberFormatInfo NumberFormat = new NumberFormatInfo();
+
+		public Dictionary<int, LevelTable> LevelTable { get; } = new Dictionary<int, LevelTable>();
+		public Dictionary<int, PuzzleTable> PuzzleTable { get; } = new Dictionary<int, PuzzleTable>();
+		public Dictionary<int, LocalizedTextTable> LocalizedTextTable { get; } = new Dictionary<int, LocalizedTextTable>();
+		public Dictionary<int, DialogTable> DialogTable { get; } = new Dictionary<int, DialogTable>();
+
+		/// <summary>
+		/// With loadTables false the tables start empty and the folder is not read.
+		/// </summary>
+		public DataBase(string path, IResourceLoader resourceLoader, bool loadTables)
+		{
+			SetNumberSplitterType(NumberSplitterType.Comma);
+			if (loadTables)
+				XmlHelper.LoadFromXml(EpisodeTable, resourceLoader.ReadAllText(path + EpisodeTableFile));
+		}
+
+		public EpisodeTable GetEpisode(int episodeIndex)
+		{
+			return EpisodeTable.Values.FirstOrDefault(e => e.EpisodeIndex == episodeIndex);
+		}
+
+		/// <summary>
+		/// Null when the level has no row, so its settings are generated.
+		/// </summary>
+		public LevelTable GetLevelIfExist(int episodeIndex, int sublevelIndex)
+		{
+			return LevelTable.Values.FirstOrDefault(l => l.EpisodeIndex == episodeIndex && l.SublevelIndex == sublevelIndex);
+		}
+
+		public PuzzleTable GetPuzzle(int episodeIndex)
+		{
+			return PuzzleTable.Values.FirstOrDefault(p => p.EpisodeIndex == episodeIndex);
+		}
+
+		public void LoadOther(string path, IResourceLoader resourceLoader)
+		{
+			LevelTable.Clear();
+			XmlHelper.LoadFromXmlAdd(LevelTable, resourceLoader.ReadAllText(path + OtherLevelTableFile));
+		}
+
+		public void SetNumberSplitterType(NumberSplitterType type)
+		{
+			NumberFormat.NumberGroupSeparator = type == NumberSplitterType.Point ? "." : type == NumberSplitterType.Space ? " " : ",";
+		}
+
+		public string GetLocalizedText(LocalizedTextType type)
+		{
+			return LocalizedTextTable.Values.First(t => t.Type == type).Text;
+		}
+
+		/// <summary>
+		/// The number with its digits grouped by threes, e.g. 12,345.
+		/// </summary>
+		public string GetLocalizedNumber(int number)
+		{
+			return number.ToString("#,0", NumberFormat);
+		}
 	}
 }

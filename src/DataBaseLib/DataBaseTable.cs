@@ -1,7 +1,9 @@
-using System;
-using System.Collections.Generic;
-
 namespace DataBaseLib
 {
-	public class DataBaseTable { }
+	/// <summary>
+	/// Base of the table records that XmlHelper reads.
+	/// </summary>
+	public class DataBaseTable
+	{
+	}
 }

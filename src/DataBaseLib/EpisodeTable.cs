@@ -1,7 +1,8 @@
-using System;
-using System.Collections.Generic;
-
 namespace DataBaseLib
 {
-	public class EpisodeTable : DataBaseTable { }
+	public class EpisodeTable : DataBaseTable
+	{
+		public int Id;
+		public int EpisodeIndex;
+	}
 }

@@ -1,7 +1,9 @@
-using System;
-using System.Collections.Generic;
-
 namespace DataBaseLib
 {
-	public class LocalizedTextTable : DataBaseTable { }
+	public class LocalizedTextTable : DataBaseTable
+	{
+		public int Id;
+		public LocalizedTextType Type;
+		public string Text;
+	}
 }

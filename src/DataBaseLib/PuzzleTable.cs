@@ -1,7 +1,12 @@
-using System;
-using System.Collections.Generic;
-
 namespace DataBaseLib
 {
-	public class PuzzleTable : DataBaseTable { }
+	/// <summary>
+	/// The puzzle sublevel of an episode: the name of its picture in the puzzle bundles.
+	/// </summary>
+	public class PuzzleTable : DataBaseTable
+	{
+		public int Id;
+		public int EpisodeIndex;
+		public string PictureName;
+	}
 }

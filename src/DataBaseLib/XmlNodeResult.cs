@@ -1,16 +1,64 @@
-using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
 
 namespace DataBaseLib
 {
+	/// <summary>
+	/// A parsed XML element: its attributes and child elements are its named values; an attribute or an
+	/// element without children has a ValueString.
+	/// </summary>
 	public class XmlNodeResult
 	{
-		public int Id { get { throw new NotImplementedException(); } }
-		public string Name { get { throw new NotImplementedException(); } }
-		public string ValueString { get { throw new NotImplementedException(); } }
-		public Dictionary<string, XmlNodeResult> ValueDict { get { throw new NotImplementedException(); } }
-		public IEnumerable<XmlNodeResult> GetList(string name) { throw new NotImplementedException(); }
-		public XmlNodeResult Get(string name) { throw new NotImplementedException(); }
-		public int GetValueInt() { throw new NotImplementedException(); }
+		readonly List<KeyValuePair<string, XmlNodeResult>> Values = new List<KeyValuePair<string, XmlNodeResult>>();
+
+		XmlNodeResult(string value)
+		{
+			ValueString = value;
+		}
+
+		public XmlNodeResult(XElement element)
+		{
+			ValueString = element.HasElements ? null : element.Value;
+			foreach (var attribute in element.Attributes())
+				Values.Add(new KeyValuePair<string, XmlNodeResult>(attribute.Name.LocalName, new XmlNodeResult(attribute.Value)));
+			foreach (var child in element.Elements())
+				Values.Add(new KeyValuePair<string, XmlNodeResult>(child.Name.LocalName, new XmlNodeResult(child)));
+		}
+
+		public string ValueString { get; }
+
+		public int Id
+		{
+			get { return Get("id")?.GetValueInt() ?? 0; }
+		}
+
+		public string Name
+		{
+			get { return Get("name")?.ValueString; }
+		}
+
+		/// <summary>
+		/// The first value of each name; null when the node has none.
+		/// </summary>
+		public Dictionary<string, XmlNodeResult> ValueDict
+		{
+			get { return Values.Count == 0 ? null : Values.GroupBy(v => v.Key).ToDictionary(g => g.Key, g => g.First().Value); }
+		}
+
+		public IEnumerable<XmlNodeResult> GetList(string name)
+		{
+			return Values.Where(v => v.Key == name).Select(v => v.Value);
+		}
+
+		public XmlNodeResult Get(string name)
+		{
+			return GetList(name).FirstOrDefault();
+		}
+
+		public int GetValueInt()
+		{
+			return int.Parse(ValueString);
+		}
 	}
 }

@@ -1,7 +1,4 @@
-using System;
-using System.Collections.Generic;
-
 namespace NetLoggerLib
 {
-	public enum LogMessageType { StateMachine }
+	public enum LogMessageType { StateMachine, Resource }
 }

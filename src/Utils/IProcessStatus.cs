@@ -1,7 +1,10 @@
-using System;
-using System.Collections.Generic;
-
 namespace Utils
 {
-	public interface IProcessStatus { }
+	/// <summary>
+	/// A running visual process, such as a panel appearing; SimpleAnimator is one.
+	/// </summary>
+	public interface IProcessStatus
+	{
+		bool InProgress { get; }
+	}
 }

@@ -1,7 +1,8 @@
-using System;
-using System.Collections.Generic;
-
 namespace Utils
 {
+	/// <summary>
+	/// How a moveable value takes a new target: Set jumps to it, FxProcess and Reset ease to it from
+	/// the value shown now.
+	/// </summary>
 	public enum MoveableProcessType { Set, Reset, FxProcess }
 }

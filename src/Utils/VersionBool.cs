@@ -1,12 +1,16 @@
-using System;
-using System.Collections.Generic;
-
 namespace Utils
 {
 	public struct VersionBool
 	{
-		public void Set(bool value) { throw new NotImplementedException(); }
-		public bool Changed { get { throw new NotImplementedException(); } }
-		public bool CurrnetValue { get { throw new NotImplementedException(); } }
+		VersionValue<bool> Value;
+
+		public void Set(bool value)
+		{
+			Value.Set(value);
+		}
+
+		public bool Changed { get { return Value.Changed; } }
+
+		public bool CurrnetValue { get { return Value.CurrnetValue; } }
 	}
 }
