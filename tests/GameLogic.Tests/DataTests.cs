@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using DataBaseLib;
+using NetLoggerLib;
+using UnityEngine;
+using Xunit;
+
+namespace GameLogic.Tests
+{
+	[Collection("Engine statics")]
+	public class DataTests
+	{
+		static readonly string Shipped = FindShipped();
+		static readonly string Config = File.ReadAllText(Path.Combine(Shipped, "config.txt"));
+
+		static string FindShipped()
+		{
+			var folder = AppContext.BaseDirectory;
+			while (!Directory.Exists(Path.Combine(folder, "Assets", "StreamingAssets")))
+				folder = Path.GetDirectoryName(folder);
+			return Path.Combine(folder, "Assets", "StreamingAssets") + "/";
+		}
+
+		static string TempFolder()
+		{
+			var folder = Path.Combine(Path.GetTempPath(), "DataTests-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			return folder + "/";
+		}
+
+		static string WithoutLine(string text, string key)
+		{
+			return string.Join("\n", text.Split('\n').Where(line => !line.StartsWith(key + "=")));
+		}
+
+		[Fact]
+		public void ApplicationConfigReadsLanguagesAndTheirKeys()
+		{
+			var config = new ApplicationConfig(Config);
+
+			Assert.Equal(new[] { "en", "fr" }, config.UsedLanguageList);
+			Assert.Equal("en", config.GetDefaultLanguageId());
+			Assert.Equal("localization/fr/base.xml", config.AssetParamLanguage[AssetBundleManager.AssetType.LocalizationBase]["fr"]);
+			Assert.Equal("bundles/atlas", config.AssetParam[AssetBundleManager.AssetType.Atlas]);
+			Assert.Equal("database/", config.DataBasePath);
+			Assert.False(config.UseUnityResource);
+			Assert.True(new ApplicationConfig(Config.Replace("use_unity_resource=false", "use_unity_resource=true # comment")).UseUnityResource);
+		}
+
+		[Fact]
+		public void ApplicationConfigThrowsOnAMissingBundleKey()
+		{
+			Assert.ThrowsAny<Exception>(() => new ApplicationConfig(WithoutLine(Config, "music_bundle")));
+			Assert.ThrowsAny<Exception>(() => new ApplicationConfig(WithoutLine(Config, "localization_base_bundle[fr]")));
+			// Without languages the per-language keys are not needed.
+			Assert.Empty(new ApplicationConfig(WithoutLine(WithoutLine(Config, "used_language"), "localization_base_bundle[fr]")).UsedLanguageList);
+		}
+
+		[Fact]
+		public void LevelWithARowTakesTheTableAndOthersAreGenerated()
+		{
+			var loader = new SystemResourceLoader(Shipped);
+			var dataBase = new DataBase("database/", loader, true);
+			XmlHelper.LoadFromXmlAdd(dataBase.LevelTable, loader.ReadAllText("database/level_table.xml"));
+			var globalSettings = XmlHelper.LoadFromXmlSingle<GlobalSettings>(loader.ReadAllText("bundles/database/global_settings.xml"));
+
+			var fromTable = DataBaseHelper.GetLevelStartSettings(dataBase, globalSettings, new Index2<LevelSet>(1, 2));
+			Assert.Equal(new[] { 1, 2, 9, 13, 14 }, fromTable.UsedAtlasList);
+			Assert.Equal(SizeHogMode.PickSame, fromTable.SizeHogMode);
+			Assert.Equal(ParamVariant.Two, fromTable.SameSizeRepeat.Value);
+
+			var levelIndex = new Index2<LevelSet>(2, 3);
+			var generated = DataBaseHelper.GetLevelStartSettings(dataBase, globalSettings, levelIndex).ToLevelTable();
+			var expected = StartSettingsGeneratorHelper.Generate(levelIndex, globalSettings.LevelPermutationSeed).ToLevelTable();
+			Assert.All(typeof(LevelTable).GetFields(), field => Assert.Equal(field.GetValue(expected), field.GetValue(generated)));
+
+			dataBase.LoadOther("database/", loader);
+			Assert.Equal(ParamVariant.Four, dataBase.GetLevelIfExist(1, 1).SetHogMode);
+			Assert.Null(dataBase.GetLevelIfExist(1, 2));
+		}
+
+		[Fact]
+		public void SavedLevelTableReadsBackTheSameRows()
+		{
+			var folder = TempFolder();
+			var levelIndex = new Index2<LevelSet>(4, 5);
+			var table = new Dictionary<int, LevelTable> { { 7, StartSettingsGeneratorHelper.Generate(levelIndex, 3).ToLevelTable() } };
+			table[7].Id = 7;
+
+			XmlHelper.SaveToXml(table, "LevelTable", "LevelTable", new SystemResourceLoader(folder), "levels.xml");
+			var read = new Dictionary<int, LevelTable>();
+			XmlHelper.LoadFromXmlAdd(read, File.ReadAllText(folder + "levels.xml"));
+
+			Assert.All(typeof(LevelTable).GetFields(), field => Assert.Equal(field.GetValue(table[7]), field.GetValue(read[7])));
+			Assert.Throws<ArgumentException>(() => XmlHelper.LoadFromXmlAdd(read, File.ReadAllText(folder + "levels.xml")));
+		}
+
+		[Fact]
+		public void AndroidResourceLoaderReadsThePersistentPathFirstThenResources()
+		{
+			var persistent = TempFolder();
+			var data = TempFolder();
+			Application.persistentDataPath = persistent;
+			Application.dataPath = data;
+			Directory.CreateDirectory(data + "Resources/texts");
+			File.WriteAllText(data + "Resources/texts/both.txt", "resource both");
+			File.WriteAllText(data + "Resources/texts/resource.txt", "resource only");
+			File.WriteAllText(persistent + "both.txt", "persistent both");
+
+			IResourceLoader loader = new AndroidResourceLoader(persistent, "texts/", new LogMessager());
+
+			Assert.Equal("persistent both", loader.ReadAllText("both.txt"));
+			Assert.Equal("resource only", loader.ReadAllText("resource.txt"));
+			Assert.Null(loader.ReadAllText("missing.txt"));
+		}
+
+		[Fact]
+		public void LogFrameWritesALineOnlyWhenTheLastFrameDidNotLogIt()
+		{
+			Application.persistentDataPath = TempFolder();
+			var logMessager = new LogMessager();
+
+			foreach (var message in new[] { "a", "a", "b", "a" })
+			{
+				logMessager.OnUpdate();
+				logMessager.LogFrame(LogMessageType.StateMachine, message);
+			}
+			logMessager.Log(LogMessageType.StateMachine, "Enter", "MainMenuState");
+			logMessager.OnApplicationQuit();
+
+			var lines = File.ReadAllLines(Path.Combine(Application.persistentDataPath, "log.txt"));
+			Assert.Equal(new[] { "StateMachine: a", "StateMachine: b", "StateMachine: a", "StateMachine: Enter MainMenuState" }, lines);
+		}
+	}
+}
