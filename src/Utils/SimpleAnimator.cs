@@ -4,7 +4,7 @@ namespace Utils
 	/// A timer of a fixed length. Finished is true only between the update that reaches the end and
 	/// the next update, so a check of it acts once.
 	/// </summary>
-	public class SimpleAnimator : IProcessStatus
+	public class SimpleAnimator
 	{
 		float Time;
 		float Elapsed;
