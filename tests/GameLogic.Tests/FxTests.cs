@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using GameLogic;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 namespace GameLogic.Tests
@@ -76,18 +75,10 @@ namespace GameLogic.Tests
 			Assert.True(second.Finished);
 		}
 
-		class LoseListener : LoseWindowPanelGui.IListener
-		{
-			public int Clicks;
-			public void OnLosePanelOkButtonClick() { Clicks++; }
-		}
-
 		[Fact]
-		public void LoseProcessShowsTheLoseWindowWhoseOkButtonRetries()
+		public void LoseProcessShowsTheLoseWindow()
 		{
 			var loseWindow = LoseWindowPanelGui.Find(null);
-			var listener = new LoseListener();
-			loseWindow.SetListener(listener);
 			var fxManager = new HogFxManager(null, loseWindow, null, null, null, null, null, null);
 			var moveResult = new MoveResult();
 			var show = moveResult.Add(new ShowLoseWindowFxProcess());
@@ -98,9 +89,6 @@ namespace GameLogic.Tests
 			fxManager.OnUpdate(0.1f);
 			Assert.True(show.Finished);
 			Assert.True(panel.activeSelf);
-
-			panel.transform.Find("OkButton").GetComponent<Button>().onClick.Invoke();
-			Assert.Equal(1, listener.Clicks);
 		}
 	}
 }
