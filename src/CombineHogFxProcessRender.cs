@@ -6,7 +6,7 @@ namespace GameLogic
 	/// <summary>
 	/// The matched set gathers at its centre while a popup shows the score and the time bonus.
 	/// </summary>
-	public class CombineHogFxProcessRender : HogFxProcessRender<CombineHogFxProcess>
+	public class CombineHogFxProcessRender : UntilHogFxProcessRender<CombineHogFxProcess>
 	{
 		public CombineHogFxProcessRender(HogFxManager hogFxManager, CombineHogFxProcess fxProcess) : base(hogFxManager, fxProcess) { }
 
@@ -30,15 +30,9 @@ namespace GameLogic
 		/// <summary>
 		/// Finishes once the set has gathered, so the pick into the pipeline starts from there.
 		/// </summary>
-		public override void OnUpdateProcess(float elapse)
+		protected override bool IsDone()
 		{
-			if (ElapsedTime >= GatherTime && !HogFxProcess.Finished)
-			{
-				FinishStartWait(0f);
-			}
-			base.OnUpdateProcess(elapse);
+			return ElapsedTime >= GatherTime;
 		}
-
-		public override void OnDestroyProcess() { }
 	}
 }

@@ -3,7 +3,7 @@ namespace GameLogic
 	/// <summary>
 	/// Clears the field before a restart: items fade, popups go, the end windows close.
 	/// </summary>
-	public class HideAllHogFxProcessRender : HogFxProcessRender<HideAllHogFxProcess>
+	public class HideAllHogFxProcessRender : UntilHogFxProcessRender<HideAllHogFxProcess>
 	{
 		public HideAllHogFxProcessRender(HogFxManager hogFxManager, HideAllHogFxProcess fxProcess) : base(hogFxManager, fxProcess) { }
 
@@ -21,15 +21,9 @@ namespace GameLogic
 		/// <summary>
 		/// Finishes once the items have faded, so a following Init does not rebuild them mid-fade.
 		/// </summary>
-		public override void OnUpdateProcess(float elapse)
+		protected override bool IsDone()
 		{
-			if (ElapsedTime >= HideTime && !HogFxProcess.Finished)
-			{
-				FinishStartWait(0f);
-			}
-			base.OnUpdateProcess(elapse);
+			return ElapsedTime >= HideTime;
 		}
-
-		public override void OnDestroyProcess() { }
 	}
 }

@@ -2,7 +2,7 @@ using Utils;
 
 namespace GameLogic
 {
-	public class HideRestrictionHogFxProcessRender : HogFxProcessRender<HideRestrictionHogFxProcess>
+	public class HideRestrictionHogFxProcessRender : UntilHogFxProcessRender<HideRestrictionHogFxProcess>
 	{
 		public HideRestrictionHogFxProcessRender(HogFxManager hogFxManager, HideRestrictionHogFxProcess fxProcess) : base(hogFxManager, fxProcess) { }
 
@@ -13,15 +13,9 @@ namespace GameLogic
 			Status = GridManager.HideRestriction(HogFxProcess.Index);
 		}
 
-		public override void OnUpdateProcess(float elapse)
+		protected override bool IsDone()
 		{
-			if (Status.Finished && !HogFxProcess.Finished)
-			{
-				FinishStartWait(0f);
-			}
-			base.OnUpdateProcess(elapse);
+			return Status.Finished;
 		}
-
-		public override void OnDestroyProcess() { }
 	}
 }

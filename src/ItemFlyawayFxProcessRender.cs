@@ -2,7 +2,7 @@ using Utils;
 
 namespace GameLogic
 {
-	public class ItemFlyawayFxProcessRender : HogFxProcessRender<ItemFlyawayFxProcess>
+	public class ItemFlyawayFxProcessRender : UntilHogFxProcessRender<ItemFlyawayFxProcess>
 	{
 		public ItemFlyawayFxProcessRender(HogFxManager hogFxManager, ItemFlyawayFxProcess fxProcess) : base(hogFxManager, fxProcess) { }
 
@@ -19,15 +19,9 @@ namespace GameLogic
 		/// <summary>
 		/// Finishes when the items are gone, so the fireworks and the win window follow.
 		/// </summary>
-		public override void OnUpdateProcess(float elapse)
+		protected override bool IsDone()
 		{
-			if (ElapsedTime >= FlyTime && !HogFxProcess.Finished)
-			{
-				FinishStartWait(0f);
-			}
-			base.OnUpdateProcess(elapse);
+			return ElapsedTime >= FlyTime;
 		}
-
-		public override void OnDestroyProcess() { }
 	}
 }

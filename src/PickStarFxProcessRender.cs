@@ -5,7 +5,7 @@ namespace GameLogic
 	/// <summary>
 	/// The star flies to the hint button.
 	/// </summary>
-	public class PickStarFxProcessRender : HogFxProcessRender<PickStarFxProcess>
+	public class PickStarFxProcessRender : UntilHogFxProcessRender<PickStarFxProcess>
 	{
 		public PickStarFxProcessRender(HogFxManager hogFxManager, PickStarFxProcess fxProcess) : base(hogFxManager, fxProcess) { }
 
@@ -20,15 +20,9 @@ namespace GameLogic
 		/// <summary>
 		/// Finishes when the star reaches the hint button, which then refreshes.
 		/// </summary>
-		public override void OnUpdateProcess(float elapse)
+		protected override bool IsDone()
 		{
-			if (ElapsedTime >= FlyTime && !HogFxProcess.Finished)
-			{
-				FinishStartWait(0f);
-			}
-			base.OnUpdateProcess(elapse);
+			return ElapsedTime >= FlyTime;
 		}
-
-		public override void OnDestroyProcess() { }
 	}
 }

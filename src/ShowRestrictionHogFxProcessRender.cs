@@ -2,7 +2,7 @@ using Utils;
 
 namespace GameLogic
 {
-	public class ShowRestrictionHogFxProcessRender : HogFxProcessRender<ShowRestrictionHogFxProcess>
+	public class ShowRestrictionHogFxProcessRender : UntilHogFxProcessRender<ShowRestrictionHogFxProcess>
 	{
 		public ShowRestrictionHogFxProcessRender(HogFxManager hogFxManager, ShowRestrictionHogFxProcess fxProcess) : base(hogFxManager, fxProcess) { }
 
@@ -13,15 +13,9 @@ namespace GameLogic
 			Status = GridManager.ShowRestriction(HogFxProcess.Index, HogFxProcess.ItemTemplate);
 		}
 
-		public override void OnUpdateProcess(float elapse)
+		protected override bool IsDone()
 		{
-			if (Status.Finished && !HogFxProcess.Finished)
-			{
-				FinishStartWait(0f);
-			}
-			base.OnUpdateProcess(elapse);
+			return Status.Finished;
 		}
-
-		public override void OnDestroyProcess() { }
 	}
 }
