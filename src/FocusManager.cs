@@ -1,16 +1,25 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using DataBaseLib;
 using UnityEngine;
-using Utils;
 
 namespace GameLogic
 {
+	/// <summary>
+	/// Samples the application's focus once per frame, so everything updated in a frame sees the
+	/// same value.
+	/// </summary>
 	public class FocusManager
 	{
-		public FocusManager() { throw new NotImplementedException(); }
-		public void OnFrameStart() { throw new NotImplementedException(); }
-		public void OnFrameEnd() { throw new NotImplementedException(); }
+		public bool Focused { get; private set; } = true;
+
+		public void OnFrameStart()
+		{
+			Focused = Application.isFocused;
+		}
+
+		/// <summary>
+		/// Nothing is held past the frame.
+		/// </summary>
+		public void OnFrameEnd()
+		{
+		}
 	}
 }

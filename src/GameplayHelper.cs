@@ -1,17 +1,37 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
+using System.Linq;
 
 namespace GameLogic
 {
 	public static class GameplayHelper
 	{
-		public static Index1<SublevelSet> PuzzleIndex { get { throw new NotImplementedException(); } }
-		public static int GetTotalSublevelIndex(Index2<LevelSet> levelIndex) { throw new NotImplementedException(); }
-		public static bool LevelMenuLeftArrowButtonVisible(ProfileManager profileManager) { throw new NotImplementedException(); }
-		public static bool LevelMenuRightArrowButtonVisible(ProfileManager profileManager) { throw new NotImplementedException(); }
+		public static Index1<SublevelSet> PuzzleIndex
+		{
+			get { return new Index1<SublevelSet>(7); }
+		}
+
+		/// <summary>
+		/// The level's place in the whole game, counting from 1.
+		/// </summary>
+		public static int GetTotalSublevelIndex(Index2<LevelSet> levelIndex)
+		{
+			var episode = SetInfoHelper.EpisodeSet.GetInternalIndex(SetInfoHelper.GetEpisodeIndex(levelIndex));
+			var sublevel = SetInfoHelper.SublevelSet.GetInternalIndex(SetInfoHelper.GetSublevelIndex(levelIndex));
+			return episode * SetInfoHelper.SublevelSet.Count + sublevel + 1;
+		}
+
+		public static bool LevelMenuLeftArrowButtonVisible(ProfileManager profileManager)
+		{
+			return SetInfoHelper.EpisodeSet.GetInternalIndex(profileManager.CurrentEpisode) > 0;
+		}
+
+		/// <summary>
+		/// Visible when the next episode exists and its first sublevel is open.
+		/// </summary>
+		public static bool LevelMenuRightArrowButtonVisible(ProfileManager profileManager)
+		{
+			var next = SetInfoHelper.EpisodeSet.GetInternalIndex(profileManager.CurrentEpisode) + 1;
+			return next < SetInfoHelper.EpisodeSet.Count
+				&& profileManager.IsSublevelOpened(SetInfoHelper.GetLevelIndex(SetInfoHelper.EpisodeSet.GetIndex(next), SetInfoHelper.SublevelSet.First()));
+		}
 	}
 }

@@ -1,12 +1,8 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
+	/// <summary>
+	/// What a level reports to the profile when it ends.
+	/// </summary>
 	public interface IHogProfileManager
 	{
 		void CompleteSublevel(Index2<LevelSet> levelIndex, ScoreInfo scoreInfo, bool skipped, int timeTaken, bool flag);

@@ -1,11 +1,7 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
-	public enum MusicType { Unknown, None, Gameplay }
+	/// <summary>
+	/// Unknown keeps the music that plays; None stops it; the others name a clip of the music bundle.
+	/// </summary>
+	public enum MusicType { Unknown, None, Gameplay, Menu }
 }

@@ -1,14 +1,12 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using DataBaseLib;
 using UnityEngine;
-using Utils;
 
 namespace GameLogic
 {
 	public static class PlatformHelper
 	{
-		public static bool IsMobile() { throw new NotImplementedException(); }
+		public static bool IsMobile()
+		{
+			return Application.isMobilePlatform;
+		}
 	}
 }

@@ -1,10 +1,3 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
 	public struct ScoreInfo
@@ -12,6 +5,10 @@ namespace GameLogic
 		public int ItemBonus;
 		public int HintBonus;
 		public int TimeBonus;
-		public int Total { get { throw new NotImplementedException(); } }
+
+		public int Total
+		{
+			get { return ItemBonus + HintBonus + TimeBonus; }
+		}
 	}
 }

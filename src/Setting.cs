@@ -1,14 +1,34 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using DataBaseLib;
+using System.Globalization;
 using UnityEngine;
-using Utils;
 
 namespace GameLogic
 {
+	/// <summary>
+	/// A value kept in PlayerPrefs under its key; the default stands until a value is set.
+	/// </summary>
 	public class Setting<T>
 	{
-		public T Value { get { throw new NotImplementedException(); } set { } }
+		readonly string Key;
+		readonly T DefaultValue;
+
+		public Setting(string key, T defaultValue)
+		{
+			Key = key;
+			DefaultValue = defaultValue;
+		}
+
+		public T Value
+		{
+			get
+			{
+				if (!PlayerPrefs.HasKey(Key))
+				{
+					return DefaultValue;
+				}
+				return (T)Convert.ChangeType(PlayerPrefs.GetString(Key), typeof(T), CultureInfo.InvariantCulture);
+			}
+			set { PlayerPrefs.SetString(Key, Convert.ToString(value, CultureInfo.InvariantCulture)); }
+		}
 	}
 }

@@ -1,16 +1,13 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
 	public class SettingsManager
 	{
-		public SettingsManager(string defaultLanguageId) { throw new NotImplementedException(); }
-		public Setting<bool> UseCustomCursor { get { throw new NotImplementedException(); } }
-		public Setting<string> LanguageId { get { throw new NotImplementedException(); } }
+		public readonly Setting<string> LanguageId;
+		public readonly Setting<bool> UseCustomCursor = new Setting<bool>("UseCustomCursor", true);
+
+		public SettingsManager(string defaultLanguageId)
+		{
+			LanguageId = new Setting<string>("LanguageId", defaultLanguageId);
+		}
 	}
 }

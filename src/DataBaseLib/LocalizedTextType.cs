@@ -6,6 +6,7 @@ namespace DataBaseLib
 	public enum LocalizedTextType
 	{
 		HintClose, HintInstruction, Instruction,
+		LeaderboardPlayerName, LeaderboardFakeNames,
 		ChooseTwoSameOrDifferent, ChooseTwoOfSame, ChooseThreeOfSame, ChooseFourOfSame,
 		ChooseTwoInANSSet, ChooseThreeInANSSet, ChooseFourInANSSet,
 		SameSizeInItem, DifferentSizeInItem, SameColorInItem, DifferentColorInItem, AdvancedRule,

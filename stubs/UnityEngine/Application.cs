@@ -7,6 +7,8 @@ namespace UnityEngine
 		public static string dataPath { get; set; } = "Assets";
 		public static string streamingAssetsPath { get; set; } = "Assets/StreamingAssets";
 		public static string persistentDataPath { get; set; } = "Saved";
+		public static bool isMobilePlatform { get { return false; } }
+		public static bool isFocused { get; set; } = true;
 
 		/// <summary>Set by Quit; the player ends after the frame.</summary>
 		public static bool QuitRequested { get; private set; }

@@ -6,6 +6,7 @@ namespace UnityEngine
 		public static int width { get; private set; } = 1920;
 		public static int height { get; private set; } = 1080;
 		public static bool fullScreen { get; set; } = true;
+		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
 
 		public static void SetResolution(int width, int height, bool fullscreen)
 		{
