@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-
 namespace DataBaseLib
 {
 	public enum LocalizedTextType
@@ -15,6 +12,6 @@ namespace DataBaseLib
 		BananaCategoryInstructionText, Animals, AnimeVenturesSpirited, AsianOrientalCulinary, BikesCars,
 		CakesPastry, CandiesChocolates, Christmas, Computers, DishesVegetablesCereal, EasterItems,
 		FruitsVegetables, GeneralKidLife, HalloweenItems, ItalianCuisine, Sports,
-		HogInfo_ScorePanelTime, HogInfo_WinPanelLevelCaption,
+		HogInfo_ScorePanelTime, HogInfo_WinPanelLevelCaption, HogInfo_LosePanelCaption, HintHint,
 	}
 }
