@@ -1,7 +1,9 @@
 namespace GameLogic
 {
 	/// <summary>
-	/// Unknown keeps the music that plays; None stops it; the others name a clip of the music bundle.
+	/// None is the same value as Unknown: the state asks for no music of its own (StateMachine plays
+	/// music only for other values, and a scene change stops all sound). The others name a clip of
+	/// the music bundle.
 	/// </summary>
-	public enum MusicType { Unknown, None, Gameplay, Menu }
+	public enum MusicType { Unknown, None = Unknown, Gameplay, Menu }
 }
