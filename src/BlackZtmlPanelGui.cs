@@ -1,15 +1,41 @@
 using System;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
 
 namespace GameLogic
 {
-	public class BlackZtmlPanelGui
+	/// <summary>
+	/// The black fade over the whole scene: a new scene starts black and fades in; Show fades it
+	/// out again before the StateMachine loads the next scene.
+	/// </summary>
+	public class BlackZtmlPanelGui : GameObjectGui
 	{
-		public static BlackZtmlPanelGui Find() { throw new NotImplementedException(); }
-		public void Show() { throw new NotImplementedException(); }
-		public bool Showed() { throw new NotImplementedException(); }
-		public void OnUpdate(float elapse) { throw new NotImplementedException(); }
+		private const float FadeTime = 0.3f;
+
+		private float Alpha = 1f;
+		private bool Visible;
+
+		private BlackZtmlPanelGui(UnityEngine.GameObject gameObject) : base(gameObject)
+		{
+		}
+
+		public static BlackZtmlPanelGui Find()
+		{
+			return new BlackZtmlPanelGui(RenderHelper.Find("BlackZtmlPanel"));
+		}
+
+		public void Show()
+		{
+			Visible = true;
+		}
+
+		public bool Showed()
+		{
+			return Alpha == 1f;
+		}
+
+		public void OnUpdate(float elapse)
+		{
+			Alpha = Math.Clamp(Alpha + (Visible ? elapse : -elapse) / FadeTime, 0f, 1f);
+			SetActive(Alpha > 0f);
+		}
 	}
 }

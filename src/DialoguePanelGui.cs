@@ -1,18 +1,73 @@
 using System;
 using DataBaseLib;
 using UnityEngine;
-using Utils;
 
 namespace GameLogic
 {
-	public class DialoguePanelGui
+	/// <summary>
+	/// A question with OK and Cancel over the state; either button hides it and runs its action.
+	/// </summary>
+	public class DialoguePanelGui : WindowPanelGui
 	{
-		public static DialoguePanelGui Create(IStateMachineShowDialoguePanel stateMachine, GameObject parent) { throw new NotImplementedException(); }
-		public void SetListener(Action onOk, Action onCancel) { throw new NotImplementedException(); }
-		public void SetText(string text) { throw new NotImplementedException(); }
-		public bool DoesNotExist() { throw new NotImplementedException(); }
-		public void OnUpdate(float elapse) { throw new NotImplementedException(); }
-		public bool Hided() { throw new NotImplementedException(); }
-		public void Destroy() { throw new NotImplementedException(); }
+		private readonly TextGui Text;
+		private readonly AnimButtonGui OkButton;
+		private readonly AnimButtonGui CancelButton;
+		private Action OnOk;
+		private Action OnCancel;
+		private bool Closed;
+
+		private DialoguePanelGui(GameObject gameObject) : base(gameObject)
+		{
+			Text = new TextGui(GetChild("Text"));
+			OkButton = new AnimButtonGui(GetChild("DialogueOkButton"));
+			OkButton.SetClickAction(() => Close(OnOk), SoundType.UIButtonClick);
+			CancelButton = new AnimButtonGui(GetChild("DialogueCancelButton"));
+			CancelButton.SetClickAction(() => Close(OnCancel), SoundType.UIButtonClick);
+			SetVisible(true);
+		}
+
+		public static DialoguePanelGui Create(IStateMachineShowDialoguePanel stateMachine, GameObject parent)
+		{
+			var gameObject = RenderHelper.CreateGameObject("Gui/DialoguePanel");
+			gameObject.transform.SetParent(parent.transform, false);
+			return new DialoguePanelGui(gameObject);
+		}
+
+		public void SetListener(Action onOk, Action onCancel)
+		{
+			OnOk = onOk;
+			OnCancel = onCancel;
+		}
+
+		public void SetText(string text)
+		{
+			Text.SetText(text);
+		}
+
+		public bool DoesNotExist()
+		{
+			return GameObject == null;
+		}
+
+		public override void OnUpdate(float elapse)
+		{
+			base.OnUpdate(elapse);
+			OkButton.OnUpdate(elapse);
+			CancelButton.OnUpdate(elapse);
+		}
+
+		public bool Hided()
+		{
+			return Closed && !GameObject.activeSelf;
+		}
+
+		private void Close(Action action)
+		{
+			if (Closed) return;
+
+			Closed = true;
+			SetVisible(false);
+			action?.Invoke();
+		}
 	}
 }

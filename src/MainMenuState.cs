@@ -1,15 +1,75 @@
-using System;
-using System.Collections.Generic;
 using DataBaseLib;
 using UnityEngine;
-using Utils;
 
 namespace GameLogic
 {
+	/// <summary>
+	/// Play leads to the level menu, the settings panel opens over the menu and the close button
+	/// asks before it quits the game.
+	/// </summary>
 	public class MainMenuState : State
 	{
-		public MainMenuState(AssetBundleManager assetBundleManager, StateMachineData stateMachineData, IStateMachine stateMachine) : base(stateMachineData, stateMachine) { }
-		public override void OnEnter(AnimationTriggerType a, AnimationTriggerType b, AnimationTriggerType c) { }
-		public override MusicType GetMusicType() { throw new NotImplementedException(); }
+		public const string BackgroundScene = "mosaicBackground00";
+
+		private readonly AnimButtonGui PlayButton;
+		private readonly TextGui PlayText;
+		private readonly SettingsPanelGui SettingsPanelGui;
+		private readonly BlackZtmlPanelGui BlackZtmlPanelGui;
+
+		public MainMenuState(AssetBundleManager assetBundleManager, StateMachineData stateMachineData, IStateMachine stateMachine) : base(stateMachineData, stateMachine)
+		{
+			new ImageGui(RenderHelper.Find("Logo")).SetSprite(assetBundleManager.Load<Sprite>(AssetBundleManager.AssetType.Logo, "logo"));
+
+			PlayButton = new AnimButtonGui(RenderHelper.Find("PlayButton"));
+			PlayButton.SetClickAction(stateMachine.SetLevelMenuState, SoundType.UIButtonClick);
+			PlayText = new TextGui(PlayButton.GetChild("Text"));
+
+			SettingsPanelGui = SettingsPanelGui.Find(SettingsWindowPanelGui.StateType.MainMenu, stateMachine, stateMachineData.ApplicationConfig, stateMachineData.SettingsManager, stateMachineData.CursorManager, assetBundleManager, stateMachineData);
+			BlackZtmlPanelGui = BlackZtmlPanelGui.Find();
+		}
+
+		public override void OnEnter(AnimationTriggerType closeButtonAnimation, AnimationTriggerType leftArrowButtonAnimation, AnimationTriggerType rightArrowButtonAnimation)
+		{
+			EnterNavigationButtons(closeButtonAnimation, leftArrowButtonAnimation, rightArrowButtonAnimation, OnCloseButtonClick, null, null);
+		}
+
+		private void OnCloseButtonClick()
+		{
+			StateMachine.ShowDialoguePanel(StateMachineData.GetLocalizedText(LocalizedTextType.ExitQuestion), StateMachine.ExitGame);
+		}
+
+		public override void OnUpdate(float elapse)
+		{
+			base.OnUpdate(elapse);
+			PlayButton.OnUpdate(elapse);
+			SettingsPanelGui.OnUpdate(elapse);
+		}
+
+		public override void RefreshLocalization()
+		{
+			PlayText.SetText(StateMachineData.GetLocalizedText(LocalizedTextType.Play));
+			SettingsPanelGui.RefreshLocalization();
+		}
+
+		public override bool OnCheatGui()
+		{
+			if (GUILayout.Button("Test menu"))
+			{
+				StateMachine.SetTestMenuState();
+				return true;
+			}
+
+			return false;
+		}
+
+		public override BlackZtmlPanelGui GetBlackZtmlPanelGui()
+		{
+			return BlackZtmlPanelGui;
+		}
+
+		public override MusicType GetMusicType()
+		{
+			return MusicType.Menu;
+		}
 	}
 }

@@ -1,19 +1,69 @@
 using System;
 using DataBaseLib;
 using UnityEngine;
-using Utils;
 
 namespace GameLogic
 {
-	public class MessagePanelGui
+	/// <summary>
+	/// A text with a close button over the state, in a small or a large window.
+	/// </summary>
+	public class MessagePanelGui : WindowPanelGui
 	{
-		public enum PanelSize { }
-		public static MessagePanelGui Create(PanelSize size, GameObject parent) { throw new NotImplementedException(); }
-		public void SetText(string text) { throw new NotImplementedException(); }
-		public void SetOnCloseAction(Action onClose) { throw new NotImplementedException(); }
-		public bool DoesNotExist() { throw new NotImplementedException(); }
-		public void OnUpdate(float elapse) { throw new NotImplementedException(); }
-		public bool Hided() { throw new NotImplementedException(); }
-		public void Destroy() { throw new NotImplementedException(); }
+		public enum PanelSize { Small, Large }
+
+		private readonly TextGui Text;
+		private readonly AnimButtonGui CloseButton;
+		private Action OnClose;
+		private bool Closed;
+
+		private MessagePanelGui(GameObject gameObject) : base(gameObject)
+		{
+			Text = new TextGui(GetChild("Text"));
+			CloseButton = new AnimButtonGui(GetChild("MessageCloseButton"));
+			CloseButton.SetClickAction(Close, SoundType.UIButtonClick);
+			SetVisible(true);
+		}
+
+		public static MessagePanelGui Create(PanelSize size, GameObject parent)
+		{
+			var gameObject = RenderHelper.CreateGameObject("Gui/MessagePanel" + size);
+			gameObject.transform.SetParent(parent.transform, false);
+			return new MessagePanelGui(gameObject);
+		}
+
+		public void SetText(string text)
+		{
+			Text.SetText(text);
+		}
+
+		public void SetOnCloseAction(Action onClose)
+		{
+			OnClose = onClose;
+		}
+
+		public bool DoesNotExist()
+		{
+			return GameObject == null;
+		}
+
+		public override void OnUpdate(float elapse)
+		{
+			base.OnUpdate(elapse);
+			CloseButton.OnUpdate(elapse);
+		}
+
+		public bool Hided()
+		{
+			return Closed && !GameObject.activeSelf;
+		}
+
+		private void Close()
+		{
+			if (Closed) return;
+
+			Closed = true;
+			SetVisible(false);
+			OnClose?.Invoke();
+		}
 	}
 }

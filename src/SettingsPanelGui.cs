@@ -1,14 +1,64 @@
-using System;
 using DataBaseLib;
 using UnityEngine;
-using Utils;
 
 namespace GameLogic
 {
-	public class SettingsPanelGui
+	/// <summary>
+	/// The settings button and the settings window it opens.
+	/// </summary>
+	public class SettingsPanelGui : GameObjectGui
 	{
-		public interface IListener { }
-		public static SettingsPanelGui Find(SettingsWindowPanelGui.StateType stateType, IStateMachine stateMachine, ApplicationConfig applicationConfig, SettingsManager settingsManager, CursorManager cursorManager, AssetBundleManager assetBundleManager, ILocalizer localizer) { throw new NotImplementedException(); }
-		public void SetListener(IListener listener) { throw new NotImplementedException(); }
+		/// <summary>
+		/// Told when the settings window opens and closes, so a level can pause meanwhile.
+		/// </summary>
+		public interface IListener
+		{
+			void OnSettingsPanelOpen();
+			void OnSettingsPanelClose();
+		}
+
+		private readonly AnimButtonGui SettingsButton;
+		private readonly SettingsWindowPanelGui SettingsWindowPanelGui;
+		private IListener Listener;
+
+		private SettingsPanelGui(GameObject gameObject, SettingsWindowPanelGui.StateType stateType, IStateMachine stateMachine, ApplicationConfig applicationConfig, SettingsManager settingsManager, CursorManager cursorManager, AssetBundleManager assetBundleManager, ILocalizer localizer) : base(gameObject)
+		{
+			SettingsButton = new AnimButtonGui(GetChild("SettingsButton"));
+			SettingsButton.SetClickAction(Open, SoundType.UIButtonClick);
+			SettingsWindowPanelGui = new SettingsWindowPanelGui(GetChild("SettingsWindow"), stateType, stateMachine, applicationConfig, settingsManager, cursorManager, assetBundleManager, localizer, Close);
+		}
+
+		public static SettingsPanelGui Find(SettingsWindowPanelGui.StateType stateType, IStateMachine stateMachine, ApplicationConfig applicationConfig, SettingsManager settingsManager, CursorManager cursorManager, AssetBundleManager assetBundleManager, ILocalizer localizer)
+		{
+			return new SettingsPanelGui(RenderHelper.Find("SettingsPanel"), stateType, stateMachine, applicationConfig, settingsManager, cursorManager, assetBundleManager, localizer);
+		}
+
+		public void SetListener(IListener listener)
+		{
+			Listener = listener;
+		}
+
+		public void OnUpdate(float elapse)
+		{
+			SettingsButton.OnUpdate(elapse);
+			SettingsWindowPanelGui.OnUpdate(elapse);
+		}
+
+		public void RefreshLocalization()
+		{
+			SettingsWindowPanelGui.RefreshLocalization();
+		}
+
+		private void Open()
+		{
+			SettingsWindowPanelGui.SetVisible(true);
+			Listener?.OnSettingsPanelOpen();
+		}
+
+		private void Close()
+		{
+			SettingsWindowPanelGui.SetVisible(false);
+			Listener?.OnSettingsPanelClose();
+		}
 	}
 }

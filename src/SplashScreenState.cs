@@ -1,15 +1,34 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
+	/// <summary>
+	/// Shows the splash scene for a moment, then goes on to the bundle loading.
+	/// </summary>
 	public class SplashScreenState : State
 	{
-		public SplashScreenState(StateMachineData stateMachineData, IStateMachine stateMachine) : base(stateMachineData, stateMachine) { }
-		public override void OnEnter(AnimationTriggerType a, AnimationTriggerType b, AnimationTriggerType c) { }
-		public override MusicType GetMusicType() { throw new NotImplementedException(); }
+		private const float Duration = 1f;
+
+		private float Elapsed;
+
+		public SplashScreenState(StateMachineData stateMachineData, IStateMachine stateMachine) : base(stateMachineData, stateMachine)
+		{
+		}
+
+		public override void OnEnter(AnimationTriggerType closeButtonAnimation, AnimationTriggerType leftArrowButtonAnimation, AnimationTriggerType rightArrowButtonAnimation)
+		{
+		}
+
+		public override void OnUpdate(float elapse)
+		{
+			Elapsed += elapse;
+			if (Elapsed >= Duration)
+			{
+				StateMachine.SetAssetBundleLoadingState();
+			}
+		}
+
+		public override MusicType GetMusicType()
+		{
+			return MusicType.None;
+		}
 	}
 }

@@ -1,4 +1,6 @@
-using UnityEngine;
+using System;
+using System.Collections.Generic;
+using DataBaseLib;
 
 namespace GameLogic
 {
@@ -8,8 +10,11 @@ namespace GameLogic
 	/// </summary>
 	public abstract class State
 	{
+		private static readonly string[] NavigationButtonNames = { "CloseButton", "LeftArrowButton", "RightArrowButton" };
+
 		protected readonly StateMachineData StateMachineData;
 		protected readonly IStateMachine StateMachine;
+		private readonly List<AnimButtonGui> NavigationButtons = new List<AnimButtonGui>();
 
 		protected State(StateMachineData stateMachineData, IStateMachine stateMachine)
 		{
@@ -31,6 +36,10 @@ namespace GameLogic
 
 		public virtual void OnUpdate(float elapse)
 		{
+			foreach (var button in NavigationButtons)
+			{
+				button.OnUpdate(elapse);
+			}
 		}
 
 		public virtual void RefreshLocalization()
@@ -56,6 +65,12 @@ namespace GameLogic
 		public virtual void OnExit(bool needHideCloseButton, bool needHideLeftArrow, bool needHideRightArrow)
 		{
 			StateMachineData.CheatManager.HideCheatMenu();
+
+			var hide = new[] { needHideCloseButton, needHideLeftArrow, needHideRightArrow };
+			for (var i = 0; i < NavigationButtons.Count; i++)
+			{
+				if (hide[i]) Animate(NavigationButtons[i], AnimationTriggerType.Hide);
+			}
 		}
 
 		public virtual void OnGui()
@@ -64,6 +79,29 @@ namespace GameLogic
 
 		public virtual void OnApplicationQuit()
 		{
+		}
+
+		/// <summary>
+		/// Takes the scene's close and arrow buttons, shows each as its animation says and gives it
+		/// its action.
+		/// </summary>
+		protected void EnterNavigationButtons(AnimationTriggerType closeButtonAnimation, AnimationTriggerType leftArrowButtonAnimation, AnimationTriggerType rightArrowButtonAnimation, Action onClose, Action onLeftArrow, Action onRightArrow)
+		{
+			var animations = new[] { closeButtonAnimation, leftArrowButtonAnimation, rightArrowButtonAnimation };
+			var actions = new[] { onClose, onLeftArrow, onRightArrow };
+			for (var i = 0; i < NavigationButtonNames.Length; i++)
+			{
+				var button = new AnimButtonGui(RenderHelper.Find(NavigationButtonNames[i]));
+				button.SetClickAction(actions[i], i == 0 ? SoundType.ButtonBookExit : SoundType.UIButtonClick);
+				Animate(button, animations[i]);
+				NavigationButtons.Add(button);
+			}
+		}
+
+		private static void Animate(AnimButtonGui button, AnimationTriggerType animation)
+		{
+			button.SetActive(animation != AnimationTriggerType.Hide);
+			AnimatorHelper.GetAnimator(button).SetTrigger(animation.ToString());
 		}
 	}
 }

@@ -1,15 +1,42 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
 using UnityEngine;
-using Utils;
 
 namespace GameLogic
 {
+	/// <summary>
+	/// Developer level menu drawn with GUILayout: every sublevel of the current episode opens,
+	/// locked or not; the arrows change the episode.
+	/// </summary>
 	public class TestLevelMenuState : State
 	{
-		public TestLevelMenuState(StateMachineData stateMachineData, IStateMachine stateMachine) : base(stateMachineData, stateMachine) { }
-		public override void OnEnter(AnimationTriggerType a, AnimationTriggerType b, AnimationTriggerType c) { }
-		public override MusicType GetMusicType() { throw new NotImplementedException(); }
+		public TestLevelMenuState(StateMachineData stateMachineData, IStateMachine stateMachine) : base(stateMachineData, stateMachine)
+		{
+		}
+
+		public override void OnEnter(AnimationTriggerType closeButtonAnimation, AnimationTriggerType leftArrowButtonAnimation, AnimationTriggerType rightArrowButtonAnimation)
+		{
+			EnterNavigationButtons(closeButtonAnimation, leftArrowButtonAnimation, rightArrowButtonAnimation,
+				StateMachine.SetTestMenuState,
+				() => LevelMenuState.ChangeEpisode(StateMachineData, -1, StateMachine.SetTestLevelMenuState),
+				() => LevelMenuState.ChangeEpisode(StateMachineData, 1, StateMachine.SetTestLevelMenuState));
+		}
+
+		public override void OnGui()
+		{
+			var episode = StateMachineData.ProfileManager.CurrentEpisode;
+			GUILayout.Label("Episode " + episode);
+			foreach (var sublevel in SetInfoHelper.SublevelSet)
+			{
+				var levelIndex = SetInfoHelper.GetLevelIndex(episode, sublevel);
+				if (GUILayout.Button(levelIndex.ToString()))
+				{
+					LevelMenuState.OpenLevel(StateMachineData, StateMachine, levelIndex);
+				}
+			}
+		}
+
+		public override MusicType GetMusicType()
+		{
+			return MusicType.Unknown;
+		}
 	}
 }

@@ -1,15 +1,43 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
 using UnityEngine;
-using Utils;
 
 namespace GameLogic
 {
+	/// <summary>
+	/// Developer menu drawn with GUILayout: load the other database, pick any level, or go back.
+	/// </summary>
 	public class TestMenuState : State
 	{
-		public TestMenuState(StateMachineData stateMachineData, IStateMachine stateMachine) : base(stateMachineData, stateMachine) { }
-		public override void OnEnter(AnimationTriggerType a, AnimationTriggerType b, AnimationTriggerType c) { }
-		public override MusicType GetMusicType() { throw new NotImplementedException(); }
+		public TestMenuState(StateMachineData stateMachineData, IStateMachine stateMachine) : base(stateMachineData, stateMachine)
+		{
+		}
+
+		public override void OnEnter(AnimationTriggerType closeButtonAnimation, AnimationTriggerType leftArrowButtonAnimation, AnimationTriggerType rightArrowButtonAnimation)
+		{
+		}
+
+		public override void OnGui()
+		{
+			GUILayout.Label("Test menu");
+			if (GUILayout.Button("Load other database"))
+			{
+				StateMachine.LoadOtherDataBase();
+				StateMachine.ShowMessagePanel("Other database loaded", MessagePanelGui.PanelSize.Small);
+			}
+
+			if (GUILayout.Button("Levels"))
+			{
+				StateMachine.SetTestLevelMenuState();
+			}
+
+			if (GUILayout.Button("Main menu"))
+			{
+				StateMachine.SetMainMenuState(MainMenuState.BackgroundScene);
+			}
+		}
+
+		public override MusicType GetMusicType()
+		{
+			return MusicType.Unknown;
+		}
 	}
 }

@@ -1,18 +1,49 @@
-using System;
-using DataBaseLib;
 using UnityEngine;
-using Utils;
 
 namespace GameLogic
 {
-	public class TooltipPanelGui
+	/// <summary>
+	/// A hint text at a screen point; shown again it moves and takes the new text.
+	/// </summary>
+	public class TooltipPanelGui : WindowPanelGui
 	{
-		public static TooltipPanelGui Create(GameObject parent) { throw new NotImplementedException(); }
-		public void Show(string text, XVector2<RealScreenSpace> position) { throw new NotImplementedException(); }
-		public void Hide() { throw new NotImplementedException(); }
-		public bool DoesNotExist() { throw new NotImplementedException(); }
-		public void OnUpdate(float elapse) { throw new NotImplementedException(); }
-		public bool Hidden() { throw new NotImplementedException(); }
-		public void Destroy() { throw new NotImplementedException(); }
+		private readonly TextGui Text;
+		private bool Hiding;
+
+		private TooltipPanelGui(GameObject gameObject) : base(gameObject)
+		{
+			Text = new TextGui(GetChild("Text"));
+		}
+
+		public static TooltipPanelGui Create(GameObject parent)
+		{
+			var gameObject = RenderHelper.CreateGameObject("Gui/TooltipPanel");
+			gameObject.transform.SetParent(parent.transform, false);
+			return new TooltipPanelGui(gameObject);
+		}
+
+		public void Show(string text, XVector2<RealScreenSpace> position)
+		{
+			Hiding = false;
+			Text.SetText(text);
+			SetGlobalPosition(position);
+			SetVisible(true);
+		}
+
+		public void Hide()
+		{
+			Hiding = true;
+			SetVisible(false);
+		}
+
+		public bool DoesNotExist()
+		{
+			return GameObject == null;
+		}
+
+		public bool Hidden()
+		{
+			return Hiding && !GameObject.activeSelf;
+		}
 	}
 }

@@ -1,12 +1,28 @@
-using System;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
-	public class ZtmlPanelGui
+	/// <summary>
+	/// The dimming layer behind the level's windows.
+	/// </summary>
+	public class ZtmlPanelGui : GameObjectGui
 	{
-		public static ZtmlPanelGui Find() { throw new NotImplementedException(); }
+		private ZtmlPanelGui(UnityEngine.GameObject gameObject) : base(gameObject)
+		{
+			SetActive(false);
+		}
+
+		public static ZtmlPanelGui Find()
+		{
+			return new ZtmlPanelGui(RenderHelper.Find("ZtmlPanel"));
+		}
+
+		public void Show()
+		{
+			SetActive(true);
+		}
+
+		public void Hide()
+		{
+			SetActive(false);
+		}
 	}
 }
