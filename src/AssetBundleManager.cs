@@ -19,6 +19,7 @@ namespace GameLogic
 		public AssetBundleManager(ApplicationConfig applicationConfig, IResourceLoader resourceLoader) { throw new NotImplementedException(); }
 		public void Init() { throw new NotImplementedException(); }
 		public void OnUpdate() { throw new NotImplementedException(); }
+		public bool Loaded { get { throw new NotImplementedException(); } }
 		public T Load<T>(AssetType type, string name) where T : UnityEngine.Object { throw new NotImplementedException(); }
 		public string LoadFromFile(AssetType type) { throw new NotImplementedException(); }
 		public string LoadFromFile(AssetType type, string languageId) { throw new NotImplementedException(); }

@@ -17,5 +17,7 @@ namespace GameLogic
 		public void OnWinPanelReplayButtonClick() { throw new NotImplementedException(); }
 		public void OnWinPanelOkButtonClick() { throw new NotImplementedException(); }
 		public void OnInstructionOkButtonClick() { throw new NotImplementedException(); }
+		public void OnSettingsPanelOpen() { throw new NotImplementedException(); }
+		public void OnSettingsPanelClose() { throw new NotImplementedException(); }
 	}
 }

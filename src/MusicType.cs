@@ -7,5 +7,5 @@ using Utils;
 
 namespace GameLogic
 {
-	public enum MusicType { Unknown, None, Gameplay }
+	public enum MusicType { Unknown, None, Gameplay, Menu }
 }

@@ -14,5 +14,8 @@ namespace GameLogic
 		public void RefreshFakeProfileName() { throw new NotImplementedException(); }
 		public void CompleteSublevel(Index2<LevelSet> levelIndex, ScoreInfo scoreInfo, bool skipped, int timeTaken, bool flag) { throw new NotImplementedException(); }
 		public void SetLeaderboardLevelIndex(Index2<LevelSet> levelIndex) { throw new NotImplementedException(); }
+		public Index1<EpisodeSet> CurrentEpisode { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+		public bool IsSublevelOpened(Index2<LevelSet> levelIndex) { throw new NotImplementedException(); }
+		public bool IsSublevelCompleted(Index2<LevelSet> levelIndex) { throw new NotImplementedException(); }
 	}
 }

@@ -15,5 +15,6 @@ namespace DataBaseLib
 		CakesPastry, CandiesChocolates, Christmas, Computers, DishesVegetablesCereal, EasterItems,
 		FruitsVegetables, GeneralKidLife, HalloweenItems, ItalianCuisine, Sports,
 		HogInfo_ScorePanelTime, HogInfo_WinPanelLevelCaption,
+		Play, ExitQuestion, CustomCursor, MainMenu,
 	}
 }

@@ -7,5 +7,13 @@ using Utils;
 
 namespace GameLogic.Puzzling.Data
 {
-	public class PuzzleStartSettings { }
+	public class PuzzleStartSettings
+	{
+		public readonly Index1<EpisodeSet> EpisodeIndex;
+
+		public PuzzleStartSettings(Index1<EpisodeSet> episodeIndex)
+		{
+			EpisodeIndex = episodeIndex;
+		}
+	}
 }
