@@ -17,7 +17,9 @@ namespace GameLogic
 		public void OnWinPanelReplayButtonClick() { throw new NotImplementedException(); }
 		public void OnWinPanelOkButtonClick() { throw new NotImplementedException(); }
 		public void OnInstructionOkButtonClick() { throw new NotImplementedException(); }
-		public void OnSettingsPanelOpen() { throw new NotImplementedException(); }
-		public void OnSettingsPanelClose() { throw new NotImplementedException(); }
+		public void OnHintButtonClick() { throw new NotImplementedException(); }
+		public void OnLosePanelOkButtonClick() { throw new NotImplementedException(); }
+		public void OnSettingsOpen() { throw new NotImplementedException(); }
+		public void OnSettingsClose() { throw new NotImplementedException(); }
 	}
 }

@@ -17,5 +17,7 @@ namespace GameLogic
 		public Index1<EpisodeSet> CurrentEpisode { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
 		public bool IsSublevelOpened(Index2<LevelSet> levelIndex) { throw new NotImplementedException(); }
 		public bool IsSublevelCompleted(Index2<LevelSet> levelIndex) { throw new NotImplementedException(); }
+		/// <summary>Names and scores of the leaderboard level's local board, best first.</summary>
+		public List<KeyValuePair<string, int>> GetLeaderboard() { throw new NotImplementedException(); }
 	}
 }

@@ -13,8 +13,8 @@ namespace GameLogic
 		/// </summary>
 		public interface IListener
 		{
-			void OnSettingsPanelOpen();
-			void OnSettingsPanelClose();
+			void OnSettingsOpen();
+			void OnSettingsClose();
 		}
 
 		private readonly AnimButtonGui SettingsButton;
@@ -52,13 +52,13 @@ namespace GameLogic
 		private void Open()
 		{
 			SettingsWindowPanelGui.SetVisible(true);
-			Listener?.OnSettingsPanelOpen();
+			Listener?.OnSettingsOpen();
 		}
 
 		private void Close()
 		{
 			SettingsWindowPanelGui.SetVisible(false);
-			Listener?.OnSettingsPanelClose();
+			Listener?.OnSettingsClose();
 		}
 	}
 }
