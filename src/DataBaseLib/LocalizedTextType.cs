@@ -13,5 +13,6 @@ namespace DataBaseLib
 		CakesPastry, CandiesChocolates, Christmas, Computers, DishesVegetablesCereal, EasterItems,
 		FruitsVegetables, GeneralKidLife, HalloweenItems, ItalianCuisine, Sports,
 		HogInfo_ScorePanelTime, HogInfo_WinPanelLevelCaption, HogInfo_LosePanelCaption, HintHint,
+		Play, ExitQuestion, CustomCursor, MainMenu,
 	}
 }
