@@ -14,5 +14,6 @@ namespace DataBaseLib
 		FruitsVegetables, GeneralKidLife, HalloweenItems, ItalianCuisine, Sports,
 		HogInfo_ScorePanelTime, HogInfo_WinPanelLevelCaption, HogInfo_LosePanelCaption, HintHint,
 		Play, ExitQuestion, CustomCursor, MainMenu,
+		HogInfo_SkipLevelQuestion,
 	}
 }

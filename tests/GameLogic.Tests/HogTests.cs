@@ -1,0 +1,377 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using DataBaseLib;
+using UnityEngine;
+using Xunit;
+using Mode = GameLogic.StartSettingsGeneratorHelper.Mode;
+
+namespace GameLogic.Tests
+{
+	[Collection("Engine statics")]
+	public class HogTests
+	{
+		static readonly Index2<LevelSet> Level = new Index2<LevelSet>(3, 2);
+		static StateMachine Game;
+		const string Pending = "the main menu is not built yet (settings window bundle)";
+
+		/// <summary>The game with its data loaded, shared by the tests.</summary>
+		static StateMachine Start()
+		{
+			if (Game != null) return Game;
+			var dir = AppContext.BaseDirectory;
+			while (!Directory.Exists(Path.Combine(dir, "Assets", "StreamingAssets"))) dir = Path.GetDirectoryName(dir);
+			Application.dataPath = Path.Combine(dir, "Assets");
+			Application.streamingAssetsPath = Path.Combine(dir, "Assets", "StreamingAssets");
+			Application.persistentDataPath = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "hog-test-" + Guid.NewGuid())).FullName;
+			Game = new StateMachine();
+			Game.InitState();
+			Frames(600, () => Game.StateMachineData.Data != null);
+			return Game;
+		}
+
+		static void Frames(int count, Func<bool> until = null, params int[] buttons)
+		{
+			for (var i = 0; i < count && (until == null || !until()); i++)
+			{
+				Input.Hold(new KeyCode[0], buttons);
+				Game.OnUpdate(FrameLoop.FrameTime);
+			}
+		}
+
+		static T Get<T>(object o, string field)
+		{
+			return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+		}
+
+		/// <summary>Opens a level through the state machine and presses its instruction's OK.</summary>
+		static HogState OpenLevel(HogStartSettings settings)
+		{
+			Frames(600, () => Get<object>(Start(), "State") is MainMenuState);
+			Game.SetHogState(settings);
+			Frames(600, () => Get<object>(Game, "State") is HogState && Game.Phase == StateMachine.StateMachinePhase.ProcessState);
+			var state = (HogState)Get<object>(Game, "State");
+			Frames(10);
+			Press("InstructionWindowPanelGui/OkButton");
+			Frames(30);
+			return state;
+		}
+
+		static void Press(string button)
+		{
+			GameObject.Find(button).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+		}
+
+		/// <summary>Clicks the item with the mouse, once it is moved aside where nothing covers it.</summary>
+		static void ClickItem(HogState state, ItemProgress item)
+		{
+			var render = Get<HogGridManager>(state, "GridManager").GetItem(item);
+			render.Position = new XVector3<HogCenterLinearSpace3>(1500, 0, render.Position.Z);
+			Input.mousePosition = Get<HogSceneHierarchy>(state, "SceneHierarchy").Camera.WorldToScreenPoint(render.GlobalPosition.Vector3);
+			Frames(1, null, 0);
+			Frames(1);
+		}
+
+		static HogStartSettings Settings(ParamVariant set = ParamVariant.Two, SplitHogMode split = 0, ColorHogMode color = 0, SizeHogMode size = 0, RestrictionHogMode restriction = 0,
+			ActionHogMode action = 0, BlockerHogMode blocker = 0, BonusHogMode bonus = 0, BubbleHogMode bubble = 0, int totalRepeat = 1)
+		{
+			return new HogStartSettings(Level, 10, set, split, color, ParamVariant.Three.ToJust(), size, ParamVariant.Three.ToJust(), AlphaHogMode.Opaque, RotationHogMode.Off,
+				PositionHogMode.Broad, restriction, action, blocker, ShuffleHogMode.Off, bonus, bubble, totalRepeat, 180, 20, StartSettingsGeneratorHelper.GetUsedAtlasList(Level), 1);
+		}
+
+		/// <summary>A level's progress started and past its instruction.</summary>
+		static HogProgress Play(HogStartSettings settings)
+		{
+			var data = Start().StateMachineData;
+			var progress = new HogProgress(settings, data.Data.ItemDatabase, data.ProfileManager, Game);
+			progress.Start();
+			progress.HideInstruction();
+			return progress;
+		}
+
+		static IEnumerable<ItemProgress> Mains(HogProgress progress)
+		{
+			return progress.ItemProgressList.Where(i => i.ItemType == ItemType.Main && i.Visible && !i.Picked);
+		}
+
+		static List<FxProcess> Click(HogProgress progress, ItemProgress item)
+		{
+			return progress.OnClick(item, item.Position).FxProcessList;
+		}
+
+		/// <summary>Clears the selection by selecting a lone item of another template.</summary>
+		static void Reset(HogProgress progress, ItemTemplate template)
+		{
+			Click(progress, Mains(progress).First(i => i.ItemInfo.ItemTemplate != template));
+		}
+
+		static List<FxProcess> Match(HogProgress progress, List<ItemProgress> set)
+		{
+			Reset(progress, set[0].ItemInfo.ItemTemplate);
+			return set.SelectMany(i => Click(progress, i)).ToList();
+		}
+
+		static List<ItemProgress> Hint(HogProgress progress)
+		{
+			if (!progress.CanUseHint()) progress.CheatAddHint();
+			return progress.UseHint().FxProcessList.OfType<HintFlashFxProcess>().Single().ItemProgressList;
+		}
+
+		[Fact(Skip = Pending)]
+		public void ALevelIsPlayedByClickingItsItems()
+		{
+			var state = OpenLevel(Settings());
+			var progress = Get<HogProgress>(state, "Progress");
+			var set = Mains(progress).GroupBy(i => i.ItemInfo.ItemTemplate).First().ToList();
+			ClickItem(state, set[0]);
+			Assert.Equal(10, progress.MatchCount);
+			ClickItem(state, set[1]);
+			Frames(5);
+			Assert.True(set.All(i => i.Picked));
+			Assert.Equal(100, progress.Score);
+			Assert.Equal(9, progress.MatchCount);
+			Assert.Single(Get<System.Collections.IList>(Get<ScoreContainerGui>(state, "ScoreContainerGui"), "ScoreRecordGuiList"));
+		}
+
+		[Fact(Skip = Pending)]
+		public void StarsGiveAHintThatFlashesAStackableSet()
+		{
+			var state = OpenLevel(Settings());
+			var progress = Get<HogProgress>(state, "Progress");
+			foreach (var star in progress.ItemProgressList.Where(i => i.ItemType == ItemType.Star).Take(HintProgress.FillMax).ToList())
+			{
+				ClickItem(state, star);
+			}
+			Assert.Equal(2, progress.HintProgress.Count);
+			Get<HogController>(state, "Controller").OnHintButtonClick();
+			Frames(5);
+			Assert.Equal(1, progress.HintProgress.Count);
+			foreach (var item in progress.HintItemList.ToList())
+			{
+				ClickItem(state, item);
+			}
+			Assert.Equal(100, progress.Score);
+		}
+
+		[Fact(Skip = Pending)]
+		public void AWonLevelShowsTheWinWindowAndGoesToTheLevelMenu()
+		{
+			var state = OpenLevel(Settings());
+			var progress = Get<HogProgress>(state, "Progress");
+			GUILayout.Pressed = "Win";
+			Assert.True(Get<HogController>(state, "Controller").OnCheatGui());
+			Frames(60);
+			Assert.Equal(HogProgress.StateType.GameplayCompletedWin, progress.State);
+			Assert.True(GameObject.Find("WinWindowPanelGui").activeSelf);
+			Press("WinWindowPanelGui/ReplayButton");
+			Frames(60);
+			Assert.Equal(HogProgress.StateType.Gameplay, progress.State);
+
+			GUILayout.Pressed = "Win";
+			Get<HogController>(state, "Controller").OnCheatGui();
+			Frames(60);
+			Press("WinWindowPanelGui/OkButton");
+			Frames(600, () => Get<object>(Game, "State") is LevelMenuState);
+			Assert.IsType<LevelMenuState>(Get<object>(Game, "State"));
+		}
+
+		[Fact(Skip = Pending)]
+		public void ALostLevelShowsTheLoseWindowAndPlaysAgain()
+		{
+			var state = OpenLevel(Settings());
+			var progress = Get<HogProgress>(state, "Progress");
+			GUILayout.Pressed = "Lose";
+			Get<HogController>(state, "Controller").OnCheatGui();
+			Frames(30);
+			Assert.Equal(HogProgress.StateType.GameplayCompletedLose, progress.State);
+			Assert.True(GameObject.Find("LoseWindowPanelGui").activeSelf);
+			Get<HogController>(state, "Controller").OnLosePanelOkButtonClick();
+			Frames(30);
+			Assert.Equal(HogProgress.StateType.Gameplay, progress.State);
+			Assert.True(progress.GetTimeLeft() > 170);
+		}
+
+		[Fact(Skip = Pending)]
+		public void TheCloseButtonAsksAndSkipsTheLevelOrPlaysOn()
+		{
+			var state = OpenLevel(Settings());
+			var progress = Get<HogProgress>(state, "Progress");
+			var controller = Get<HogController>(state, "Controller");
+			controller.OnCloseButtonClick();
+			Assert.Equal(HogProgress.StateType.ShowQuitDialog, progress.State);
+			Press("DialogueCancelButton");
+			Frames(30);
+			Assert.Equal(HogProgress.StateType.Gameplay, progress.State);
+			controller.OnCloseButtonClick();
+			Press("DialogueOkButton");
+			Frames(600, () => Get<object>(Game, "State") is LevelMenuState);
+			Assert.IsType<LevelMenuState>(Get<object>(Game, "State"));
+		}
+
+		[Theory]
+		[InlineData(SplitHogMode.Single, ColorHogMode.Single, SizeHogMode.Single, false)]
+		[InlineData(SplitHogMode.SplitHorizontal, ColorHogMode.Single, SizeHogMode.Single, true)]
+		[InlineData(SplitHogMode.SplitVertical, ColorHogMode.Single, SizeHogMode.Single, true)]
+		[InlineData(SplitHogMode.Single, ColorHogMode.PickSame, SizeHogMode.Single, true)]
+		[InlineData(SplitHogMode.Single, ColorHogMode.PickDifferent, SizeHogMode.Single, true)]
+		[InlineData(SplitHogMode.Single, ColorHogMode.Mixed, SizeHogMode.Single, false)]
+		[InlineData(SplitHogMode.Single, ColorHogMode.MonochromePair, SizeHogMode.Single, true)]
+		[InlineData(SplitHogMode.Single, ColorHogMode.Single, SizeHogMode.PickSame, true)]
+		[InlineData(SplitHogMode.Single, ColorHogMode.Single, SizeHogMode.PickDifferent, true)]
+		public void ItemsOfATemplateStackByTheColourSizeAndSplitModes(SplitHogMode split, ColorHogMode color, SizeHogMode size, bool someDoNotStack)
+		{
+			var progress = Play(Settings(split: split, color: color, size: size, totalRepeat: 2));
+			Func<ItemInfo, ItemInfo, bool> stacks = (a, b) =>
+				(split == SplitHogMode.Single || a.SplitValue != b.SplitValue) &&
+				(size == SizeHogMode.Single || (size == SizeHogMode.PickSame) == (a.SizeValue == b.SizeValue)) &&
+				(color == ColorHogMode.Single || (color == ColorHogMode.Mixed
+					? a.ItemColorInfo.MonochromeColorIndex == b.ItemColorInfo.MonochromeColorIndex
+					: (color == ColorHogMode.PickSame) == (a.ColorValue == b.ColorValue)));
+			var seen = new HashSet<bool>();
+			foreach (var group in Mains(progress).GroupBy(i => i.ItemInfo.ItemTemplate).ToList())
+			{
+				var first = group.First();
+				foreach (var other in group.Skip(1).Where(o => !first.Picked && !o.Picked))
+				{
+					Reset(progress, first.ItemInfo.ItemTemplate);
+					Click(progress, first);
+					var matched = Click(progress, other).OfType<CombineHogFxProcess>().Any();
+					Assert.Equal(stacks(first.ItemInfo, other.ItemInfo), matched);
+					seen.Add(matched);
+				}
+			}
+			Assert.Contains(true, seen);
+			Assert.Equal(someDoNotStack, seen.Contains(false));
+		}
+
+		[Fact]
+		public void RestrictionsLimitPicksAndChangeOnTheTimerAndAfterAMatch()
+		{
+			var progress = Play(Settings(restriction: RestrictionHogMode.RestrictionShape));
+			var shown = progress.RestrictionArray.Select(r => r.ItemTemplate).ToList();
+			var outside = Mains(progress).First(i => !shown.Contains(i.ItemInfo.ItemTemplate));
+			Assert.IsType<ClickBlockerFxProcess>(Assert.Single(Click(progress, outside)));
+
+			Assert.False(progress.CheckRestrictionTimer());
+			progress.OnUpdate(20);
+			Assert.True(progress.CheckRestrictionTimer());
+			var change = progress.ChangeRestriction().FxProcessList;
+			Assert.Single(change.OfType<HideRestrictionHogFxProcess>());
+			Assert.DoesNotContain(Assert.Single(change.OfType<ShowRestrictionHogFxProcess>()).ItemTemplate, shown);
+			Assert.Equal(2, progress.RestrictionArray.Count(r => shown.Contains(r.ItemTemplate)));
+
+			var allowed = progress.RestrictionArray.First().ItemTemplate;
+			var result = Match(progress, Mains(progress).Where(i => i.ItemInfo.ItemTemplate == allowed).ToList());
+			Assert.Single(result.OfType<CombineHogFxProcess>());
+			Assert.NotEqual(allowed, progress.RestrictionArray.First().ItemTemplate);
+		}
+
+		[Fact]
+		public void WasteAndHiddenItemsAppearOrHideAfterPicks()
+		{
+			var waste = Play(Settings(action: ActionHogMode.Waste));
+			var hiddenWaste = waste.ItemProgressList.Where(i => i.ItemType == ItemType.Waste && !i.Visible).ToList();
+			Assert.NotEmpty(hiddenWaste);
+			var shown = Match(waste, Hint(waste)).OfType<SetVisibleWasteHogFxProcess>().Single();
+			Assert.True(shown.Visible && shown.ItemProgress.Visible && hiddenWaste.Contains(shown.ItemProgress));
+
+			var distractor = Play(Settings(action: ActionHogMode.Distractor));
+			var visibleWaste = distractor.ItemProgressList.First(i => i.ItemType == ItemType.Waste && i.HideAfterItemPicked != null);
+			Assert.True(visibleWaste.Visible);
+			Match(distractor, visibleWaste.HideAfterItemPicked);
+			Assert.False(visibleWaste.Visible);
+
+			var necessary = Play(Settings(action: ActionHogMode.Necessary));
+			var hidden = necessary.ItemProgressList.First(i => !i.Visible && i.ShowAfterItemPicked != null && i.ShowAfterItemPicked.All(o => o.Visible));
+			Assert.DoesNotContain(hidden, Hint(necessary));
+			Match(necessary, hidden.ShowAfterItemPicked);
+			Assert.True(hidden.Visible);
+		}
+
+		[Fact]
+		public void BlockersAnswerClicksAndHideAfterTheirSetIsPicked()
+		{
+			var progress = Play(Settings(blocker: BlockerHogMode.HasBlocker));
+			var blocker = progress.ItemProgressList.First(i => i.ItemType == ItemType.Blocker);
+			Assert.IsType<ClickBlockerFxProcess>(Assert.Single(progress.OnClickUndragable(blocker).FxProcessList));
+			var result = Match(progress, blocker.HideAfterItemPicked);
+			Assert.False(blocker.Visible);
+			Assert.Contains(result, f => f is SetVisibleWasteHogFxProcess w && w.ItemProgress == blocker && !w.Visible);
+		}
+
+		[Fact]
+		public void ABubbleBurstsBeforeItsItemCanBeSelectedAndTheTimerSpawnsMore()
+		{
+			var progress = Play(Settings(bubble: BubbleHogMode.On));
+			var bubbled = progress.ItemProgressList.Last(i => i.Bubble && i.Visible);
+			Assert.IsType<BurstBubbleFxProcess>(Assert.Single(Click(progress, bubbled)));
+			Assert.False(bubbled.Bubble);
+			Assert.Contains(Click(progress, bubbled), f => f is SelectHogFxProcess s && s.Select);
+
+			Assert.False(progress.CheckBubbleTimer());
+			progress.OnUpdate(8);
+			Assert.True(progress.CheckBubbleTimer());
+			Assert.NotEmpty(progress.SpawnBubble(null).FxProcessList.OfType<SpawnBubbleFxProcess>());
+		}
+
+		[Fact]
+		public void MatchesInQuickSuccessionScoreACombo()
+		{
+			var progress = Play(Settings(bonus: BonusHogMode.On));
+			var time = progress.GetTimeLeft();
+			Match(progress, Hint(progress));
+			Assert.Equal(100, progress.Score);
+			var combo = Match(progress, Hint(progress)).OfType<CombineHogFxProcess>().Single();
+			Assert.Equal(2, combo.BonusLevel);
+			Assert.Equal(300, progress.Score);
+			Assert.Equal(time + 10, progress.GetTimeLeft());
+
+			progress.OnUpdate(ItemQueueRecord.LifeTime);
+			Assert.IsType<HideQueueItemFxProcess>(Assert.Single(progress.RemoveItemFromQueue().FxProcessList));
+			Assert.IsType<HideQueueItemFxProcess>(Assert.Single(progress.RemoveItemFromQueue().FxProcessList));
+			Assert.False(progress.NeedRemoveItemFromQueue());
+			Match(progress, Hint(progress));
+			Assert.Equal(400, progress.Score);
+		}
+
+		[Fact]
+		public void StarsFillTheHintGaugeAndAHintIsAStackableSet()
+		{
+			var progress = Play(Settings(set: ParamVariant.Three));
+			var stars = progress.ItemProgressList.Where(i => i.ItemType == ItemType.Star).Take(HintProgress.FillMax).ToList();
+			var refresh = stars.Select(s => Click(progress, s).OfType<RefreshHintFxProcess>().Single()).ToList().Last();
+			Assert.Equal(2, refresh.Count);
+			Assert.Equal(0, refresh.Fill);
+			Assert.True(stars.All(s => s.Picked));
+
+			var hint = Hint(progress);
+			Assert.Equal(3, hint.Count);
+			Assert.Single(Match(progress, hint).OfType<CombineHogFxProcess>());
+		}
+
+		public static IEnumerable<object[]> Modes()
+		{
+			return Enum.GetValues(typeof(Mode)).Cast<Mode>().Select(m => new object[] { m });
+		}
+
+		[Theory]
+		[MemberData(nameof(Modes))]
+		public void AGeneratedLevelOfEachModeIsWonByHintsAlone(Mode mode)
+		{
+			var settings = StartSettingsGeneratorHelper.Generate(new StartSettingsGeneratorHelper.ModeStruct { LevelIndex = new Index2<LevelSet>(12, 3), Mode1 = mode, Mode2 = mode });
+			var progress = Play(settings);
+			for (var i = 0; i < 200 && !progress.IsWin(); i++)
+			{
+				foreach (var item in Hint(progress))
+				{
+					if (item.Bubble) Click(progress, item);
+					Click(progress, item);
+				}
+			}
+			Assert.True(progress.IsWin());
+			Assert.Single(progress.ForceGameplayCompleted().FxProcessList.OfType<ShowWinWindowFxProcess>());
+		}
+	}
+}
