@@ -22,8 +22,8 @@ namespace GameLogic
 
 		readonly ApplicationConfig ApplicationConfig;
 		readonly IResourceLoader ResourceLoader;
-		readonly Dictionary<AssetType, AssetBundle> BundleDictionary = new Dictionary<AssetType, AssetBundle>();
-		readonly Queue<AssetType> LoadQueue = new Queue<AssetType>();
+		readonly Dictionary<(AssetType, string), AssetBundle> BundleDictionary = new Dictionary<(AssetType, string), AssetBundle>();
+		readonly Queue<(AssetType Type, string LanguageId, string Path)> LoadQueue = new Queue<(AssetType, string, string)>();
 		bool Inited;
 
 		public AssetBundleManager(ApplicationConfig applicationConfig, IResourceLoader resourceLoader)
@@ -32,11 +32,18 @@ namespace GameLogic
 			ResourceLoader = resourceLoader;
 		}
 
+		/// <summary>
+		/// Of the per-language assets only the flags are bundles, one per language.
+		/// </summary>
 		public void Init()
 		{
-			foreach (var type in ApplicationConfig.AssetParam.Keys.Where(t => t != AssetType.LevelTable))
+			foreach (var param in ApplicationConfig.AssetParam.Where(p => p.Key != AssetType.LevelTable))
 			{
-				LoadQueue.Enqueue(type);
+				LoadQueue.Enqueue((param.Key, null, param.Value));
+			}
+			foreach (var param in ApplicationConfig.AssetParamLanguage[AssetType.LocalizationFlag])
+			{
+				LoadQueue.Enqueue((AssetType.LocalizationFlag, param.Key, param.Value));
 			}
 			Inited = true;
 		}
@@ -45,8 +52,8 @@ namespace GameLogic
 		{
 			if (LoadQueue.Count > 0)
 			{
-				var type = LoadQueue.Dequeue();
-				BundleDictionary[type] = AssetBundle.LoadFromFile(Path.Combine(Application.streamingAssetsPath, ApplicationConfig.AssetParam[type]));
+				var bundle = LoadQueue.Dequeue();
+				BundleDictionary[(bundle.Type, bundle.LanguageId)] = AssetBundle.LoadFromFile(Path.Combine(Application.streamingAssetsPath, bundle.Path));
 			}
 		}
 
@@ -63,7 +70,12 @@ namespace GameLogic
 		/// </summary>
 		public T Load<T>(AssetType type, string name) where T : UnityEngine.Object
 		{
-			return BundleDictionary[type].LoadAsset<T>(name);
+			return Load<T>(type, null, name);
+		}
+
+		public T Load<T>(AssetType type, string languageId, string name) where T : UnityEngine.Object
+		{
+			return BundleDictionary[(type, languageId)].LoadAsset<T>(name);
 		}
 
 		public string LoadFromFile(AssetType type)
@@ -78,7 +90,7 @@ namespace GameLogic
 
 		public Maybe<string> GetPath(AssetType type, string name)
 		{
-			if (!BundleDictionary[type].GetAllAssetNames().Contains(name))
+			if (!BundleDictionary[(type, null)].GetAllAssetNames().Contains(name))
 			{
 				return Maybe<string>.Nothing();
 			}
