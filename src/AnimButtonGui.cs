@@ -28,8 +28,16 @@ namespace GameLogic
 			SoundType = soundType;
 		}
 
+		/// <summary>
+		/// A button given no action, such as a locked level's, does not respond.
+		/// </summary>
 		void OnClick()
 		{
+			if (ClickAction == null)
+			{
+				return;
+			}
+
 			SoundManager.Instance.Play(SoundType);
 			PressTimer = 0f;
 			ClickAction();
