@@ -1,4 +1,6 @@
 // Part of the Unity engine stand-in: application paths (set by the player) and quitting.
+using System.IO;
+
 namespace UnityEngine
 {
 	public class Application
@@ -6,7 +8,14 @@ namespace UnityEngine
 		public static string identifier { get { return "com.program.game"; } }
 		public static string dataPath { get; set; } = "Assets";
 		public static string streamingAssetsPath { get; set; } = "Assets/StreamingAssets";
-		public static string persistentDataPath { get; set; } = "Saved";
+		private static string PersistentDataPath = "Saved";
+
+		/// <summary>The player sets it; the folder exists once set, as Unity keeps it.</summary>
+		public static string persistentDataPath
+		{
+			get { return PersistentDataPath; }
+			set { Directory.CreateDirectory(PersistentDataPath = value); }
+		}
 		public static bool isMobilePlatform { get { return false; } }
 		public static bool isFocused { get; set; } = true;
 
