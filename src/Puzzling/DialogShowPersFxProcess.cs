@@ -1,11 +1,22 @@
 using DataBaseLib;
 using GameLogic;
-using System.Collections.Generic;
-using System;
-using UnityEngine;
-using Utils;
 
 namespace GameLogic.Puzzling.Data
 {
-	public class DialogShowPersFxProcess : FxProcess { }
+	/// <summary>
+	/// One dialogue line: the character, the side it speaks from and what it says.
+	/// </summary>
+	public class DialogShowPersFxProcess : FxProcess
+	{
+		public readonly DialogPersType Pers;
+		public readonly DialogDirectionType Direction;
+		public readonly string Text;
+
+		public DialogShowPersFxProcess(DialogPersType pers, DialogDirectionType direction, string text)
+		{
+			Pers = pers;
+			Direction = direction;
+			Text = text;
+		}
+	}
 }

@@ -1,11 +1,9 @@
-using DataBaseLib;
-using GameLogic;
-using System.Collections.Generic;
-using System;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic.Puzzling.Data
 {
-	public interface IPuzzleFxController { }
+	/// <summary>
+	/// The FX controller of the puzzle sublevel and the store, as its renderers know it.
+	/// </summary>
+	public interface IPuzzleFxController
+	{
+	}
 }
