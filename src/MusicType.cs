@@ -1,11 +1,9 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
-using Utils;
-
 namespace GameLogic
 {
-	public enum MusicType { Unknown, None, Gameplay }
+	/// <summary>
+	/// None is the same value as Unknown: the state asks for no music of its own (StateMachine plays
+	/// music only for other values, and a scene change stops all sound). The others name a clip of
+	/// the music bundle.
+	/// </summary>
+	public enum MusicType { Unknown, None = Unknown, Gameplay, Menu }
 }

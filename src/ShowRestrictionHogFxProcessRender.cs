@@ -1,10 +1,21 @@
-using System;
-using System.Collections.Generic;
-using DataBaseLib;
-using UnityEngine;
 using Utils;
 
 namespace GameLogic
 {
-	public class ShowRestrictionHogFxProcessRender : HogFxProcessRender<ShowRestrictionHogFxProcess> { public ShowRestrictionHogFxProcessRender(HogFxManager hogFxManager, ShowRestrictionHogFxProcess fxProcess) : base(hogFxManager, fxProcess) { } public override void OnStartProcess() { } public override void OnDestroyProcess() { } }
+	public class ShowRestrictionHogFxProcessRender : UntilHogFxProcessRender<ShowRestrictionHogFxProcess>
+	{
+		public ShowRestrictionHogFxProcessRender(HogFxManager hogFxManager, ShowRestrictionHogFxProcess fxProcess) : base(hogFxManager, fxProcess) { }
+
+		private IProcessStatus Status;
+
+		public override void OnStartProcess()
+		{
+			Status = GridManager.ShowRestriction(HogFxProcess.Index, HogFxProcess.ItemTemplate);
+		}
+
+		protected override bool IsDone()
+		{
+			return Status.Finished;
+		}
+	}
 }

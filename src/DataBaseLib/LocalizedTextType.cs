@@ -1,11 +1,9 @@
-using System;
-using System.Collections.Generic;
-
 namespace DataBaseLib
 {
 	public enum LocalizedTextType
 	{
 		HintClose, HintInstruction, Instruction,
+		LeaderboardPlayerName, LeaderboardFakeNames,
 		ChooseTwoSameOrDifferent, ChooseTwoOfSame, ChooseThreeOfSame, ChooseFourOfSame,
 		ChooseTwoInANSSet, ChooseThreeInANSSet, ChooseFourInANSSet,
 		SameSizeInItem, DifferentSizeInItem, SameColorInItem, DifferentColorInItem, AdvancedRule,
@@ -14,6 +12,7 @@ namespace DataBaseLib
 		BananaCategoryInstructionText, Animals, AnimeVenturesSpirited, AsianOrientalCulinary, BikesCars,
 		CakesPastry, CandiesChocolates, Christmas, Computers, DishesVegetablesCereal, EasterItems,
 		FruitsVegetables, GeneralKidLife, HalloweenItems, ItalianCuisine, Sports,
-		HogInfo_ScorePanelTime, HogInfo_WinPanelLevelCaption,
+		HogInfo_ScorePanelTime, HogInfo_WinPanelLevelCaption, HogInfo_LosePanelCaption, HintHint,
+		Play, ExitQuestion, CustomCursor, MainMenu,
 	}
 }
