@@ -59,6 +59,42 @@ namespace GameLogic.Tests
 		}
 
 		[Fact]
+		public void DataLoadsTheShippedFilesInBothLanguages()
+		{
+			Application.streamingAssetsPath = Shipped.TrimEnd('/');
+			Application.persistentDataPath = TempFolder();
+			var stateMachineData = new StateMachineData();
+			stateMachineData.AssetBundleManager.Init();
+			while (!stateMachineData.AssetBundleManager.Loaded)
+				stateMachineData.AssetBundleManager.OnUpdate();
+			stateMachineData.InitData();
+			var data = stateMachineData.Data;
+
+			Assert.Equal(8, data.GlobalSettings.SequelAtlasList.Count);
+			Assert.Equal(3, data.DataBase.LevelTable.Count);
+			Assert.Equal("puzzle_01", data.DataBase.GetPuzzleTable(new Index1<EpisodeSet>(1)).PictureName);
+			// Level 1.1 picks the items of tag 1: atlas_seq_00 and atlas_const_01.
+			var collection = data.ItemDatabase.GetItemTemplateCollection(data.GetLevelStartSettings(new Index2<LevelSet>(1, 1)));
+			var bananaAtlases = Enumerable.Range(0, 12).Select(_ => collection.GetBananaModeItem().TextureName).Distinct().OrderBy(n => n);
+			Assert.Equal(new[] { "atlas_const_01", "atlas_seq_00" }, bananaAtlases);
+
+			var texts = new Dictionary<string, List<string>>();
+			foreach (var language in new[] { "en", "fr" })
+			{
+				data.SwitchLanguage(language);
+				texts[language] = Enum.GetValues<LocalizedTextType>().Select(stateMachineData.GetLocalizedText).ToList();
+				texts[language].Add(stateMachineData.GetLocalizedNumber(1234567));
+				texts[language].Add(data.DataBase.DialogTable.Values.OrderBy(d => d.Order).First().Text);
+			}
+			Assert.Equal("Close the level", texts["en"][0]);
+			Assert.Equal("Quitter le niveau", texts["fr"][0]);
+			Assert.Equal("1,234,567", texts["en"][texts["en"].Count - 2]);
+			Assert.Equal("1 234 567", texts["fr"][texts["fr"].Count - 2]);
+			Assert.NotEqual(texts["en"].Last(), texts["fr"].Last());
+			Assert.Equal("fr", stateMachineData.SettingsManager.LanguageId.Value);
+		}
+
+		[Fact]
 		public void LevelWithARowTakesTheTableAndOthersAreGenerated()
 		{
 			var loader = new SystemResourceLoader(Shipped);
