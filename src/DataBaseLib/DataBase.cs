@@ -62,7 +62,10 @@ namespace DataBaseLib
 
 		public string GetLocalizedText(LocalizedTextType type)
 		{
-			return LocalizedTextTable.Values.First(t => t.Type == type).Text;
+			var row = LocalizedTextTable.Values.FirstOrDefault(t => t.Type == type);
+			if (row == null)
+				throw new KeyNotFoundException("There is no localized text " + type);
+			return row.Text;
 		}
 
 		/// <summary>
