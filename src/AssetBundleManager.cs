@@ -1,12 +1,16 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using DataBaseLib;
 using UnityEngine;
 using Utils;
 
 namespace GameLogic
 {
+	/// <summary>
+	/// After Init, loads one bundle that the config names per update; the level table and the
+	/// localization are files read as text.
+	/// </summary>
 	public class AssetBundleManager
 	{
 		public enum AssetType
@@ -16,12 +20,81 @@ namespace GameLogic
 			LocalizationSequelDialog, LocalizationBase, LocalizationAddon1, LocalizationFlag,
 		}
 
-		public AssetBundleManager(ApplicationConfig applicationConfig, IResourceLoader resourceLoader) { throw new NotImplementedException(); }
-		public void Init() { throw new NotImplementedException(); }
-		public void OnUpdate() { throw new NotImplementedException(); }
-		public T Load<T>(AssetType type, string name) where T : UnityEngine.Object { throw new NotImplementedException(); }
-		public string LoadFromFile(AssetType type) { throw new NotImplementedException(); }
-		public string LoadFromFile(AssetType type, string languageId) { throw new NotImplementedException(); }
-		public Maybe<string> GetPath(AssetType type, string name) { throw new NotImplementedException(); }
+		readonly ApplicationConfig ApplicationConfig;
+		readonly IResourceLoader ResourceLoader;
+		readonly Dictionary<(AssetType, string), AssetBundle> BundleDictionary = new Dictionary<(AssetType, string), AssetBundle>();
+		readonly Queue<(AssetType Type, string LanguageId, string Path)> LoadQueue = new Queue<(AssetType, string, string)>();
+		bool Inited;
+
+		public AssetBundleManager(ApplicationConfig applicationConfig, IResourceLoader resourceLoader)
+		{
+			ApplicationConfig = applicationConfig;
+			ResourceLoader = resourceLoader;
+		}
+
+		/// <summary>
+		/// Of the per-language assets only the flags are bundles, one per language.
+		/// </summary>
+		public void Init()
+		{
+			foreach (var param in ApplicationConfig.AssetParam.Where(p => p.Key != AssetType.LevelTable))
+			{
+				LoadQueue.Enqueue((param.Key, null, param.Value));
+			}
+			foreach (var param in ApplicationConfig.AssetParamLanguage[AssetType.LocalizationFlag])
+			{
+				LoadQueue.Enqueue((AssetType.LocalizationFlag, param.Key, param.Value));
+			}
+			Inited = true;
+		}
+
+		public void OnUpdate()
+		{
+			if (LoadQueue.Count > 0)
+			{
+				var bundle = LoadQueue.Dequeue();
+				BundleDictionary[(bundle.Type, bundle.LanguageId)] = AssetBundle.LoadFromFile(Path.Combine(Application.streamingAssetsPath, bundle.Path));
+			}
+		}
+
+		/// <summary>
+		/// True once every bundle queued by Init has been loaded.
+		/// </summary>
+		public bool Loaded
+		{
+			get { return Inited && LoadQueue.Count == 0; }
+		}
+
+		/// <summary>
+		/// Null when the bundle has no such asset.
+		/// </summary>
+		public T Load<T>(AssetType type, string name) where T : UnityEngine.Object
+		{
+			return Load<T>(type, null, name);
+		}
+
+		public T Load<T>(AssetType type, string languageId, string name) where T : UnityEngine.Object
+		{
+			return BundleDictionary[(type, languageId)].LoadAsset<T>(name);
+		}
+
+		public string LoadFromFile(AssetType type)
+		{
+			return ResourceLoader.ReadAllText(ApplicationConfig.AssetParam[type]);
+		}
+
+		public string LoadFromFile(AssetType type, string languageId)
+		{
+			return ResourceLoader.ReadAllText(ApplicationConfig.AssetParamLanguage[type][languageId]);
+		}
+
+		public Maybe<string> GetPath(AssetType type, string name)
+		{
+			if (!BundleDictionary[(type, null)].GetAllAssetNames().Contains(name))
+			{
+				return Maybe<string>.Nothing();
+			}
+			return new Maybe<string>(ApplicationConfig.AssetParam[type] + "/" + name);
+		}
 	}
 }

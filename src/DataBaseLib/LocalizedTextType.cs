@@ -3,6 +3,7 @@ namespace DataBaseLib
 	public enum LocalizedTextType
 	{
 		HintClose, HintInstruction, Instruction,
+		LeaderboardPlayerName, LeaderboardFakeNames,
 		ChooseTwoSameOrDifferent, ChooseTwoOfSame, ChooseThreeOfSame, ChooseFourOfSame,
 		ChooseTwoInANSSet, ChooseThreeInANSSet, ChooseFourInANSSet,
 		SameSizeInItem, DifferentSizeInItem, SameColorInItem, DifferentColorInItem, AdvancedRule,
@@ -12,5 +13,7 @@ namespace DataBaseLib
 		CakesPastry, CandiesChocolates, Christmas, Computers, DishesVegetablesCereal, EasterItems,
 		FruitsVegetables, GeneralKidLife, HalloweenItems, ItalianCuisine, Sports,
 		HogInfo_ScorePanelTime, HogInfo_WinPanelLevelCaption, HogInfo_LosePanelCaption, HintHint,
+		Play, ExitQuestion, CustomCursor, MainMenu,
+		HogInfo_SkipLevelQuestion,
 	}
 }
