@@ -24,6 +24,7 @@ namespace GameLogic
 		readonly IResourceLoader ResourceLoader;
 		readonly Dictionary<AssetType, AssetBundle> BundleDictionary = new Dictionary<AssetType, AssetBundle>();
 		readonly Queue<AssetType> LoadQueue = new Queue<AssetType>();
+		readonly Dictionary<string, AssetBundle> LanguageBundleDictionary = new Dictionary<string, AssetBundle>();
 		bool Inited;
 
 		public AssetBundleManager(ApplicationConfig applicationConfig, IResourceLoader resourceLoader)
@@ -64,6 +65,19 @@ namespace GameLogic
 		public T Load<T>(AssetType type, string name) where T : UnityEngine.Object
 		{
 			return BundleDictionary[type].LoadAsset<T>(name);
+		}
+
+		/// <summary>
+		/// A bundle the config names per language (the flags) loads when it is first asked for.
+		/// </summary>
+		public T Load<T>(AssetType type, string languageId, string name) where T : UnityEngine.Object
+		{
+			var path = ApplicationConfig.AssetParamLanguage[type][languageId];
+			if (!LanguageBundleDictionary.TryGetValue(path, out var bundle))
+			{
+				LanguageBundleDictionary[path] = bundle = AssetBundle.LoadFromFile(Path.Combine(Application.streamingAssetsPath, path));
+			}
+			return bundle.LoadAsset<T>(name);
 		}
 
 		public string LoadFromFile(AssetType type)

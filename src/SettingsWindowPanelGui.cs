@@ -35,7 +35,7 @@ namespace GameLogic
 				var flag = RenderHelper.CreateGameObject("Gui/FlagButton");
 				flag.name = "Flag_" + languageId;
 				flag.transform.SetParent(flags, false);
-				new ImageGui(flag).SetSprite(assetBundleManager.Load<Sprite>(AssetBundleManager.AssetType.LocalizationFlag, languageId));
+				new ImageGui(flag).SetSprite(assetBundleManager.Load<Sprite>(AssetBundleManager.AssetType.LocalizationFlag, languageId, "flag"));
 				SelectedFlags[languageId] = new GameObjectGui(AddButton(flag, () => stateMachine.SwitchLanguage(languageId)).GetChild("Selected"));
 			}
 
