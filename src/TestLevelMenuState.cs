@@ -4,7 +4,7 @@ namespace GameLogic
 {
 	/// <summary>
 	/// Developer level menu drawn with GUILayout: every sublevel of the current episode opens,
-	/// locked or not; the arrows change the episode.
+	/// locked or not, and the episode buttons reach every episode, open or not.
 	/// </summary>
 	public class TestLevelMenuState : State
 	{
@@ -24,6 +24,17 @@ namespace GameLogic
 		{
 			var episode = StateMachineData.ProfileManager.CurrentEpisode;
 			GUILayout.Label("Episode " + episode);
+			var internalIndex = SetInfoHelper.EpisodeSet.GetInternalIndex(episode);
+			if (GUILayout.Button("Previous episode") && internalIndex > 0)
+			{
+				LevelMenuState.ChangeEpisode(StateMachineData, -1, StateMachine.SetTestLevelMenuState);
+			}
+
+			if (GUILayout.Button("Next episode") && internalIndex < SetInfoHelper.EpisodeSet.Count - 1)
+			{
+				LevelMenuState.ChangeEpisode(StateMachineData, 1, StateMachine.SetTestLevelMenuState);
+			}
+
 			foreach (var sublevel in SetInfoHelper.SublevelSet)
 			{
 				var levelIndex = SetInfoHelper.GetLevelIndex(episode, sublevel);

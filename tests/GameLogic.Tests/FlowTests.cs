@@ -70,5 +70,83 @@ namespace GameLogic.Tests
 			Start();
 			Assert.Equal("Play", Text("PlayButton"));
 		}
+
+		[Fact]
+		public void MainMenuLeadsThroughTheLevelMenuToALevelAndBack()
+		{
+			Start();
+			Click("PlayButton");
+			RunUntil("levelMenuState");
+			Assert.Equal("1.1", Text("Sublevel1"));
+			Assert.False(GameObject.Find("LeftArrowButton").activeSelf);
+			Click("Sublevel1");
+			RunUntil("hogState");
+		}
+
+		[Fact]
+		public void CloseButtonAsksBeforeItQuits()
+		{
+			Start();
+			Click("CloseButton");
+			Assert.Equal("Quit the game?", Text("DialoguePanel(Clone)"));
+			Click("DialogueCancelButton");
+			Assert.False(Application.QuitRequested);
+
+			// A second dialogue opens only once the first is hidden and destroyed.
+			Click("CloseButton");
+			Click("DialogueOkButton");
+			Assert.True(Application.QuitRequested);
+		}
+
+		[Fact]
+		public void LanguageFlagSwitchesTheShownTexts()
+		{
+			Start();
+			Click("SettingsButton");
+			Assert.True(GameObject.Find("SettingsWindow").activeSelf);
+			Click("Flag_fr");
+			Assert.Equal("Jouer", Text("PlayButton"));
+			Assert.Equal("Curseur du jeu", Text("CustomCursorButton"));
+			Assert.True(GameObject.Find("Flag_fr").transform.Find("Selected").gameObject.activeSelf);
+			Assert.False(GameObject.Find("Flag_en").transform.Find("Selected").gameObject.activeSelf);
+		}
+
+		static void Key(params KeyCode[] keys)
+		{
+			Input.Hold(keys, new int[0]);
+			Frames(1);
+			Input.Hold(new KeyCode[0], new int[0]);
+			Frames(1);
+		}
+
+		static int Screenshots()
+		{
+			return Directory.GetFiles(Directory.GetCurrentDirectory(), "screenshot_*.png").Length;
+		}
+
+		[Fact]
+		public void DeveloperToolsNeedDevelopersTxt()
+		{
+			Start();
+			var screenshots = Screenshots();
+			Key(KeyCode.F1);
+			Key(KeyCode.F3);
+			Key(KeyCode.F5);
+			Assert.Empty(GUILayout.Drawn);
+			Assert.Equal(screenshots, Screenshots());
+
+			Start(developers: true);
+			Key(KeyCode.F1);
+			Assert.Contains("button: Test menu", GUILayout.Drawn);
+			Key(KeyCode.F3);
+			Assert.Contains(GUILayout.Drawn, line => line.StartsWith("label: Fps: "));
+			Key(KeyCode.F5);
+			Assert.Equal(screenshots + 1, Screenshots());
+			foreach (var file in Directory.GetFiles(Directory.GetCurrentDirectory(), "screenshot_*.png")) File.Delete(file);
+
+			GUILayout.Pressed = "Test menu";
+			RunUntil("testMenuState");
+			Assert.Contains("button: Load other database", GUILayout.Drawn);
+		}
 	}
 }
