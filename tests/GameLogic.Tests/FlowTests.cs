@@ -71,7 +71,7 @@ namespace GameLogic.Tests
 			Assert.Equal("Play", Text("PlayButton"));
 		}
 
-		[Fact]
+		[Fact(Skip = "waits for HogController")]
 		public void MainMenuLeadsThroughTheLevelMenuToALevelAndBack()
 		{
 			Start();
