@@ -6,7 +6,6 @@ namespace GameLogic
 	{
 		void ShowDialoguePanel(string text, Action onOk, Action onCancel);
 		void ShowDialoguePanel(string text, Action onOk);
-		void ShowMessagePanel(string text, MessagePanelGui.PanelSize size, Action onClose);
 		void ShowMessagePanel(string text, MessagePanelGui.PanelSize size);
 		bool IsStateFocused();
 	}

@@ -5,7 +5,6 @@ namespace GameLogic
 	public interface IStateMachineShowTooltipPanel
 	{
 		void ShowTooltipPanel(LocalizedTextType text, XVector2<RealScreenSpace> position);
-		void ShowTooltipPanel(string text, XVector2<RealScreenSpace> position);
 		void HideTooltipPanel();
 	}
 }

@@ -28,10 +28,10 @@ namespace GameLogic
 				new GameObjectGui(button.GetChild("Lock")).SetActive(!opened);
 				new GameObjectGui(button.GetChild("Completed")).SetActive(profileManager.IsSublevelCompleted(levelIndex));
 				new TextGui(button.GetChild("Text")).SetText(levelIndex.ToString());
-				if (opened)
+				button.SetClickAction(() =>
 				{
-					button.SetClickAction(() => OpenLevel(stateMachineData, stateMachine, levelIndex), SoundType.UIButtonClick);
-				}
+					if (opened) OpenLevel(stateMachineData, stateMachine, levelIndex);
+				}, SoundType.UIButtonClick);
 
 				SublevelButtons.Add(button);
 			}

@@ -5,11 +5,11 @@ using UnityEngine;
 namespace GameLogic
 {
 	/// <summary>
-	/// A text with a close button over the state, in a small or a large window.
+	/// A text with a close button over the state, in a window of the given size.
 	/// </summary>
 	public class MessagePanelGui : WindowPanelGui
 	{
-		public enum PanelSize { Small, Large }
+		public enum PanelSize { Small }
 
 		private readonly TextGui Text;
 		private readonly AnimButtonGui CloseButton;

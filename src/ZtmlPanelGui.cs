@@ -14,15 +14,5 @@ namespace GameLogic
 		{
 			return new ZtmlPanelGui(RenderHelper.Find("ZtmlPanel"));
 		}
-
-		public void Show()
-		{
-			SetActive(true);
-		}
-
-		public void Hide()
-		{
-			SetActive(false);
-		}
 	}
 }

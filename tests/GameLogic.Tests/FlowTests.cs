@@ -71,7 +71,7 @@ namespace GameLogic.Tests
 			Assert.Equal("Play", Text("PlayButton"));
 		}
 
-		[Fact(Skip = "waits for HogController")]
+		[Fact]
 		public void MainMenuLeadsThroughTheLevelMenuToALevelAndBack()
 		{
 			Start();
@@ -79,8 +79,15 @@ namespace GameLogic.Tests
 			RunUntil("levelMenuState");
 			Assert.Equal("1.1", Text("Sublevel1"));
 			Assert.False(GameObject.Find("LeftArrowButton").activeSelf);
+			Click("Sublevel2");
+			Assert.Equal("levelMenuState", SceneManager.GetActiveScene().name);
 			Click("Sublevel1");
 			RunUntil("hogState");
+
+			// In a level the settings window has a way back to the main menu.
+			Click("SettingsButton");
+			Click("MainMenuButton");
+			RunUntil("mainMenuState");
 		}
 
 		[Fact]
@@ -147,6 +154,15 @@ namespace GameLogic.Tests
 			GUILayout.Pressed = "Test menu";
 			RunUntil("testMenuState");
 			Assert.Contains("button: Load other database", GUILayout.Drawn);
+
+			// The test level menu opens any level, of any episode, locked or not.
+			GUILayout.Pressed = "Levels";
+			RunUntil("testLevelMenuState");
+			GUILayout.Pressed = "Next episode";
+			Frames(30);
+			Assert.Contains("label: Episode 2", GUILayout.Drawn);
+			GUILayout.Pressed = "2.3";
+			RunUntil("hogState");
 		}
 	}
 }
