@@ -99,10 +99,6 @@ namespace GameLogic
 			}
 		}
 
-		public bool Moving { get { return MoveProgress < 1f; } }
-
-		public bool Fading { get { return Alpha != AlphaTarget; } }
-
 		/// <summary>
 		/// Moves from the current position to the target in 1/speed seconds, eased by function.
 		/// </summary>
@@ -216,7 +212,9 @@ namespace GameLogic
 
 			if (HintFlash)
 			{
+				// A picked item stops flashing.
 				HintFlashTime += elapse;
+				HintFlash = !ItemProgress.Picked;
 				RefreshGlow();
 			}
 

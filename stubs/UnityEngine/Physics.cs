@@ -1,4 +1,5 @@
 // Part of the Unity engine stand-in: rays cast toward +z against the enabled colliders of active objects.
+// Scenes are not written, so a camera keeps z 0: a ray meets colliders on both sides of its origin.
 using System;
 using System.Linq;
 
@@ -13,7 +14,7 @@ namespace UnityEngine
 			return Object.FindObjectsOfType<Collider>()
 				.Where(c => c.enabled && (layerMask & (1 << c.gameObject.layer)) != 0)
 				.Select(c => Hit(c, ray))
-				.Where(h => h.collider != null && h.distance >= 0 && h.distance <= maxDistance)
+				.Where(h => h.collider != null && h.distance <= maxDistance)
 				.ToArray();
 		}
 

@@ -15,7 +15,7 @@ namespace GameLogic.Tests
 	{
 		static readonly Index2<LevelSet> Level = new Index2<LevelSet>(3, 2);
 		static StateMachine Game;
-		const string Pending = "the main menu is not built yet (settings window bundle)";
+		static int Clicks;
 
 		/// <summary>The game with its data loaded, shared by the tests.</summary>
 		static StateMachine Start()
@@ -64,14 +64,23 @@ namespace GameLogic.Tests
 			GameObject.Find(button).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
 		}
 
-		/// <summary>Clicks the item with the mouse, once it is moved aside where nothing covers it.</summary>
+		/// <summary>Clicks the item with the mouse, once it is moved aside to a spot of its own.</summary>
 		static void ClickItem(HogState state, ItemProgress item)
 		{
 			var render = Get<HogGridManager>(state, "GridManager").GetItem(item);
-			render.Position = new XVector3<HogCenterLinearSpace3>(1500, 0, render.Position.Z);
+			render.Position = new XVector3<HogCenterLinearSpace3>(2000 + 1000 * Clicks++, 0, render.Position.Z);
 			Input.mousePosition = Get<HogSceneHierarchy>(state, "SceneHierarchy").Camera.WorldToScreenPoint(render.GlobalPosition.Vector3);
 			Frames(1, null, 0);
 			Frames(1);
+		}
+
+		static string Output(Action action)
+		{
+			var console = Console.Out;
+			var output = new StringWriter();
+			Console.SetOut(output);
+			try { action(); } finally { Console.SetOut(console); }
+			return output.ToString();
 		}
 
 		static HogStartSettings Settings(ParamVariant set = ParamVariant.Two, SplitHogMode split = 0, ColorHogMode color = 0, SizeHogMode size = 0, RestrictionHogMode restriction = 0,
@@ -119,23 +128,24 @@ namespace GameLogic.Tests
 			return progress.UseHint().FxProcessList.OfType<HintFlashFxProcess>().Single().ItemProgressList;
 		}
 
-		[Fact(Skip = Pending)]
+		[Fact]
 		public void ALevelIsPlayedByClickingItsItems()
 		{
 			var state = OpenLevel(Settings());
 			var progress = Get<HogProgress>(state, "Progress");
 			var set = Mains(progress).GroupBy(i => i.ItemInfo.ItemTemplate).First().ToList();
 			ClickItem(state, set[0]);
+			Assert.True(Get<bool>(Get<HogGridManager>(state, "GridManager").GetItem(set[0]), "Selected"));
 			Assert.Equal(10, progress.MatchCount);
 			ClickItem(state, set[1]);
 			Frames(5);
 			Assert.True(set.All(i => i.Picked));
 			Assert.Equal(100, progress.Score);
-			Assert.Equal(9, progress.MatchCount);
+			Assert.Equal("9", GameObject.Find("CounterPanelGui/Text").GetComponent<UnityEngine.UI.Text>().text);
 			Assert.Single(Get<System.Collections.IList>(Get<ScoreContainerGui>(state, "ScoreContainerGui"), "ScoreRecordGuiList"));
 		}
 
-		[Fact(Skip = Pending)]
+		[Fact]
 		public void StarsGiveAHintThatFlashesAStackableSet()
 		{
 			var state = OpenLevel(Settings());
@@ -155,16 +165,17 @@ namespace GameLogic.Tests
 			Assert.Equal(100, progress.Score);
 		}
 
-		[Fact(Skip = Pending)]
+		[Fact]
 		public void AWonLevelShowsTheWinWindowAndGoesToTheLevelMenu()
 		{
 			var state = OpenLevel(Settings());
 			var progress = Get<HogProgress>(state, "Progress");
 			GUILayout.Pressed = "Win";
 			Assert.True(Get<HogController>(state, "Controller").OnCheatGui());
-			Frames(60);
+			Assert.Contains("Analytics LevelComplete", Output(() => Frames(60)));
 			Assert.Equal(HogProgress.StateType.GameplayCompletedWin, progress.State);
 			Assert.True(GameObject.Find("WinWindowPanelGui").activeSelf);
+			Assert.True(Game.StateMachineData.ProfileManager.IsSublevelCompleted(Level));
 			Press("WinWindowPanelGui/ReplayButton");
 			Frames(60);
 			Assert.Equal(HogProgress.StateType.Gameplay, progress.State);
@@ -177,7 +188,7 @@ namespace GameLogic.Tests
 			Assert.IsType<LevelMenuState>(Get<object>(Game, "State"));
 		}
 
-		[Fact(Skip = Pending)]
+		[Fact]
 		public void ALostLevelShowsTheLoseWindowAndPlaysAgain()
 		{
 			var state = OpenLevel(Settings());
@@ -193,7 +204,7 @@ namespace GameLogic.Tests
 			Assert.True(progress.GetTimeLeft() > 170);
 		}
 
-		[Fact(Skip = Pending)]
+		[Fact]
 		public void TheCloseButtonAsksAndSkipsTheLevelOrPlaysOn()
 		{
 			var state = OpenLevel(Settings());
@@ -201,11 +212,13 @@ namespace GameLogic.Tests
 			var controller = Get<HogController>(state, "Controller");
 			controller.OnCloseButtonClick();
 			Assert.Equal(HogProgress.StateType.ShowQuitDialog, progress.State);
+			Frames(10);
 			Press("DialogueCancelButton");
 			Frames(30);
 			Assert.Equal(HogProgress.StateType.Gameplay, progress.State);
 			controller.OnCloseButtonClick();
-			Press("DialogueOkButton");
+			Frames(10);
+			Assert.Contains("Analytics LevelSkipped", Output(() => Press("DialogueOkButton")));
 			Frames(600, () => Get<object>(Game, "State") is LevelMenuState);
 			Assert.IsType<LevelMenuState>(Get<object>(Game, "State"));
 		}
