@@ -34,6 +34,7 @@ namespace GameLogic.Tests
 			SceneManager.LoadScene("test", LoadSceneMode.Single);
 			FrameLoop.LastException = null;
 			new GameObject("Main").AddComponent<Main>();
+			RunUntil("splashScreenState");
 			RunUntil("mainMenuState");
 		}
 
@@ -106,7 +107,7 @@ namespace GameLogic.Tests
 		}
 
 		[Fact]
-		public void LanguageFlagSwitchesTheShownTexts()
+		public void SettingsSwitchTheLanguageOfTheShownTextsAndTheCursor()
 		{
 			Start();
 			Click("SettingsButton");
@@ -116,6 +117,10 @@ namespace GameLogic.Tests
 			Assert.Equal("Curseur du jeu", Text("CustomCursorButton"));
 			Assert.True(GameObject.Find("Flag_fr").transform.Find("Selected").gameObject.activeSelf);
 			Assert.False(GameObject.Find("Flag_en").transform.Find("Selected").gameObject.activeSelf);
+
+			var systemCursor = Cursor.visible;
+			Click("CustomCursorButton");
+			Assert.NotEqual(systemCursor, Cursor.visible);
 		}
 
 		static void Key(params KeyCode[] keys)
