@@ -1,5 +1,4 @@
 using DataBaseLib;
-using GameLogic;
 
 namespace GameLogic.Puzzling.Data
 {

@@ -1,5 +1,3 @@
-using GameLogic;
-
 namespace GameLogic.Puzzling.Data
 {
 	/// <summary>

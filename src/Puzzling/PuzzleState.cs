@@ -1,6 +1,4 @@
 using System.Linq;
-using GameLogic;
-using GameLogic.Puzzling;
 using UnityEngine;
 
 namespace GameLogic.Puzzling.Data
