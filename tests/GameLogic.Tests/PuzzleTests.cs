@@ -11,7 +11,7 @@ namespace GameLogic.Tests
 {
 	public class PuzzleTests
 	{
-		[Fact(Skip = "the main menu is not reachable yet (its localized texts)")]
+		[Fact]
 		public void PuzzleDialogueReachesTheStoreWithTheSublevelCompleted()
 		{
 			var stateMachine = StartAtMainMenu();
@@ -43,7 +43,7 @@ namespace GameLogic.Tests
 			RunUntil(stateMachine, "levelMenuState");
 		}
 
-		[Fact(Skip = "the main menu is not reachable yet (its localized texts)")]
+		[Fact]
 		public void StoreShowsOnlyEarnedPrizesWithItsLineAndGoesBackToTheMainMenu()
 		{
 			var stateMachine = StartAtMainMenu();
