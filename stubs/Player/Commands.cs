@@ -84,7 +84,7 @@ namespace Player
 
 		private static PointerEventData Pointer(GameObject target)
 		{
-			Input.mousePosition = ScreenText.ScreenPoint(target, Camera.main);
+			Input.mousePosition = ScreenText.ScreenPoint(target);
 			return new PointerEventData(null) { position = Input.mousePosition, pointerEnter = target };
 		}
 

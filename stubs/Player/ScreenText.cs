@@ -38,8 +38,9 @@ namespace Player
 		}
 
 		/// <summary>Objects with a renderer or collider are seen through the camera; the interface is placed in screen pixels.</summary>
-		public static Vector3 ScreenPoint(GameObject go, Camera camera)
+		public static Vector3 ScreenPoint(GameObject go)
 		{
+			var camera = Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.enabled);
 			var world = go.GetComponents<Renderer>().Length + go.GetComponents<Collider>().Length > 0;
 			return world && camera != null ? camera.WorldToScreenPoint(go.transform.position) : go.transform.position;
 		}
@@ -48,10 +49,9 @@ namespace Player
 		{
 			var scenes = Enumerable.Range(0, SceneManager.sceneCount).Select(i => SceneManager.GetSceneAt(i).name);
 			Out.WriteLine($"screen {Screen.width}x{Screen.height}, frame {Time.frameCount}, scenes {string.Join(" + ", scenes)}");
-			var camera = Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.enabled);
 			foreach (var go in Active())
 			{
-				var p = ScreenPoint(go, camera);
+				var p = ScreenPoint(go);
 				var parts = new List<string> { $"{Path(go)} @({p.x:F0}, {p.y:F0})" };
 				parts.AddRange(go.GetComponents<Component>().Select(Describe).Where(d => d != null));
 				Out.WriteLine("  " + string.Join("  ", parts));

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -11,23 +9,6 @@ namespace GameLogic.Tests
 {
 	public class EngineTests
 	{
-		[Fact(Skip = "needs the states and data of the flow, services and libs issues")]
-		public void StartFromMainReachesTheMainMenu()
-		{
-			var dir = AppContext.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(dir, "Assets", "StreamingAssets"))) dir = Path.GetDirectoryName(dir);
-			Application.dataPath = Path.Combine(dir, "Assets");
-			Application.streamingAssetsPath = Path.Combine(dir, "Assets", "StreamingAssets");
-			Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "engine-test-" + Guid.NewGuid());
-			FrameLoop.LastException = null;
-
-			new GameObject("Main").AddComponent<Main>();
-			for (var i = 0; i < 30 * 20 && SceneManager.GetActiveScene().name != "mainMenuState"; i++) FrameLoop.Frame();
-
-			Assert.Null(FrameLoop.LastException);
-			Assert.Equal("mainMenuState", SceneManager.GetActiveScene().name);
-		}
-
 		[Fact]
 		public void RaycastGivesTheHitFractionAcrossAScaledCollider()
 		{
