@@ -81,7 +81,7 @@ namespace Player
 				case Image i when i.enabled:
 					return $"image {i.sprite?.name} tint {i.color}";
 				case Text t when t.enabled:
-					return $"text \"{t.text}\"";
+					return $"text \"{t.text.Replace("\n", "\\n")}\"";
 				case Button b:
 					return b.interactable ? "button" : "button (off)";
 				case Animator a when a.LastTrigger != null:
