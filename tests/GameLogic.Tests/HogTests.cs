@@ -49,7 +49,7 @@ namespace GameLogic.Tests
 		/// <summary>Opens a level through the state machine and presses its instruction's OK.</summary>
 		static HogState OpenLevel(HogStartSettings settings)
 		{
-			Frames(600, () => Get<object>(Start(), "State") is MainMenuState);
+			Frames(600, () => Get<object>(Start(), "State") is MainMenuState || Get<object>(Game, "State") is HogState || Get<object>(Game, "State") is LevelMenuState);
 			Game.SetHogState(settings);
 			Frames(600, () => Get<object>(Game, "State") is HogState && Game.Phase == StateMachine.StateMachinePhase.ProcessState);
 			var state = (HogState)Get<object>(Game, "State");
@@ -155,9 +155,10 @@ namespace GameLogic.Tests
 				ClickItem(state, star);
 			}
 			Assert.Equal(2, progress.HintProgress.Count);
-			Get<HogController>(state, "Controller").OnHintButtonClick();
+			Press("HintButtonGui");
 			Frames(5);
 			Assert.Equal(1, progress.HintProgress.Count);
+			Assert.True(progress.HintItemList.All(i => Get<bool>(Get<HogGridManager>(state, "GridManager").GetItem(i), "HintFlash")));
 			foreach (var item in progress.HintItemList.ToList())
 			{
 				ClickItem(state, item);
@@ -198,7 +199,7 @@ namespace GameLogic.Tests
 			Frames(30);
 			Assert.Equal(HogProgress.StateType.GameplayCompletedLose, progress.State);
 			Assert.True(GameObject.Find("LoseWindowPanelGui").activeSelf);
-			Get<HogController>(state, "Controller").OnLosePanelOkButtonClick();
+			Press("LoseWindowPanelGui/OkButton");
 			Frames(30);
 			Assert.Equal(HogProgress.StateType.Gameplay, progress.State);
 			Assert.True(progress.GetTimeLeft() > 170);
@@ -209,14 +210,13 @@ namespace GameLogic.Tests
 		{
 			var state = OpenLevel(Settings());
 			var progress = Get<HogProgress>(state, "Progress");
-			var controller = Get<HogController>(state, "Controller");
-			controller.OnCloseButtonClick();
+			Press("HogFrame/CloseButton");
 			Assert.Equal(HogProgress.StateType.ShowQuitDialog, progress.State);
 			Frames(10);
 			Press("DialogueCancelButton");
 			Frames(30);
 			Assert.Equal(HogProgress.StateType.Gameplay, progress.State);
-			controller.OnCloseButtonClick();
+			Press("HogFrame/CloseButton");
 			Frames(10);
 			Assert.Contains("Analytics LevelSkipped", Output(() => Press("DialogueOkButton")));
 			Frames(600, () => Get<object>(Game, "State") is LevelMenuState);
