@@ -79,7 +79,7 @@ namespace Player
 				case SpriteRenderer s when s.enabled && s.sprite != null:
 					return $"sprite {s.sprite.name} tint {s.color} scale {s.transform.lossyScale}";
 				case Image i when i.enabled:
-					return $"image {i.sprite?.name} tint {i.color}";
+					return $"image {i.sprite?.name} tint {i.color}" + (i.transform.lossyScale.x < 0 ? " mirrored" : "");
 				case Text t when t.enabled:
 					return $"text \"{t.text}\"";
 				case Button b:
