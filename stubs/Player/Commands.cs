@@ -85,7 +85,7 @@ namespace Player
 		private static PointerEventData Pointer(GameObject target)
 		{
 			Input.mousePosition = ScreenText.ScreenPoint(target);
-			return new PointerEventData(null) { position = Input.mousePosition, pointerEnter = target };
+			return new PointerEventData(null) { position = Input.mousePosition };
 		}
 
 		/// <summary>A UI button or trigger gets the pointer click; any other object is clicked with the mouse at its screen point.</summary>

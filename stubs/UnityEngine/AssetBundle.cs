@@ -43,14 +43,5 @@ namespace UnityEngine
 		{
 			return Directory.EnumerateFiles(Folder).Select(Path.GetFileNameWithoutExtension).ToArray();
 		}
-
-		public void Unload(bool unloadAllLoadedObjects)
-		{
-			if (unloadAllLoadedObjects)
-			{
-				foreach (var asset in Loaded.Values) Destroy(asset);
-			}
-			Destroy(this);
-		}
 	}
 }

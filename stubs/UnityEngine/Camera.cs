@@ -5,7 +5,6 @@ namespace UnityEngine
 {
 	public sealed class Camera : Behaviour
 	{
-		public bool orthographic { get; set; } = true;
 		public float orthographicSize { get; set; } = 5;
 		public RenderTexture targetTexture { get; set; }
 		public int pixelWidth { get { return targetTexture == null ? Screen.width : targetTexture.width; } }

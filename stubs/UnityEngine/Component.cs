@@ -18,11 +18,6 @@ namespace UnityEngine
 			return gameObject.GetComponent<T>();
 		}
 
-		public T GetComponentInChildren<T>()
-		{
-			return gameObject.GetComponentInChildren<T>();
-		}
-
 		internal void Retire()
 		{
 			if (this is MonoBehaviour behaviour) behaviour.Send("OnDestroy");

@@ -14,7 +14,6 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			Time.deltaTime = FrameTime;
-			Time.time += FrameTime;
 			Time.frameCount++;
 			foreach (var script in Scripts().Where(s => !s.Started))
 			{

@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
@@ -30,8 +29,6 @@ namespace UnityEngine
 		public int layer { get; set; }
 		public bool activeSelf { get; private set; } = true;
 		public bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-		public GameObject gameObject { get { return this; } }
-		public Scene scene { get { return SceneManager.GetActiveScene(); } }
 
 		public void SetActive(bool value)
 		{
@@ -53,28 +50,12 @@ namespace UnityEngine
 			return Components.OfType<T>().ToArray();
 		}
 
-		public T GetComponentInParent<T>()
-		{
-			var found = Components.OfType<T>().FirstOrDefault();
-			return found != null || transform.parent == null ? found : transform.parent.gameObject.GetComponentInParent<T>();
-		}
-
-		public T GetComponentInChildren<T>()
-		{
-			var found = Components.OfType<T>().FirstOrDefault();
-			foreach (Transform child in transform)
-			{
-				if (found == null && child.gameObject.activeInHierarchy) found = child.gameObject.GetComponentInChildren<T>();
-			}
-			return found;
-		}
-
 		public T AddComponent<T>() where T : Component
 		{
 			return (T)AddComponent(typeof(T));
 		}
 
-		public Component AddComponent(Type type)
+		private Component AddComponent(Type type)
 		{
 			var component = (Component)Activator.CreateInstance(type);
 			component.Attach(this);

@@ -23,7 +23,6 @@ namespace UnityEngine
 
 		public static bool GetKey(KeyCode key) { return Keys.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return Keys.Contains(key) && !LastKeys.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return !Keys.Contains(key) && LastKeys.Contains(key); }
 		public static bool GetMouseButton(int button) { return Buttons.Contains(button); }
 		public static bool GetMouseButtonDown(int button) { return Buttons.Contains(button) && !LastButtons.Contains(button); }
 		public static bool GetMouseButtonUp(int button) { return !Buttons.Contains(button) && LastButtons.Contains(button); }

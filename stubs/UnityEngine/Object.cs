@@ -67,13 +67,6 @@ namespace UnityEngine
 			return (T)original.Clone();
 		}
 
-		public static T Instantiate<T>(T original, Transform parent) where T : Object
-		{
-			var clone = Instantiate(original);
-			(clone as GameObject)?.transform.SetParent(parent, false);
-			return clone;
-		}
-
 		internal virtual Object Clone()
 		{
 			return (Object)MemberwiseClone();

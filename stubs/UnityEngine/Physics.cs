@@ -18,12 +18,6 @@ namespace UnityEngine
 				.ToArray();
 		}
 
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-		{
-			hitInfo = RaycastAll(ray, maxDistance, layerMask).OrderBy(h => h.distance).FirstOrDefault();
-			return hitInfo.collider != null;
-		}
-
 		/// <summary>The ray meets the object's plane at its z; textureCoord is the hit's fraction across the unit square.</summary>
 		private static RaycastHit Hit(Collider collider, Ray ray)
 		{

@@ -7,7 +7,6 @@ namespace UnityEngine
 		private Material Material;
 
 		public bool enabled { get; set; } = true;
-		public int sortingOrder { get; set; }
 
 		public Material sharedMaterial { get { return Material; } set { Material = value; Owner = null; } }
 

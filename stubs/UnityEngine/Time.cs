@@ -4,7 +4,6 @@ namespace UnityEngine
 	public class Time
 	{
 		public static float deltaTime { get; internal set; }
-		public static float time { get; internal set; }
 		public static int frameCount { get; internal set; }
 	}
 }

@@ -16,12 +16,6 @@ namespace UnityEngine
 
 		public Transform parent { get { return Parent; } set { SetParent(value); } }
 		public Transform root { get { return Parent == null ? this : Parent.root; } }
-		public int childCount { get { return Children.Count; } }
-
-		public Transform GetChild(int index)
-		{
-			return Children[index];
-		}
 
 		public IEnumerator GetEnumerator()
 		{
@@ -48,11 +42,6 @@ namespace UnityEngine
 				localEulerAngles = angle - (Parent == null ? Vector3.zero : Parent.eulerAngles);
 				this.position = position;
 			}
-		}
-
-		public void SetAsLastSibling()
-		{
-			SetParent(Parent, false);
 		}
 
 		/// <summary>Finds a child by name or path ("a/b"); when there is none, a blank child is made.</summary>
@@ -86,7 +75,6 @@ namespace UnityEngine
 		public Vector3 eulerAngles
 		{
 			get { return Parent == null ? localEulerAngles : Parent.eulerAngles + localEulerAngles; }
-			set { localEulerAngles = Parent == null ? value : value - Parent.eulerAngles; }
 		}
 
 		public Vector3 TransformPoint(Vector3 point)

@@ -4,7 +4,6 @@ namespace UnityEngine.UI
 	public class Text : Graphic
 	{
 		public string text { get; set; } = "";
-		public int fontSize { get; set; } = 14;
 		public bool resizeTextForBestFit { get; set; }
 		public int resizeTextMaxSize { get; set; } = 40;
 	}
