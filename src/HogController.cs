@@ -81,7 +81,7 @@ namespace GameLogic
 			}
 			if (Progress.CheckBubbleTimer())
 			{
-				FxManager.Add(Progress.SpawnBubble(Dragging ? PressedItem.ItemProgress : null));
+				FxManager.Add(Progress.SpawnBubble(PressedItem != null && Dragging ? PressedItem.ItemProgress : null));
 			}
 			while (Progress.NeedRemoveItemFromQueue())
 			{

@@ -19,6 +19,7 @@ namespace GameLogic
 		private readonly Item Item;
 		private readonly GameObject BubbleObject;
 		private readonly float ItemAlpha;
+		private readonly float FieldRight;
 		private XVector3<HogCenterLinearSpace3> CurrentPosition;
 		private XVector3<HogCenterLinearSpace3> MoveFrom;
 		private XVector3<HogCenterLinearSpace3> MoveTarget;
@@ -63,6 +64,7 @@ namespace GameLogic
 			Item.Transform.localScale = scale;
 			Item.Transform.localEulerAngles = new Vector3(0, 0, itemProgress.Rotation);
 			ItemAlpha = isMainOrWaste ? HogHelper.GetAlpha(startSettings.AlphaHogMode) : 1.0f;
+			FieldRight = HogHelper.GetHogRight(startSettings.RestrictionHogMode);
 
 			BubbleObject = RenderHelper.CreateGameObject("HogGameplay/Bubble");
 			BubbleObject.name = "Bubble";
@@ -193,7 +195,7 @@ namespace GameLogic
 			{
 				// A bubble floats across the field and bounces off its edges.
 				var position = CurrentPosition.Vector3 + BubbleSpeed * elapse;
-				if (position.x < HogHelper.HogLeft || position.x > HogHelper.HogRightNoRestriction)
+				if (position.x < HogHelper.HogLeft || position.x > FieldRight)
 				{
 					BubbleSpeed.x = -BubbleSpeed.x;
 				}

@@ -64,12 +64,14 @@ namespace GameLogic.Tests
 			GameObject.Find(button).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
 		}
 
-		/// <summary>Clicks the item with the mouse, once it is moved aside to a spot of its own.</summary>
-		static void ClickItem(HogState state, ItemProgress item)
+		/// <summary>Clicks the item with the mouse (or drags it dragX pixels), once it is moved aside to a spot of its own.</summary>
+		static void ClickItem(HogState state, ItemProgress item, float dragX = 0)
 		{
 			var render = Get<HogGridManager>(state, "GridManager").GetItem(item);
 			render.Position = new XVector3<HogCenterLinearSpace3>(2000 + 1000 * Clicks++, 0, render.Position.Z);
 			Input.mousePosition = Get<HogSceneHierarchy>(state, "SceneHierarchy").Camera.WorldToScreenPoint(render.GlobalPosition.Vector3);
+			Frames(1, null, 0);
+			Input.mousePosition += new Vector3(dragX, 0, 0);
 			Frames(1, null, 0);
 			Frames(1);
 		}
@@ -84,10 +86,10 @@ namespace GameLogic.Tests
 		}
 
 		static HogStartSettings Settings(ParamVariant set = ParamVariant.Two, SplitHogMode split = 0, ColorHogMode color = 0, SizeHogMode size = 0, RestrictionHogMode restriction = 0,
-			ActionHogMode action = 0, BlockerHogMode blocker = 0, BonusHogMode bonus = 0, BubbleHogMode bubble = 0, int totalRepeat = 1)
+			ActionHogMode action = 0, BlockerHogMode blocker = 0, BonusHogMode bonus = 0, BubbleHogMode bubble = 0, int totalRepeat = 1, ShuffleHogMode shuffle = 0)
 		{
 			return new HogStartSettings(Level, 10, set, split, color, ParamVariant.Three.ToJust(), size, ParamVariant.Three.ToJust(), AlphaHogMode.Opaque, RotationHogMode.Off,
-				PositionHogMode.Broad, restriction, action, blocker, ShuffleHogMode.Off, bonus, bubble, totalRepeat, 180, 20, StartSettingsGeneratorHelper.GetUsedAtlasList(Level), 1);
+				PositionHogMode.Broad, restriction, action, blocker, shuffle, bonus, bubble, totalRepeat, 180, 20, StartSettingsGeneratorHelper.GetUsedAtlasList(Level), 1);
 		}
 
 		/// <summary>A level's progress started and past its instruction.</summary>
@@ -164,6 +166,26 @@ namespace GameLogic.Tests
 				ClickItem(state, item);
 			}
 			Assert.Equal(100, progress.Score);
+		}
+
+		[Fact]
+		public void ItemsAreDraggedAndTheTimersChangeRestrictionsShuffleAndSpawnBubbles()
+		{
+			var state = OpenLevel(Settings(restriction: RestrictionHogMode.RestrictionShape, shuffle: ShuffleHogMode.Shuffle, bubble: BubbleHogMode.On));
+			var progress = Get<HogProgress>(state, "Progress");
+			var shown = progress.RestrictionArray.Select(r => r.ItemTemplate).ToList();
+			var bubbled = progress.ItemProgressList.First(i => i.Bubble);
+			ClickItem(state, bubbled);
+			Assert.False(bubbled.Bubble);
+			var dragged = Mains(progress).First(i => !i.Bubble);
+			ClickItem(state, dragged, 100);
+			Assert.True(dragged.Position.x > 2000);
+			Assert.False(dragged.Picked);
+
+			Frames(21 * 30);
+			Assert.Equal(5, progress.ItemProgressList.Count(i => i.Bubble));
+			Assert.InRange(dragged.Position.x, HogHelper.HogLeft, HogHelper.HogRightRestriction);
+			Assert.NotEqual(shown, progress.RestrictionArray.Select(r => r.ItemTemplate));
 		}
 
 		[Fact]
