@@ -84,8 +84,23 @@ namespace Player
 
 		private static PointerEventData Pointer(GameObject target)
 		{
-			Input.mousePosition = ScreenText.ScreenPoint(target);
+			Input.mousePosition = target.GetComponents<Collider>().Length > 0 ? VisiblePoint(target) : ScreenText.ScreenPoint(target);
 			return new PointerEventData(null) { position = Input.mousePosition };
+		}
+
+		/// <summary>The point of the object's collider nearest its centre that no nearer collider covers: where a person aims at what they see.</summary>
+		private static Vector3 VisiblePoint(GameObject target)
+		{
+			var camera = UnityEngine.Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.enabled);
+			if (camera == null) return ScreenText.ScreenPoint(target);
+			var grid = Enumerable.Range(0, 81).Select(i => new Vector3((i % 9 - 4) * 0.1f, (i / 9 - 4) * 0.1f, 0)).OrderBy(p => p.x * p.x + p.y * p.y);
+			foreach (var local in grid)
+			{
+				var screen = camera.WorldToScreenPoint(target.transform.TransformPoint(local));
+				var top = Physics.RaycastAll(camera.ScreenPointToRay(screen)).OrderBy(hit => hit.point.z).FirstOrDefault();
+				if (top.collider != null && top.collider.gameObject == target) return screen;
+			}
+			return ScreenText.ScreenPoint(target);
 		}
 
 		/// <summary>A UI button or trigger gets the pointer click; any other object is clicked with the mouse at its screen point.</summary>
