@@ -42,6 +42,10 @@ namespace GameLogic
 				SetActive(true);
 				SetScale(Shown, Shown);
 			}
+			else if (Shown == 0f)
+			{
+				SetActive(false);
+			}
 		}
 	}
 }

@@ -77,7 +77,7 @@ namespace Player
 
 		private GameObject Find(string name)
 		{
-			var found = ScreenText.Active().LastOrDefault(go => go.name == name || ScreenText.Path(go).EndsWith("/" + name));
+			var found = ScreenText.Active().LastOrDefault(go => ("/" + ScreenText.Path(go)).EndsWith("/" + name));
 			if (found == null) Out.WriteLine("no active object " + name);
 			return found;
 		}
