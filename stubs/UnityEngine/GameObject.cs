@@ -13,8 +13,6 @@ namespace UnityEngine
 		internal bool Kept;
 		internal readonly bool InScene;
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name) : this(name, true) { }
 
 		internal GameObject(string name, bool inScene)
