@@ -1,6 +1,4 @@
 // Part of the Unity engine stand-in: a bundle is a folder, its assets are the files in it named without extension.
-using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 
@@ -9,7 +7,6 @@ namespace UnityEngine
 	public class AssetBundle : Object
 	{
 		private readonly string Folder;
-		private readonly Dictionary<(string, Type), Object> Loaded = new Dictionary<(string, Type), Object>();
 
 		private AssetBundle(string folder)
 		{
@@ -26,17 +23,7 @@ namespace UnityEngine
 
 		public T LoadAsset<T>(string name) where T : Object
 		{
-			return (T)LoadAsset(name, typeof(T));
-		}
-
-		public Object LoadAsset(string name, Type type)
-		{
-			var key = (name, type);
-			if (!Loaded.TryGetValue(key, out var asset) || asset == null)
-			{
-				Loaded[key] = asset = Assets.Load(type, Folder, name);
-			}
-			return asset;
+			return (T)Assets.Load(typeof(T), Folder, name);
 		}
 
 		public string[] GetAllAssetNames()

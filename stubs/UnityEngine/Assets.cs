@@ -1,5 +1,6 @@
 // Part of the Unity engine stand-in: assets from a folder; art is not decoded, so existing art files give blank placeholders.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 
@@ -7,10 +8,23 @@ namespace UnityEngine
 {
 	internal static class Assets
 	{
-		/// <summary>Prefabs and materials are not written, so they are always blank; other assets need their file.</summary>
+		private static readonly Dictionary<(string, string, Type), Object> Loaded = new Dictionary<(string, string, Type), Object>();
+
+		/// <summary>An asset is loaded once and kept while it lives.</summary>
 		internal static Object Load(Type type, string folder, string name)
 		{
 			name = Path.GetFileNameWithoutExtension(name);
+			var key = (folder, name, type);
+			if (!Loaded.TryGetValue(key, out var asset) || asset == null)
+			{
+				Loaded[key] = asset = Read(type, folder, name);
+			}
+			return asset;
+		}
+
+		/// <summary>Prefabs and materials are not written, so they are always blank; other assets need their file.</summary>
+		private static Object Read(Type type, string folder, string name)
+		{
 			var file = Directory.Exists(folder)
 				? Directory.EnumerateFiles(folder).FirstOrDefault(f => string.Equals(Path.GetFileNameWithoutExtension(f), name, StringComparison.OrdinalIgnoreCase))
 				: null;
