@@ -91,7 +91,7 @@ namespace Player
 		/// <summary>The point of the object's collider nearest its centre that no nearer collider covers: where a person aims at what they see.</summary>
 		private static Vector3 VisiblePoint(GameObject target)
 		{
-			var camera = UnityEngine.Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.enabled);
+			var camera = ScreenText.FirstCamera();
 			if (camera == null) return ScreenText.ScreenPoint(target);
 			var grid = Enumerable.Range(0, 81).Select(i => new Vector3((i % 9 - 4) * 0.1f, (i / 9 - 4) * 0.1f, 0)).OrderBy(p => p.x * p.x + p.y * p.y);
 			foreach (var local in grid)

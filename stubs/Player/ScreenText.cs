@@ -37,10 +37,16 @@ namespace Player
 			return parent == null ? go.name : Path(parent.gameObject) + "/" + go.name;
 		}
 
+		/// <summary>The camera that Camera.main answers, without making one when there is none.</summary>
+		public static Camera FirstCamera()
+		{
+			return Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.enabled);
+		}
+
 		/// <summary>Objects with a renderer or collider are seen through the camera; the interface is placed in screen pixels.</summary>
 		public static Vector3 ScreenPoint(GameObject go)
 		{
-			var camera = Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.enabled);
+			var camera = FirstCamera();
 			var world = go.GetComponents<Renderer>().Length + go.GetComponents<Collider>().Length > 0;
 			return world && camera != null ? camera.WorldToScreenPoint(go.transform.position) : go.transform.position;
 		}
