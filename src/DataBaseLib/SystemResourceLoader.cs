@@ -21,7 +21,6 @@ namespace DataBaseLib
 
 		public void WriteAllText(string path, string text)
 		{
-			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(Folder + path)));
 			File.WriteAllText(Folder + path, text);
 		}
 	}
