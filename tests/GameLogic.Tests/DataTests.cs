@@ -9,7 +9,6 @@ using Xunit;
 
 namespace GameLogic.Tests
 {
-	[Collection("Engine statics")]
 	public class DataTests
 	{
 		static readonly string Shipped = FindShipped();
