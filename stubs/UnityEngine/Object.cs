@@ -1,5 +1,4 @@
 // Part of the Unity engine stand-in: the base of engine objects; destroyed objects compare equal to null.
-using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
