@@ -3,7 +3,6 @@ namespace UnityEngine
 {
 	public sealed class Mesh : Object
 	{
-		public Vector3[] vertices { get; set; }
 		public Vector2[] uv { get; set; }
 		public Color32[] colors32 { get; set; }
 	}

@@ -14,7 +14,7 @@ namespace UnityEngine
 			{
 				if (Owner != this)
 				{
-					Mesh = Mesh == null ? new Mesh() : new Mesh { name = Mesh.name, vertices = Mesh.vertices, uv = Mesh.uv, colors32 = Mesh.colors32 };
+					Mesh = Mesh == null ? new Mesh() : new Mesh { name = Mesh.name, uv = Mesh.uv, colors32 = Mesh.colors32 };
 					Owner = this;
 				}
 				return Mesh;

@@ -7,6 +7,5 @@ namespace UnityEngine
 		public Vector3 point { get; internal set; }
 		public float distance { get; internal set; }
 		public Vector2 textureCoord { get; internal set; }
-		public Transform transform { get { return collider.transform; } }
 	}
 }
