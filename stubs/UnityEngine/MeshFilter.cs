@@ -4,9 +4,8 @@ namespace UnityEngine
 	public sealed class MeshFilter : Component
 	{
 		private MeshFilter Owner;
-		private Mesh Mesh;
 
-		public Mesh sharedMesh { get { return Mesh; } set { Mesh = value; Owner = null; } }
+		public Mesh sharedMesh { get; private set; }
 
 		public Mesh mesh
 		{
@@ -14,12 +13,11 @@ namespace UnityEngine
 			{
 				if (Owner != this)
 				{
-					Mesh = Mesh == null ? new Mesh() : new Mesh { name = Mesh.name, uv = Mesh.uv, colors32 = Mesh.colors32 };
+					sharedMesh = sharedMesh == null ? new Mesh() : new Mesh { name = sharedMesh.name, uv = sharedMesh.uv, colors32 = sharedMesh.colors32 };
 					Owner = this;
 				}
-				return Mesh;
+				return sharedMesh;
 			}
-			set { Mesh = value; Owner = this; }
 		}
 	}
 }
