@@ -26,7 +26,6 @@ namespace DataBaseLib
 		/// </summary>
 		public DataBase(string path, IResourceLoader resourceLoader, bool loadTables)
 		{
-			SetNumberSplitterType(NumberSplitterType.Comma);
 			if (loadTables)
 				XmlHelper.LoadFromXml(EpisodeTable, resourceLoader.ReadAllText(path + EpisodeTableFile));
 		}
