@@ -14,7 +14,6 @@ namespace GameLogic
 		private readonly AnimButtonGui CancelButton;
 		private Action OnOk;
 		private Action OnCancel;
-		private bool Closed;
 
 		private DialoguePanelGui(GameObject gameObject) : base(gameObject)
 		{
@@ -44,11 +43,6 @@ namespace GameLogic
 			Text.SetText(text);
 		}
 
-		public bool DoesNotExist()
-		{
-			return GameObject == null;
-		}
-
 		public override void OnUpdate(float elapse)
 		{
 			base.OnUpdate(elapse);
@@ -58,14 +52,13 @@ namespace GameLogic
 
 		public bool Hided()
 		{
-			return Closed && !GameObject.activeSelf;
+			return Hidden();
 		}
 
 		private void Close(Action action)
 		{
-			if (Closed) return;
+			if (!Visible) return;
 
-			Closed = true;
 			SetVisible(false);
 			action?.Invoke();
 		}

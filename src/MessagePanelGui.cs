@@ -14,7 +14,6 @@ namespace GameLogic
 		private readonly TextGui Text;
 		private readonly AnimButtonGui CloseButton;
 		private Action OnClose;
-		private bool Closed;
 
 		private MessagePanelGui(GameObject gameObject) : base(gameObject)
 		{
@@ -41,11 +40,6 @@ namespace GameLogic
 			OnClose = onClose;
 		}
 
-		public bool DoesNotExist()
-		{
-			return GameObject == null;
-		}
-
 		public override void OnUpdate(float elapse)
 		{
 			base.OnUpdate(elapse);
@@ -54,14 +48,13 @@ namespace GameLogic
 
 		public bool Hided()
 		{
-			return Closed && !GameObject.activeSelf;
+			return Hidden();
 		}
 
 		private void Close()
 		{
-			if (Closed) return;
+			if (!Visible) return;
 
-			Closed = true;
 			SetVisible(false);
 			OnClose?.Invoke();
 		}

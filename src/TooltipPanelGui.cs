@@ -8,7 +8,6 @@ namespace GameLogic
 	public class TooltipPanelGui : WindowPanelGui
 	{
 		private readonly TextGui Text;
-		private bool Hiding;
 
 		private TooltipPanelGui(GameObject gameObject) : base(gameObject)
 		{
@@ -24,7 +23,6 @@ namespace GameLogic
 
 		public void Show(string text, XVector2<RealScreenSpace> position)
 		{
-			Hiding = false;
 			Text.SetText(text);
 			SetGlobalPosition(position);
 			SetVisible(true);
@@ -32,18 +30,7 @@ namespace GameLogic
 
 		public void Hide()
 		{
-			Hiding = true;
 			SetVisible(false);
-		}
-
-		public bool DoesNotExist()
-		{
-			return GameObject == null;
-		}
-
-		public bool Hidden()
-		{
-			return Hiding && !GameObject.activeSelf;
 		}
 	}
 }

@@ -11,8 +11,9 @@ namespace GameLogic
 	{
 		const float AnimationTime = 0.25f;
 
-		bool Visible;
 		float Shown;
+
+		protected bool Visible { get; private set; }
 
 		public WindowPanelGui(GameObject gameObject) : base(gameObject)
 		{
@@ -46,6 +47,19 @@ namespace GameLogic
 			{
 				SetActive(false);
 			}
+		}
+
+		public bool DoesNotExist()
+		{
+			return GameObject == null;
+		}
+
+		/// <summary>
+		/// Asked to hide and shrunk away.
+		/// </summary>
+		public bool Hidden()
+		{
+			return !Visible && !GameObject.activeSelf;
 		}
 	}
 }
