@@ -27,9 +27,7 @@ namespace GameLogic
 
 		public static DialoguePanelGui Create(IStateMachineShowDialoguePanel stateMachine, GameObject parent)
 		{
-			var gameObject = RenderHelper.CreateGameObject("Gui/DialoguePanel");
-			gameObject.transform.SetParent(parent.transform, false);
-			return new DialoguePanelGui(gameObject);
+			return new DialoguePanelGui(RenderHelper.CreateGameObject("Gui/DialoguePanel", parent.transform));
 		}
 
 		public void SetListener(Action onOk, Action onCancel)

@@ -25,9 +25,7 @@ namespace GameLogic
 
 		public static MessagePanelGui Create(PanelSize size, GameObject parent)
 		{
-			var gameObject = RenderHelper.CreateGameObject("Gui/MessagePanel" + size);
-			gameObject.transform.SetParent(parent.transform, false);
-			return new MessagePanelGui(gameObject);
+			return new MessagePanelGui(RenderHelper.CreateGameObject("Gui/MessagePanel" + size, parent.transform));
 		}
 
 		public void SetText(string text)

@@ -19,6 +19,16 @@ namespace GameLogic
 			return Object.Instantiate(Resources.Load<GameObject>(prefabPath));
 		}
 
+		/// <summary>
+		/// The copy keeps its local place under the parent.
+		/// </summary>
+		public static GameObject CreateGameObject(string prefabPath, Transform parent)
+		{
+			var gameObject = CreateGameObject(prefabPath);
+			gameObject.transform.SetParent(parent, false);
+			return gameObject;
+		}
+
 		public static void DestroyGameObject(GameObject gameObject)
 		{
 			Object.Destroy(gameObject);

@@ -32,9 +32,8 @@ namespace GameLogic
 			var flags = GetChild("Flags").transform;
 			foreach (var languageId in applicationConfig.UsedLanguageList)
 			{
-				var flag = RenderHelper.CreateGameObject("Gui/FlagButton");
+				var flag = RenderHelper.CreateGameObject("Gui/FlagButton", flags);
 				flag.name = "Flag_" + languageId;
-				flag.transform.SetParent(flags, false);
 				new ImageGui(flag).SetSprite(assetBundleManager.Load<Sprite>(AssetBundleManager.AssetType.LocalizationFlag, languageId, "flag"));
 				SelectedFlags[languageId] = new GameObjectGui(AddButton(flag, () => stateMachine.SwitchLanguage(languageId)).GetChild("Selected"));
 			}

@@ -16,9 +16,7 @@ namespace GameLogic
 
 		public static TooltipPanelGui Create(GameObject parent)
 		{
-			var gameObject = RenderHelper.CreateGameObject("Gui/TooltipPanel");
-			gameObject.transform.SetParent(parent.transform, false);
-			return new TooltipPanelGui(gameObject);
+			return new TooltipPanelGui(RenderHelper.CreateGameObject("Gui/TooltipPanel", parent.transform));
 		}
 
 		public void Show(string text, XVector2<RealScreenSpace> position)
