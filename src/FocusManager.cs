@@ -1,23 +1,15 @@
-using UnityEngine;
-
 namespace GameLogic
 {
 	/// <summary>
-	/// Samples the application's focus once per frame, so everything updated in a frame sees the
-	/// same value.
+	/// The StateMachine opens and closes each frame with it; no code reads the application's focus,
+	/// so it holds nothing.
 	/// </summary>
 	public class FocusManager
 	{
-		public bool Focused { get; private set; } = true;
-
 		public void OnFrameStart()
 		{
-			Focused = Application.isFocused;
 		}
 
-		/// <summary>
-		/// Nothing is held past the frame.
-		/// </summary>
 		public void OnFrameEnd()
 		{
 		}

@@ -17,7 +17,6 @@ namespace UnityEngine
 			set { Directory.CreateDirectory(PersistentDataPath = value); }
 		}
 		public static bool isMobilePlatform { get { return false; } }
-		public static bool isFocused { get; set; } = true;
 
 		/// <summary>Set by Quit; the player ends after the frame.</summary>
 		public static bool QuitRequested { get; private set; }
