@@ -1,17 +1,12 @@
 namespace GameLogic
 {
 	/// <summary>
-	/// Relates two 3D spaces.
+	/// Relates two 3D spaces; it names them by type only.
 	/// </summary>
 	public class BilinearMap3<TFrom, TTo>
 	{
-		public readonly TFrom From;
-		public readonly TTo To;
-
 		public BilinearMap3(TFrom from, TTo to)
 		{
-			From = from;
-			To = to;
 		}
 	}
 }

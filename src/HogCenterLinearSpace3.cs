@@ -7,11 +7,8 @@ namespace GameLogic
 	/// </summary>
 	public class HogCenterLinearSpace3
 	{
-		public readonly GameObject Center;
-
 		public HogCenterLinearSpace3(GameObject center)
 		{
-			Center = center;
 		}
 	}
 }
