@@ -29,7 +29,7 @@ namespace GameLogic
 		}
 
 		/// <summary>
-		/// A button given no action, such as a locked level's, does not respond.
+		/// A button given no action, such as a navigation arrow its state does not use, does not respond.
 		/// </summary>
 		void OnClick()
 		{
