@@ -6,7 +6,7 @@ namespace GameLogic
 	/// The black fade over the whole scene: a new scene starts black and fades in; Show fades it
 	/// out again before the StateMachine loads the next scene.
 	/// </summary>
-	public class BlackZtmlPanelGui : GameObjectGui
+	public class BlackZtmlPanelGui : ImageGui
 	{
 		private const float FadeTime = 0.3f;
 
@@ -35,6 +35,7 @@ namespace GameLogic
 		public void OnUpdate(float elapse)
 		{
 			Alpha = Math.Clamp(Alpha + (Visible ? elapse : -elapse) / FadeTime, 0f, 1f);
+			SetColor(new UnityEngine.Color(0f, 0f, 0f, Alpha));
 			SetActive(Alpha > 0f);
 		}
 	}

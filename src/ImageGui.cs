@@ -16,5 +16,10 @@ namespace GameLogic
 		{
 			Image.sprite = sprite;
 		}
+
+		public void SetColor(Color color)
+		{
+			Image.color = color;
+		}
 	}
 }
