@@ -12,7 +12,7 @@ namespace GameLogic
 		{
 			foreach (var episode in SetInfoHelper.EpisodeSet)
 				foreach (var sublevel in SetInfoHelper.SublevelSet)
-					yield return new Index2<LevelSet>(episode.Value, sublevel.Value);
+					yield return SetInfoHelper.GetLevelIndex(episode, sublevel);
 		}
 
 		IEnumerator IEnumerable.GetEnumerator()
