@@ -1,5 +1,3 @@
-using Utils;
-
 namespace GameLogic
 {
 	public class SelectHogFxProcessRender : HogFxProcessRender<SelectHogFxProcess>
