@@ -29,7 +29,6 @@ namespace GameLogic
 
 		public void OnUpdate(float elapse)
 		{
-			StartReady();
 			foreach (var render in RenderList.ToList())
 			{
 				render.Update(elapse);
