@@ -12,8 +12,6 @@ namespace GameLogic
 		private readonly List<FxProcess> WaitingList = new List<FxProcess>();
 		private readonly List<FxProcessRender> RenderList = new List<FxProcessRender>();
 
-		protected FxController() { }
-
 		public abstract FxProcessRender GetFxProcessRender(FxProcess fxProcess);
 
 		/// <summary>
