@@ -1,7 +1,8 @@
 namespace GameLogic
 {
 	/// <summary>
-	/// Clears the field before a restart: items fade, popups go, the end windows close.
+	/// Clears the field before a restart: items fade, popups go. The end window that led here is
+	/// closed by its own button's handler.
 	/// </summary>
 	public class HideAllHogFxProcessRender : UntilHogFxProcessRender<HideAllHogFxProcess>
 	{
@@ -14,8 +15,6 @@ namespace GameLogic
 			GridManager.HideAll();
 			GridManager.StopHintFlash();
 			ScoreContainerGui.HideAll();
-			LoseWindowPanelGui.Hide();
-			WinWindowPanelGui.Hide();
 		}
 
 		/// <summary>
