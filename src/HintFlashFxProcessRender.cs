@@ -14,7 +14,7 @@ namespace GameLogic
 			GridManager.StopHintFlash();
 			foreach (var shift in HogFxProcess.ShiftMap)
 			{
-				GridManager.GetItem(shift.Key).MoveTo(new XVector3<HogCenterLinearSpace3>(shift.Value.x, shift.Value.y, shift.Value.z), 2f, Helper.Slow);
+				GridManager.GetItem(shift.Key).MoveTo(HogHelper.GetItemPosition(shift.Value, shift.Key.Layer), 2f, Helper.Slow);
 			}
 			foreach (var itemProgress in HogFxProcess.ItemProgressList)
 			{
