@@ -52,14 +52,13 @@ namespace GameLogic
 
 			// A strip of a split picture keeps its proportions: the split side shrinks with the strip.
 			var scale = itemProgress.Scale * HogHelper.GetScaleFactor(itemInfo.SizeValue);
-			var parts = splitHogMode == DataBaseLib.SplitHogMode.Single ? 1 : HogHelper.GetPartCount(itemInfo.SplitValue);
 			if (splitHogMode == DataBaseLib.SplitHogMode.SplitHorizontal)
 			{
-				scale.y /= parts;
+				scale.y /= HogHelper.GetPartCount(itemInfo.SplitValue);
 			}
 			else if (splitHogMode == DataBaseLib.SplitHogMode.SplitVertical)
 			{
-				scale.x /= parts;
+				scale.x /= HogHelper.GetPartCount(itemInfo.SplitValue);
 			}
 			Item.Transform.localScale = scale;
 			Item.Transform.localEulerAngles = new Vector3(0, 0, itemProgress.Rotation);
