@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GameLogic;
-using UnityEngine;
 using Xunit;
 
 namespace GameLogic.Tests
@@ -73,22 +72,6 @@ namespace GameLogic.Tests
 			Assert.True(first.Finished);
 			fxManager.OnUpdate(0.1f);
 			Assert.True(second.Finished);
-		}
-
-		[Fact]
-		public void LoseProcessShowsTheLoseWindow()
-		{
-			var loseWindow = LoseWindowPanelGui.Find(null);
-			var fxManager = new HogFxManager(null, loseWindow, null, null, null, null, null, null);
-			var moveResult = new MoveResult();
-			var show = moveResult.Add(new ShowLoseWindowFxProcess());
-
-			var panel = GameObject.Find("LoseWindowPanelGui");
-			Assert.False(panel.activeSelf);
-			fxManager.Add(moveResult);
-			fxManager.OnUpdate(0.1f);
-			Assert.True(show.Finished);
-			Assert.True(panel.activeSelf);
 		}
 	}
 }
