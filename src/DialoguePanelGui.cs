@@ -14,7 +14,6 @@ namespace GameLogic
 		private readonly AnimButtonGui CancelButton;
 		private Action OnOk;
 		private Action OnCancel;
-		private bool Closed;
 
 		private DialoguePanelGui(GameObject gameObject) : base(gameObject)
 		{
@@ -28,9 +27,7 @@ namespace GameLogic
 
 		public static DialoguePanelGui Create(IStateMachineShowDialoguePanel stateMachine, GameObject parent)
 		{
-			var gameObject = RenderHelper.CreateGameObject("Gui/DialoguePanel");
-			gameObject.transform.SetParent(parent.transform, false);
-			return new DialoguePanelGui(gameObject);
+			return new DialoguePanelGui(RenderHelper.CreateGameObject("Gui/DialoguePanel", parent.transform));
 		}
 
 		public void SetListener(Action onOk, Action onCancel)
@@ -44,11 +41,6 @@ namespace GameLogic
 			Text.SetText(text);
 		}
 
-		public bool DoesNotExist()
-		{
-			return GameObject == null;
-		}
-
 		public override void OnUpdate(float elapse)
 		{
 			base.OnUpdate(elapse);
@@ -58,14 +50,13 @@ namespace GameLogic
 
 		public bool Hided()
 		{
-			return Closed && !GameObject.activeSelf;
+			return Hidden();
 		}
 
 		private void Close(Action action)
 		{
-			if (Closed) return;
+			if (!Visible) return;
 
-			Closed = true;
 			SetVisible(false);
 			action?.Invoke();
 		}

@@ -14,7 +14,6 @@ namespace GameLogic
 		private readonly TextGui Text;
 		private readonly AnimButtonGui CloseButton;
 		private Action OnClose;
-		private bool Closed;
 
 		private MessagePanelGui(GameObject gameObject) : base(gameObject)
 		{
@@ -26,9 +25,7 @@ namespace GameLogic
 
 		public static MessagePanelGui Create(PanelSize size, GameObject parent)
 		{
-			var gameObject = RenderHelper.CreateGameObject("Gui/MessagePanel" + size);
-			gameObject.transform.SetParent(parent.transform, false);
-			return new MessagePanelGui(gameObject);
+			return new MessagePanelGui(RenderHelper.CreateGameObject("Gui/MessagePanel" + size, parent.transform));
 		}
 
 		public void SetText(string text)
@@ -41,11 +38,6 @@ namespace GameLogic
 			OnClose = onClose;
 		}
 
-		public bool DoesNotExist()
-		{
-			return GameObject == null;
-		}
-
 		public override void OnUpdate(float elapse)
 		{
 			base.OnUpdate(elapse);
@@ -54,14 +46,13 @@ namespace GameLogic
 
 		public bool Hided()
 		{
-			return Closed && !GameObject.activeSelf;
+			return Hidden();
 		}
 
 		private void Close()
 		{
-			if (Closed) return;
+			if (!Visible) return;
 
-			Closed = true;
 			SetVisible(false);
 			OnClose?.Invoke();
 		}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 namespace GameLogic
 {
@@ -18,6 +17,16 @@ namespace GameLogic
 		public static GameObject CreateGameObject(string prefabPath)
 		{
 			return Object.Instantiate(Resources.Load<GameObject>(prefabPath));
+		}
+
+		/// <summary>
+		/// The copy keeps its local place under the parent.
+		/// </summary>
+		public static GameObject CreateGameObject(string prefabPath, Transform parent)
+		{
+			var gameObject = CreateGameObject(prefabPath);
+			gameObject.transform.SetParent(parent, false);
+			return gameObject;
 		}
 
 		public static void DestroyGameObject(GameObject gameObject)

@@ -8,7 +8,6 @@ namespace GameLogic
 	public class TooltipPanelGui : WindowPanelGui
 	{
 		private readonly TextGui Text;
-		private bool Hiding;
 
 		private TooltipPanelGui(GameObject gameObject) : base(gameObject)
 		{
@@ -17,14 +16,11 @@ namespace GameLogic
 
 		public static TooltipPanelGui Create(GameObject parent)
 		{
-			var gameObject = RenderHelper.CreateGameObject("Gui/TooltipPanel");
-			gameObject.transform.SetParent(parent.transform, false);
-			return new TooltipPanelGui(gameObject);
+			return new TooltipPanelGui(RenderHelper.CreateGameObject("Gui/TooltipPanel", parent.transform));
 		}
 
 		public void Show(string text, XVector2<RealScreenSpace> position)
 		{
-			Hiding = false;
 			Text.SetText(text);
 			SetGlobalPosition(position);
 			SetVisible(true);
@@ -32,18 +28,7 @@ namespace GameLogic
 
 		public void Hide()
 		{
-			Hiding = true;
 			SetVisible(false);
-		}
-
-		public bool DoesNotExist()
-		{
-			return GameObject == null;
-		}
-
-		public bool Hidden()
-		{
-			return Hiding && !GameObject.activeSelf;
 		}
 	}
 }
