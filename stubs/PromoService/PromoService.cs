@@ -1,13 +1,8 @@
-// Stand-in for the cross-promotion ad service: it keeps the config it is created with and shows no ads.
+// Stand-in for the cross-promotion ad service: it shows no ads.
 namespace GameLogic
 {
 	public static class PromoService
 	{
-		public static object Config { get; private set; }
-
-		public static void Create(object config)
-		{
-			Config = config;
-		}
+		public static void Create(object config) { }
 	}
 }

@@ -15,6 +15,6 @@ namespace UnityEngine
 
 		public void Play() { isPlaying = clip != null; }
 		public void Stop() { isPlaying = false; }
-		public void PlayOneShot(AudioClip clip, float volumeScale = 1) { OneShots.Add(clip.name); }
+		public void PlayOneShot(AudioClip clip) { OneShots.Add(clip.name); }
 	}
 }

@@ -32,7 +32,7 @@ namespace UnityEngine
 
 		public Ray ScreenPointToRay(Vector3 position)
 		{
-			return new Ray(ScreenToWorldPoint(new Vector3(position.x, position.y, 0)), new Vector3(0, 0, 1));
+			return new Ray { origin = ScreenToWorldPoint(new Vector3(position.x, position.y, 0)) };
 		}
 
 		public void Render() { }

@@ -12,12 +12,12 @@ namespace UnityEngine
 		/// <summary>The button label the player presses in the next OnGUI.</summary>
 		public static string Pressed;
 
-		public static void Label(string text, params GUILayoutOption[] options)
+		public static void Label(string text)
 		{
 			Drawing.Add("label: " + text);
 		}
 
-		public static bool Button(string text, params GUILayoutOption[] options)
+		public static bool Button(string text)
 		{
 			Drawing.Add("button: " + text);
 			return text == Pressed;

@@ -30,11 +30,6 @@ namespace UnityEngine
 			return base.GetHashCode();
 		}
 
-		public override string ToString()
-		{
-			return name + " (" + GetType().Name + ")";
-		}
-
 		private static bool IsNull(Object o)
 		{
 			return ReferenceEquals(o, null) || o.Destroyed;

@@ -1,11 +1,8 @@
-// Part of the Unity engine stand-in: a ray.
+// Part of the Unity engine stand-in: a ray; rays are cast toward +z (see Physics), so only its origin is kept.
 namespace UnityEngine
 {
 	public struct Ray
 	{
-		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
-
 		public Vector3 origin { get; set; }
-		public Vector3 direction { get; set; }
 	}
 }

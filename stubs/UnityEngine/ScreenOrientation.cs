@@ -1,5 +1,5 @@
-// Part of the Unity engine stand-in: the orientations a screen may take.
+// Part of the Unity engine stand-in: the screen orientation the game sets.
 namespace UnityEngine
 {
-	public enum ScreenOrientation { Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
+	public enum ScreenOrientation { LandscapeLeft }
 }

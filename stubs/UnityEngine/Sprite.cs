@@ -1,13 +1,11 @@
-// Part of the Unity engine stand-in: a sprite is a rectangle of a texture.
+// Part of the Unity engine stand-in: a sprite of a texture; it keeps only the texture's name.
 namespace UnityEngine
 {
 	public sealed class Sprite : Object
 	{
-		public Texture2D texture { get; private set; }
-
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
 		{
-			return new Sprite { texture = texture, name = texture.name };
+			return new Sprite { name = texture.name };
 		}
 	}
 }
