@@ -61,10 +61,7 @@ namespace DataBaseLib
 
 		public string GetLocalizedText(LocalizedTextType type)
 		{
-			var row = LocalizedTextTable.Values.FirstOrDefault(t => t.Type == type);
-			if (row == null)
-				throw new KeyNotFoundException("There is no localized text " + type);
-			return row.Text;
+			return LocalizedTextTable.Values.First(t => t.Type == type).Text;
 		}
 
 		/// <summary>

@@ -56,13 +56,14 @@ namespace DataBaseLib
 		static T Read<T>(XmlNodeResult node)
 		{
 			var record = Activator.CreateInstance<T>();
-			if (record is IReader reader)
+			var reader = record as IReader;
+			if (reader != null)
 			{
 				reader.Read(node);
 				return record;
 			}
 
-			foreach (var pair in node.ValueDict ?? new Dictionary<string, XmlNodeResult>())
+			foreach (var pair in node.ValueDict)
 			{
 				var field = typeof(T).GetField(pair.Key, FieldFlags);
 				if (field != null && pair.Value.ValueString != null)
@@ -85,9 +86,10 @@ namespace DataBaseLib
 
 		static string Format(object value)
 		{
-			if (value is List<int> list)
+			var list = value as List<int>;
+			if (list != null)
 				return string.Join(",", list);
-			return Convert.ToString(value, CultureInfo.InvariantCulture) ?? string.Empty;
+			return Convert.ToString(value, CultureInfo.InvariantCulture);
 		}
 	}
 }
