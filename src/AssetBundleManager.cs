@@ -22,8 +22,8 @@ namespace GameLogic
 
 		readonly ApplicationConfig ApplicationConfig;
 		readonly IResourceLoader ResourceLoader;
-		readonly Dictionary<(AssetType, string), AssetBundle> BundleDictionary = new Dictionary<(AssetType, string), AssetBundle>();
-		readonly Queue<(AssetType Type, string LanguageId, string Path)> LoadQueue = new Queue<(AssetType, string, string)>();
+		readonly Dictionary<string, AssetBundle> BundleDictionary = new Dictionary<string, AssetBundle>();
+		readonly Queue<KeyValuePair<string, string>> LoadQueue = new Queue<KeyValuePair<string, string>>();
 		bool Inited;
 
 		public AssetBundleManager(ApplicationConfig applicationConfig, IResourceLoader resourceLoader)
@@ -39,11 +39,11 @@ namespace GameLogic
 		{
 			foreach (var param in ApplicationConfig.AssetParam.Where(p => p.Key != AssetType.LevelTable))
 			{
-				LoadQueue.Enqueue((param.Key, null, param.Value));
+				LoadQueue.Enqueue(new KeyValuePair<string, string>(GetKey(param.Key, null), param.Value));
 			}
 			foreach (var param in ApplicationConfig.AssetParamLanguage[AssetType.LocalizationFlag])
 			{
-				LoadQueue.Enqueue((AssetType.LocalizationFlag, param.Key, param.Value));
+				LoadQueue.Enqueue(new KeyValuePair<string, string>(GetKey(AssetType.LocalizationFlag, param.Key), param.Value));
 			}
 			Inited = true;
 		}
@@ -53,7 +53,7 @@ namespace GameLogic
 			if (LoadQueue.Count > 0)
 			{
 				var bundle = LoadQueue.Dequeue();
-				BundleDictionary[(bundle.Type, bundle.LanguageId)] = AssetBundle.LoadFromFile(Path.Combine(Application.streamingAssetsPath, bundle.Path));
+				BundleDictionary[bundle.Key] = AssetBundle.LoadFromFile(Path.Combine(Application.streamingAssetsPath, bundle.Value));
 			}
 		}
 
@@ -75,7 +75,7 @@ namespace GameLogic
 
 		public T Load<T>(AssetType type, string languageId, string name) where T : UnityEngine.Object
 		{
-			return BundleDictionary[(type, languageId)].LoadAsset<T>(name);
+			return BundleDictionary[GetKey(type, languageId)].LoadAsset<T>(name);
 		}
 
 		public string LoadFromFile(AssetType type)
@@ -90,11 +90,16 @@ namespace GameLogic
 
 		public Maybe<string> GetPath(AssetType type, string name)
 		{
-			if (!BundleDictionary[(type, null)].GetAllAssetNames().Contains(name))
+			if (!BundleDictionary[GetKey(type, null)].GetAllAssetNames().Contains(name))
 			{
 				return Maybe<string>.Nothing();
 			}
 			return new Maybe<string>(ApplicationConfig.AssetParam[type] + "/" + name);
+		}
+
+		static string GetKey(AssetType type, string languageId)
+		{
+			return type + "/" + languageId;
 		}
 	}
 }

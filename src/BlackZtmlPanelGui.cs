@@ -1,4 +1,4 @@
-using System;
+using Utils;
 
 namespace GameLogic
 {
@@ -34,7 +34,8 @@ namespace GameLogic
 
 		public void OnUpdate(float elapse)
 		{
-			Alpha = Math.Clamp(Alpha + (Visible ? elapse : -elapse) / FadeTime, 0f, 1f);
+			Alpha += (Visible ? elapse : -elapse) / FadeTime;
+			Helper.LimitDownUp(ref Alpha, 0f, 1f);
 			SetColor(new UnityEngine.Color(0f, 0f, 0f, Alpha));
 			SetActive(Alpha > 0f);
 		}

@@ -52,13 +52,13 @@ namespace GameLogic
 		private void Open()
 		{
 			SettingsWindowPanelGui.SetVisible(true);
-			Listener?.OnSettingsOpen();
+			if (Listener != null) Listener.OnSettingsOpen();
 		}
 
 		private void Close()
 		{
 			SettingsWindowPanelGui.SetVisible(false);
-			Listener?.OnSettingsClose();
+			if (Listener != null) Listener.OnSettingsClose();
 		}
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using Utils;
 
 namespace GameLogic
 {
@@ -21,7 +22,8 @@ namespace GameLogic
 
 		public virtual void OnUpdate(float elapse)
 		{
-			var shown = Math.Clamp(Shown + (Visible ? elapse : -elapse) / AnimationTime, 0f, 1f);
+			var shown = Shown + (Visible ? elapse : -elapse) / AnimationTime;
+			Helper.LimitDownUp(ref shown, 0f, 1f);
 			if (shown == Shown)
 			{
 				return;

@@ -16,7 +16,8 @@ namespace DataBaseLib
 
 		public string ReadAllText(string path)
 		{
-			return First.ReadAllText(path) ?? Second.ReadAllText(path);
+			var text = First.ReadAllText(path);
+			return text != null ? text : Second.ReadAllText(path);
 		}
 
 		public void WriteAllText(string path, string text)

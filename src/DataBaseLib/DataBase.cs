@@ -16,10 +16,10 @@ namespace DataBaseLib
 		readonly Dictionary<int, EpisodeTable> EpisodeTable = new Dictionary<int, EpisodeTable>();
 		readonly NumberFormatInfo NumberFormat = new NumberFormatInfo();
 
-		public Dictionary<int, LevelTable> LevelTable { get; } = new Dictionary<int, LevelTable>();
-		public Dictionary<int, PuzzleTable> PuzzleTable { get; } = new Dictionary<int, PuzzleTable>();
-		public Dictionary<int, LocalizedTextTable> LocalizedTextTable { get; } = new Dictionary<int, LocalizedTextTable>();
-		public Dictionary<int, DialogTable> DialogTable { get; } = new Dictionary<int, DialogTable>();
+		public readonly Dictionary<int, LevelTable> LevelTable = new Dictionary<int, LevelTable>();
+		public readonly Dictionary<int, PuzzleTable> PuzzleTable = new Dictionary<int, PuzzleTable>();
+		public readonly Dictionary<int, LocalizedTextTable> LocalizedTextTable = new Dictionary<int, LocalizedTextTable>();
+		public readonly Dictionary<int, DialogTable> DialogTable = new Dictionary<int, DialogTable>();
 
 		/// <summary>
 		/// With loadTables false the tables start empty and the folder is not read.

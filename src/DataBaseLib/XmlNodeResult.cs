@@ -26,16 +26,24 @@ namespace DataBaseLib
 				Values.Add(new KeyValuePair<string, XmlNodeResult>(child.Name.LocalName, new XmlNodeResult(child)));
 		}
 
-		public string ValueString { get; }
+		public string ValueString { get; private set; }
 
 		public int Id
 		{
-			get { return Get("id")?.GetValueInt() ?? 0; }
+			get
+			{
+				var id = Get("id");
+				return id == null ? 0 : id.GetValueInt();
+			}
 		}
 
 		public string Name
 		{
-			get { return Get("name")?.ValueString; }
+			get
+			{
+				var name = Get("name");
+				return name == null ? null : name.ValueString;
+			}
 		}
 
 		/// <summary>

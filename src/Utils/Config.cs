@@ -23,7 +23,8 @@ namespace Utils
 					continue;
 
 				var key = line.Substring(0, separator).Trim();
-				if (!Dictionary.TryGetValue(key, out var values))
+				List<string> values;
+				if (!Dictionary.TryGetValue(key, out values))
 				{
 					values = new List<string>();
 					Dictionary[key] = values;

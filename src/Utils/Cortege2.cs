@@ -8,7 +8,7 @@ namespace Utils
 			Second = second;
 		}
 
-		public T1 First { get; }
-		public T2 Second { get; }
+		public T1 First { get; private set; }
+		public T2 Second { get; private set; }
 	}
 }

@@ -11,10 +11,10 @@ namespace Utils
 			Fifth = fifth;
 		}
 
-		public T1 First { get; }
-		public T2 Second { get; }
-		public T3 Third { get; }
-		public T4 Fourth { get; }
-		public T5 Fifth { get; }
+		public T1 First { get; private set; }
+		public T2 Second { get; private set; }
+		public T3 Third { get; private set; }
+		public T4 Fourth { get; private set; }
+		public T5 Fifth { get; private set; }
 	}
 }

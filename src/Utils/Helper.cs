@@ -76,7 +76,9 @@ namespace Utils
 			for (var i = list.Count - 1; i > 0; i--)
 			{
 				var j = random.Next(i + 1);
-				(list[i], list[j]) = (list[j], list[i]);
+				var item = list[i];
+				list[i] = list[j];
+				list[j] = item;
 			}
 		}
 

@@ -17,7 +17,7 @@ namespace Utils
 
 		public static Maybe<T> Nothing() { return new Maybe<T>(); }
 
-		public bool IsJust { get; }
+		public bool IsJust { get; private set; }
 		public bool IsNothing { get { return !IsJust; } }
 
 		public T Value
