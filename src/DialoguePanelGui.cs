@@ -47,18 +47,5 @@ namespace GameLogic
 			OkButton.OnUpdate(elapse);
 			CancelButton.OnUpdate(elapse);
 		}
-
-		public bool Hided()
-		{
-			return Hidden();
-		}
-
-		private void Close(Action action)
-		{
-			if (!Visible) return;
-
-			SetVisible(false);
-			action?.Invoke();
-		}
 	}
 }

@@ -19,7 +19,7 @@ namespace GameLogic
 		{
 			Text = new TextGui(GetChild("Text"));
 			CloseButton = new AnimButtonGui(GetChild("MessageCloseButton"));
-			CloseButton.SetClickAction(Close, SoundType.UIButtonClick);
+			CloseButton.SetClickAction(() => Close(OnClose), SoundType.UIButtonClick);
 			SetVisible(true);
 		}
 
@@ -42,19 +42,6 @@ namespace GameLogic
 		{
 			base.OnUpdate(elapse);
 			CloseButton.OnUpdate(elapse);
-		}
-
-		public bool Hided()
-		{
-			return Hidden();
-		}
-
-		private void Close()
-		{
-			if (!Visible) return;
-
-			SetVisible(false);
-			OnClose?.Invoke();
 		}
 	}
 }

@@ -14,7 +14,7 @@ namespace GameLogic
 
 		float Shown;
 
-		protected bool Visible { get; private set; }
+		bool Visible;
 
 		public WindowPanelGui(GameObject gameObject) : base(gameObject)
 		{
@@ -62,6 +62,19 @@ namespace GameLogic
 		public bool Hidden()
 		{
 			return !Visible && !GameObject.activeSelf;
+		}
+
+		public bool Hided()
+		{
+			return Hidden();
+		}
+
+		protected void Close(Action action)
+		{
+			if (!Visible) return;
+
+			SetVisible(false);
+			if (action != null) action();
 		}
 	}
 }
