@@ -14,9 +14,7 @@ namespace GameLogic
 		/// </summary>
 		public static int GetTotalSublevelIndex(Index2<LevelSet> levelIndex)
 		{
-			var episode = SetInfoHelper.EpisodeSet.GetInternalIndex(SetInfoHelper.GetEpisodeIndex(levelIndex));
-			var sublevel = SetInfoHelper.SublevelSet.GetInternalIndex(SetInfoHelper.GetSublevelIndex(levelIndex));
-			return episode * SetInfoHelper.SublevelSet.Count + sublevel + 1;
+			return StartSettingsGeneratorHelper.GetTotalHogSublevel(levelIndex) + 1;
 		}
 
 		public static bool LevelMenuLeftArrowButtonVisible(ProfileManager profileManager)
