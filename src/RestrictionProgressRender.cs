@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using Utils;
 
@@ -10,15 +9,13 @@ namespace GameLogic
 	/// </summary>
 	public class RestrictionProgressRender : IProcessStatus
 	{
-		private const float FadeSpeed = 2f;
-
 		public readonly RestrictionProgress RestrictionProgress;
 		private readonly GameObject GameObject;
 		private readonly bool Monochrome;
 		private readonly IMaterialStorage MaterialStorage;
+		private readonly MoveableBool Alpha = new MoveableBool(false);
 		private Item Item;
-		private float Alpha;
-		private float AlphaTarget;
+		private bool Shown;
 
 		public RestrictionProgressRender(RestrictionProgress restrictionProgress, GameObject gameObject, bool monochrome, IMaterialStorage materialStorage)
 		{
@@ -28,7 +25,7 @@ namespace GameLogic
 			MaterialStorage = materialStorage;
 		}
 
-		public bool Finished { get { return Alpha == AlphaTarget; } }
+		public bool Finished { get { return Alpha.ValueFloat == (Shown ? 1f : 0f); } }
 
 		public void SetVisible(bool visible)
 		{
@@ -50,22 +47,24 @@ namespace GameLogic
 			{
 				Item.SetItemId(itemTemplate, material);
 			}
-			AlphaTarget = 1f;
+			Shown = true;
+			Alpha.Set(true, MoveableProcessType.FxProcess);
 			Refresh();
 			return this;
 		}
 
 		public IProcessStatus Hide()
 		{
-			AlphaTarget = 0f;
+			Shown = false;
+			Alpha.Set(false, MoveableProcessType.FxProcess);
 			return this;
 		}
 
 		public void OnUpdate(float elapse)
 		{
-			if (Alpha != AlphaTarget)
+			if (!Finished)
 			{
-				Alpha = AlphaTarget > Alpha ? Math.Min(AlphaTarget, Alpha + elapse * FadeSpeed) : Math.Max(AlphaTarget, Alpha - elapse * FadeSpeed);
+				Alpha.OnUpdate(elapse);
 				Refresh();
 			}
 		}
@@ -74,7 +73,7 @@ namespace GameLogic
 		{
 			if (Item != null)
 			{
-				Item.SetModulateColor(new Color(1f, 1f, 1f, Alpha));
+				Item.SetModulateColor(new Color(1f, 1f, 1f, Alpha.ValueFloat));
 			}
 		}
 	}
