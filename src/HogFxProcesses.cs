@@ -67,7 +67,6 @@ namespace GameLogic
 		public readonly int ScoreOnPick;
 		public readonly int BonusLevel;
 		public readonly int TimeGain;
-		public readonly RotationHogMode RotationHogMode;
 
 		public CombineHogFxProcess(List<ItemProgress> itemProgressList, int scoreOnPick, int bonusLevel, int timeGain, RotationHogMode rotationHogMode)
 		{
@@ -75,7 +74,6 @@ namespace GameLogic
 			ScoreOnPick = scoreOnPick;
 			BonusLevel = bonusLevel;
 			TimeGain = timeGain;
-			RotationHogMode = rotationHogMode;
 		}
 	}
 
