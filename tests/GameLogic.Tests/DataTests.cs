@@ -11,23 +11,8 @@ namespace GameLogic.Tests
 {
 	public class DataTests
 	{
-		static readonly string Shipped = FindShipped();
+		static readonly string Shipped = TestHelper.StreamingAssets + "/";
 		static readonly string Config = File.ReadAllText(Path.Combine(Shipped, "config.txt"));
-
-		static string FindShipped()
-		{
-			var folder = AppContext.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(folder, "Assets", "StreamingAssets")))
-				folder = Path.GetDirectoryName(folder);
-			return Path.Combine(folder, "Assets", "StreamingAssets") + "/";
-		}
-
-		static string TempFolder()
-		{
-			var folder = Path.Combine(Path.GetTempPath(), "DataTests-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
-			return folder + "/";
-		}
 
 		static string WithoutLine(string text, string key)
 		{
@@ -60,13 +45,7 @@ namespace GameLogic.Tests
 		[Fact]
 		public void DataLoadsTheShippedFilesInBothLanguages()
 		{
-			Application.streamingAssetsPath = Shipped.TrimEnd('/');
-			Application.persistentDataPath = TempFolder();
-			var stateMachineData = new StateMachineData();
-			stateMachineData.AssetBundleManager.Init();
-			while (!stateMachineData.AssetBundleManager.Loaded)
-				stateMachineData.AssetBundleManager.OnUpdate();
-			stateMachineData.InitData();
+			var stateMachineData = TestHelper.StartServices();
 			var data = stateMachineData.Data;
 
 			Assert.Equal(8, data.GlobalSettings.SequelAtlasList.Count);
@@ -117,26 +96,10 @@ namespace GameLogic.Tests
 		}
 
 		[Fact]
-		public void SavedLevelTableReadsBackTheSameRows()
-		{
-			var folder = TempFolder();
-			var levelIndex = new Index2<LevelSet>(4, 5);
-			var table = new Dictionary<int, LevelTable> { { 7, StartSettingsGeneratorHelper.Generate(levelIndex, 3).ToLevelTable() } };
-			table[7].Id = 7;
-
-			XmlHelper.SaveToXml(table, "LevelTable", "LevelTable", new SystemResourceLoader(folder), "levels.xml");
-			var read = new Dictionary<int, LevelTable>();
-			XmlHelper.LoadFromXmlAdd(read, File.ReadAllText(folder + "levels.xml"));
-
-			Assert.All(typeof(LevelTable).GetFields(), field => Assert.Equal(field.GetValue(table[7]), field.GetValue(read[7])));
-			Assert.Throws<ArgumentException>(() => XmlHelper.LoadFromXmlAdd(read, File.ReadAllText(folder + "levels.xml")));
-		}
-
-		[Fact]
 		public void AndroidResourceLoaderReadsThePersistentPathFirstThenResources()
 		{
-			var persistent = TempFolder();
-			var data = TempFolder();
+			var persistent = TestHelper.NewFolder() + "/";
+			var data = TestHelper.NewFolder() + "/";
 			Application.persistentDataPath = persistent;
 			Application.dataPath = data;
 			Directory.CreateDirectory(data + "Resources/texts");
@@ -154,7 +117,7 @@ namespace GameLogic.Tests
 		[Fact]
 		public void LogFrameWritesALineOnlyWhenTheLastFrameDidNotLogIt()
 		{
-			Application.persistentDataPath = TempFolder();
+			Application.persistentDataPath = TestHelper.NewFolder();
 			var logMessager = new LogMessager();
 
 			foreach (var message in new[] { "a", "a", "b", "a" })

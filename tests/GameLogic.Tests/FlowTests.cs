@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -14,14 +13,11 @@ namespace GameLogic.Tests
 	{
 		static void Start(bool developers = false)
 		{
-			var folder = AppContext.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(folder, "Assets", "StreamingAssets")))
-				folder = Path.GetDirectoryName(folder);
-			var temp = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "FlowTests-" + Guid.NewGuid().ToString("N"))).FullName;
+			var temp = TestHelper.NewFolder();
 			var data = Path.Combine(temp, "data");
-			foreach (var file in Directory.GetFiles(Path.Combine(folder, "Assets", "StreamingAssets"), "*", SearchOption.AllDirectories))
+			foreach (var file in Directory.GetFiles(TestHelper.StreamingAssets, "*", SearchOption.AllDirectories))
 			{
-				var copy = Path.Combine(data, Path.GetRelativePath(Path.Combine(folder, "Assets", "StreamingAssets"), file));
+				var copy = Path.Combine(data, Path.GetRelativePath(TestHelper.StreamingAssets, file));
 				Directory.CreateDirectory(Path.GetDirectoryName(copy));
 				File.Copy(file, copy);
 			}

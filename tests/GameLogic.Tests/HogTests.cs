@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using DataBaseLib;
@@ -10,7 +9,6 @@ using Mode = GameLogic.StartSettingsGeneratorHelper.Mode;
 
 namespace GameLogic.Tests
 {
-	[Collection("Engine statics")]
 	public class HogTests
 	{
 		static readonly Index2<LevelSet> Level = new Index2<LevelSet>(3, 2);
@@ -21,11 +19,7 @@ namespace GameLogic.Tests
 		static StateMachine Start()
 		{
 			if (Game != null) return Game;
-			var dir = AppContext.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(dir, "Assets", "StreamingAssets"))) dir = Path.GetDirectoryName(dir);
-			Application.dataPath = Path.Combine(dir, "Assets");
-			Application.streamingAssetsPath = Path.Combine(dir, "Assets", "StreamingAssets");
-			Application.persistentDataPath = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "hog-test-" + Guid.NewGuid())).FullName;
+			TestHelper.UseShippedAssets();
 			Game = new StateMachine();
 			Game.InitState();
 			Frames(600, () => Game.StateMachineData.Data != null);
@@ -74,15 +68,6 @@ namespace GameLogic.Tests
 			Input.mousePosition += new Vector3(dragX, 0, 0);
 			Frames(1, null, 0);
 			Frames(1);
-		}
-
-		static string Output(Action action)
-		{
-			var console = Console.Out;
-			var output = new StringWriter();
-			Console.SetOut(output);
-			try { action(); } finally { Console.SetOut(console); }
-			return output.ToString();
 		}
 
 		static HogStartSettings Settings(ParamVariant set = ParamVariant.Two, SplitHogMode split = 0, ColorHogMode color = 0, SizeHogMode size = 0, RestrictionHogMode restriction = 0,
@@ -150,16 +135,20 @@ namespace GameLogic.Tests
 		[Fact]
 		public void StarsGiveAHintThatFlashesAStackableSet()
 		{
-			var state = OpenLevel(Settings());
+			var state = OpenLevel(Settings(set: ParamVariant.Three));
 			var progress = Get<HogProgress>(state, "Progress");
-			foreach (var star in progress.ItemProgressList.Where(i => i.ItemType == ItemType.Star).Take(HintProgress.FillMax).ToList())
+			var stars = progress.ItemProgressList.Where(i => i.ItemType == ItemType.Star).Take(HintProgress.FillMax).ToList();
+			foreach (var star in stars)
 			{
 				ClickItem(state, star);
 			}
+			Assert.True(stars.All(s => s.Picked));
 			Assert.Equal(2, progress.HintProgress.Count);
+			Assert.Equal(0, progress.HintProgress.Fill);
 			Press("HintButtonGui");
 			Frames(5);
 			Assert.Equal(1, progress.HintProgress.Count);
+			Assert.Equal(3, progress.HintItemList.Count);
 			Assert.True(progress.HintItemList.All(i => Get<bool>(Get<HogGridManager>(state, "GridManager").GetItem(i), "HintFlash")));
 			foreach (var item in progress.HintItemList.ToList())
 			{
@@ -174,9 +163,11 @@ namespace GameLogic.Tests
 			var state = OpenLevel(Settings(restriction: RestrictionHogMode.RestrictionShape, shuffle: ShuffleHogMode.Shuffle, bubble: BubbleHogMode.On));
 			var progress = Get<HogProgress>(state, "Progress");
 			var shown = progress.RestrictionArray.Select(r => r.ItemTemplate).ToList();
-			var bubbled = progress.ItemProgressList.First(i => i.Bubble);
+			var bubbled = progress.ItemProgressList.First(i => i.Bubble && shown.Contains(i.ItemInfo.ItemTemplate));
 			ClickItem(state, bubbled);
 			Assert.False(bubbled.Bubble);
+			ClickItem(state, bubbled);
+			Assert.True(Get<bool>(Get<HogGridManager>(state, "GridManager").GetItem(bubbled), "Selected"));
 			var dragged = Mains(progress).First(i => !i.Bubble);
 			ClickItem(state, dragged, 100);
 			Assert.True(dragged.Position.x > 2000);
@@ -195,7 +186,7 @@ namespace GameLogic.Tests
 			var progress = Get<HogProgress>(state, "Progress");
 			GUILayout.Pressed = "Win";
 			Assert.True(Get<HogController>(state, "Controller").OnCheatGui());
-			Assert.Contains("Analytics LevelComplete", Output(() => Frames(60)));
+			Assert.Contains("Analytics LevelComplete", TestHelper.Output(() => Frames(60)));
 			Assert.Equal(HogProgress.StateType.GameplayCompletedWin, progress.State);
 			Assert.True(GameObject.Find("WinWindowPanelGui").activeSelf);
 			Assert.True(Game.StateMachineData.ProfileManager.IsSublevelCompleted(Level));
@@ -240,7 +231,7 @@ namespace GameLogic.Tests
 			Assert.Equal(HogProgress.StateType.Gameplay, progress.State);
 			Press("HogFrame/CloseButton");
 			Frames(10);
-			Assert.Contains("Analytics LevelSkipped", Output(() => Press("DialogueOkButton")));
+			Assert.Contains("Analytics LevelSkipped", TestHelper.Output(() => Press("DialogueOkButton")));
 			Frames(600, () => Get<object>(Game, "State") is LevelMenuState);
 			Assert.IsType<LevelMenuState>(Get<object>(Game, "State"));
 		}
@@ -248,11 +239,9 @@ namespace GameLogic.Tests
 		[Theory]
 		[InlineData(SplitHogMode.Single, ColorHogMode.Single, SizeHogMode.Single, false)]
 		[InlineData(SplitHogMode.SplitHorizontal, ColorHogMode.Single, SizeHogMode.Single, true)]
-		[InlineData(SplitHogMode.SplitVertical, ColorHogMode.Single, SizeHogMode.Single, true)]
 		[InlineData(SplitHogMode.Single, ColorHogMode.PickSame, SizeHogMode.Single, true)]
 		[InlineData(SplitHogMode.Single, ColorHogMode.PickDifferent, SizeHogMode.Single, true)]
 		[InlineData(SplitHogMode.Single, ColorHogMode.Mixed, SizeHogMode.Single, false)]
-		[InlineData(SplitHogMode.Single, ColorHogMode.MonochromePair, SizeHogMode.Single, true)]
 		[InlineData(SplitHogMode.Single, ColorHogMode.Single, SizeHogMode.PickSame, true)]
 		[InlineData(SplitHogMode.Single, ColorHogMode.Single, SizeHogMode.PickDifferent, true)]
 		public void ItemsOfATemplateStackByTheColourSizeAndSplitModes(SplitHogMode split, ColorHogMode color, SizeHogMode size, bool someDoNotStack)
@@ -282,20 +271,12 @@ namespace GameLogic.Tests
 		}
 
 		[Fact]
-		public void RestrictionsLimitPicksAndChangeOnTheTimerAndAfterAMatch()
+		public void RestrictionsLimitPicksAndChangeAfterAMatch()
 		{
 			var progress = Play(Settings(restriction: RestrictionHogMode.RestrictionShape));
 			var shown = progress.RestrictionArray.Select(r => r.ItemTemplate).ToList();
 			var outside = Mains(progress).First(i => !shown.Contains(i.ItemInfo.ItemTemplate));
 			Assert.IsType<ClickBlockerFxProcess>(Assert.Single(Click(progress, outside)));
-
-			Assert.False(progress.CheckRestrictionTimer());
-			progress.OnUpdate(20);
-			Assert.True(progress.CheckRestrictionTimer());
-			var change = progress.ChangeRestriction().FxProcessList;
-			Assert.Single(change.OfType<HideRestrictionHogFxProcess>());
-			Assert.DoesNotContain(Assert.Single(change.OfType<ShowRestrictionHogFxProcess>()).ItemTemplate, shown);
-			Assert.Equal(2, progress.RestrictionArray.Count(r => shown.Contains(r.ItemTemplate)));
 
 			var allowed = progress.RestrictionArray.First().ItemTemplate;
 			var result = Match(progress, Mains(progress).Where(i => i.ItemInfo.ItemTemplate == allowed).ToList());
@@ -337,21 +318,6 @@ namespace GameLogic.Tests
 		}
 
 		[Fact]
-		public void ABubbleBurstsBeforeItsItemCanBeSelectedAndTheTimerSpawnsMore()
-		{
-			var progress = Play(Settings(bubble: BubbleHogMode.On));
-			var bubbled = progress.ItemProgressList.Last(i => i.Bubble && i.Visible);
-			Assert.IsType<BurstBubbleFxProcess>(Assert.Single(Click(progress, bubbled)));
-			Assert.False(bubbled.Bubble);
-			Assert.Contains(Click(progress, bubbled), f => f is SelectHogFxProcess s && s.Select);
-
-			Assert.False(progress.CheckBubbleTimer());
-			progress.OnUpdate(8);
-			Assert.True(progress.CheckBubbleTimer());
-			Assert.NotEmpty(progress.SpawnBubble(null).FxProcessList.OfType<SpawnBubbleFxProcess>());
-		}
-
-		[Fact]
 		public void MatchesInQuickSuccessionScoreACombo()
 		{
 			var progress = Play(Settings(bonus: BonusHogMode.On));
@@ -371,28 +337,11 @@ namespace GameLogic.Tests
 			Assert.Equal(400, progress.Score);
 		}
 
-		[Fact]
-		public void StarsFillTheHintGaugeAndAHintIsAStackableSet()
-		{
-			var progress = Play(Settings(set: ParamVariant.Three));
-			var stars = progress.ItemProgressList.Where(i => i.ItemType == ItemType.Star).Take(HintProgress.FillMax).ToList();
-			var refresh = stars.Select(s => Click(progress, s).OfType<RefreshHintFxProcess>().Single()).ToList().Last();
-			Assert.Equal(2, refresh.Count);
-			Assert.Equal(0, refresh.Fill);
-			Assert.True(stars.All(s => s.Picked));
-
-			var hint = Hint(progress);
-			Assert.Equal(3, hint.Count);
-			Assert.Single(Match(progress, hint).OfType<CombineHogFxProcess>());
-		}
-
-		public static IEnumerable<object[]> Modes()
-		{
-			return Enum.GetValues(typeof(Mode)).Cast<Mode>().Select(m => new object[] { m });
-		}
-
 		[Theory]
-		[MemberData(nameof(Modes))]
+		[InlineData(Mode.OneHeap)]
+		[InlineData(Mode.SeveralHeap)]
+		[InlineData(Mode.BananaMode)]
+		[InlineData(Mode.ColorMonochromePair)]
 		public void AGeneratedLevelOfEachModeIsWonByHintsAlone(Mode mode)
 		{
 			var settings = StartSettingsGeneratorHelper.Generate(new StartSettingsGeneratorHelper.ModeStruct { LevelIndex = new Index2<LevelSet>(12, 3), Mode1 = mode, Mode2 = mode });

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using GameLogic.Puzzling.Data;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -62,11 +61,7 @@ namespace GameLogic.Tests
 
 		private static StateMachine StartAtMainMenu()
 		{
-			var dir = AppContext.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(dir, "Assets", "StreamingAssets"))) dir = Path.GetDirectoryName(dir);
-			Application.dataPath = Path.Combine(dir, "Assets");
-			Application.streamingAssetsPath = Path.Combine(dir, "Assets", "StreamingAssets");
-			Application.persistentDataPath = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "puzzle-test-" + Guid.NewGuid())).FullName;
+			TestHelper.UseShippedAssets();
 			SceneManager.LoadScene("test", LoadSceneMode.Single);
 			var stateMachine = new StateMachine();
 			stateMachine.InitState();

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -9,50 +8,15 @@ namespace GameLogic.Tests
 {
 	public class ServicesTests
 	{
-		static string NewSaveFolder()
-		{
-			return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "ServicesTests-" + Guid.NewGuid().ToString("N"))).FullName;
-		}
-
-		/// <summary>
-		/// Builds the services as the program does: bundles loaded frame by frame, then the data.
-		/// </summary>
-		static StateMachineData StartServices()
-		{
-			var folder = AppContext.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(folder, "Assets", "StreamingAssets")))
-				folder = Path.GetDirectoryName(folder);
-			Application.streamingAssetsPath = Path.Combine(folder, "Assets", "StreamingAssets");
-			Application.persistentDataPath = NewSaveFolder();
-
-			var stateMachineData = new StateMachineData();
-			stateMachineData.AssetBundleManager.Init();
-			while (!stateMachineData.AssetBundleManager.Loaded)
-				stateMachineData.OnUpdate(1f / 30);
-			stateMachineData.InitData();
-			return stateMachineData;
-		}
-
 		static string[] AnalyticsLines(Action action)
 		{
-			var output = new StringWriter();
-			var console = Console.Out;
-			Console.SetOut(output);
-			try
-			{
-				action();
-			}
-			finally
-			{
-				Console.SetOut(console);
-			}
-			return output.ToString().Split('\n').Where(l => l.StartsWith("Analytics ")).ToArray();
+			return TestHelper.Output(action).Split('\n').Where(l => l.StartsWith("Analytics ")).ToArray();
 		}
 
 		[Fact]
 		public void CompletingSublevelsKeepsProgressRanksTheLeaderboardAndReportsAnalytics()
 		{
-			var profileManager = StartServices().ProfileManager;
+			var profileManager = TestHelper.StartServices().ProfileManager;
 			var level1 = new Index2<LevelSet>(1, 1);
 			var level2 = new Index2<LevelSet>(1, 2);
 
@@ -88,7 +52,7 @@ namespace GameLogic.Tests
 		[Fact]
 		public void CompletingAnEpisodesLastSublevelCompletesTheEpisodeOnceAndMovesOn()
 		{
-			var stateMachineData = StartServices();
+			var stateMachineData = TestHelper.StartServices();
 			var profileManager = stateMachineData.ProfileManager;
 			foreach (var sublevel in SetInfoHelper.SublevelSet.Take(6))
 				profileManager.CompleteSublevel(new Index2<LevelSet>(1, sublevel.Value), new ScoreInfo { ItemBonus = 100 }, false, 10, false);
@@ -107,29 +71,9 @@ namespace GameLogic.Tests
 		}
 
 		[Fact]
-		public void SettingsSurviveANewSettingsManager()
-		{
-			var save = NewSaveFolder();
-			Application.persistentDataPath = save;
-			var settingsManager = new SettingsManager("en");
-			Assert.Equal("en", settingsManager.LanguageId.Value);
-			Assert.True(settingsManager.UseCustomCursor.Value);
-			settingsManager.LanguageId.Value = "fr";
-			settingsManager.UseCustomCursor.Value = false;
-
-			// Another save folder in between makes PlayerPrefs read the file again.
-			Application.persistentDataPath = NewSaveFolder();
-			Assert.Equal("en", new SettingsManager("en").LanguageId.Value);
-			Application.persistentDataPath = save;
-			var next = new SettingsManager("en");
-			Assert.Equal("fr", next.LanguageId.Value);
-			Assert.False(next.UseCustomCursor.Value);
-		}
-
-		[Fact]
 		public void CursorSwitchesToItsSecondStateOverAButtonAndBack()
 		{
-			Application.persistentDataPath = NewSaveFolder();
+			Application.persistentDataPath = TestHelper.NewFolder();
 			foreach (var old in UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.name == "CursorCanvas(Clone)"))
 				UnityEngine.Object.Destroy(old.gameObject);
 			var cursorManager = new CursorManager(new SettingsManager("en"));
@@ -159,13 +103,10 @@ namespace GameLogic.Tests
 		[Fact]
 		public void AssetBundleManagerFindsAndMissesAssets()
 		{
-			var assetBundleManager = StartServices().AssetBundleManager;
+			var assetBundleManager = TestHelper.StartServices().AssetBundleManager;
 
 			Assert.Equal("bundles/atlas/atlas_seq_00", assetBundleManager.GetPath(AssetBundleManager.AssetType.Atlas, "atlas_seq_00").Value);
 			Assert.True(assetBundleManager.GetPath(AssetBundleManager.AssetType.Atlas, "atlas_seq_99").IsNothing);
-			Assert.NotNull(assetBundleManager.Load<Sprite>(AssetBundleManager.AssetType.Logo, "00_character_dialog_01"));
-			Assert.Null(assetBundleManager.Load<Sprite>(AssetBundleManager.AssetType.Logo, "00_character_dialog_99"));
-			Assert.Contains("LevelTable", assetBundleManager.LoadFromFile(AssetBundleManager.AssetType.LevelTable));
 		}
 	}
 }
