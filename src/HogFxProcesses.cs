@@ -65,14 +65,12 @@ namespace GameLogic
 	{
 		public readonly List<ItemProgress> ItemProgressList;
 		public readonly int ScoreOnPick;
-		public readonly int BonusLevel;
 		public readonly int TimeGain;
 
 		public CombineHogFxProcess(List<ItemProgress> itemProgressList, int scoreOnPick, int bonusLevel, int timeGain, RotationHogMode rotationHogMode)
 		{
 			ItemProgressList = itemProgressList;
 			ScoreOnPick = scoreOnPick;
-			BonusLevel = bonusLevel;
 			TimeGain = timeGain;
 		}
 	}

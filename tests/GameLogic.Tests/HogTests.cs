@@ -324,8 +324,7 @@ namespace GameLogic.Tests
 			var time = progress.GetTimeLeft();
 			Match(progress, Hint(progress));
 			Assert.Equal(100, progress.Score);
-			var combo = Match(progress, Hint(progress)).OfType<CombineHogFxProcess>().Single();
-			Assert.Equal(2, combo.BonusLevel);
+			Assert.Single(Match(progress, Hint(progress)).OfType<CombineHogFxProcess>());
 			Assert.Equal(300, progress.Score);
 			Assert.Equal(time + 10, progress.GetTimeLeft());
 
