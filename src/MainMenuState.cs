@@ -35,6 +35,7 @@ namespace GameLogic
 
 		private void OnCloseButtonClick()
 		{
+			if (!StateMachine.IsStateFocused()) return;
 			StateMachine.ShowDialoguePanel(StateMachineData.GetLocalizedText(LocalizedTextType.ExitQuestion), StateMachine.ExitGame);
 		}
 

@@ -18,7 +18,7 @@ namespace GameLogic
 		public override void OnGui()
 		{
 			GUILayout.Label("Test menu");
-			if (GUILayout.Button("Load other database"))
+			if (GUILayout.Button("Load other database") && StateMachine.IsStateFocused())
 			{
 				StateMachine.LoadOtherDataBase();
 				StateMachine.ShowMessagePanel("Other database loaded", MessagePanelGui.PanelSize.Small);

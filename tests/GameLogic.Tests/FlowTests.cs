@@ -164,5 +164,20 @@ namespace GameLogic.Tests
 			GUILayout.Pressed = "2.3";
 			RunUntil("hogState");
 		}
+
+		[Fact]
+		public void AClickWhileAQuestionOrAMessageIsOpenIsIgnored()
+		{
+			Start(developers: true);
+			Click("CloseButton");
+			Click("CloseButton");
+			Key(KeyCode.F1);
+			GUILayout.Pressed = "Test menu";
+			RunUntil("testMenuState");
+			GUILayout.Pressed = "Load other database";
+			Frames(1);
+			GUILayout.Pressed = "Load other database";
+			Frames(1);
+		}
 	}
 }
