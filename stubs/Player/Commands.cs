@@ -84,7 +84,8 @@ namespace Player
 
 		private static PointerEventData Pointer(GameObject target)
 		{
-			Input.mousePosition = target.GetComponents<Collider>().Length > 0 ? VisiblePoint(target) : ScreenText.ScreenPoint(target);
+			var point = target.GetComponents<Collider>().Length > 0 ? VisiblePoint(target) : ScreenText.ScreenPoint(target);
+			Input.mousePosition = new Vector3(point.x, point.y);
 			return new PointerEventData(null) { position = Input.mousePosition };
 		}
 
