@@ -4,8 +4,8 @@ using UnityEngine;
 namespace GameLogic
 {
 	/// <summary>
-	/// Play leads to the level menu, the settings panel opens over the menu and the close button
-	/// asks before it quits the game.
+	/// Play leads to the level menu and the store button to the store; the settings panel opens over
+	/// the menu and the close button asks before it quits the game.
 	/// </summary>
 	public class MainMenuState : State
 	{
@@ -13,6 +13,7 @@ namespace GameLogic
 
 		private readonly AnimButtonGui PlayButton;
 		private readonly TextGui PlayText;
+		private readonly AnimButtonGui StoreButton;
 		private readonly SettingsPanelGui SettingsPanelGui;
 		private readonly BlackZtmlPanelGui BlackZtmlPanelGui;
 
@@ -23,6 +24,8 @@ namespace GameLogic
 			PlayButton = new AnimButtonGui(RenderHelper.Find("PlayButton"));
 			PlayButton.SetClickAction(stateMachine.SetLevelMenuState, SoundType.UIButtonClick);
 			PlayText = new TextGui(PlayButton.GetChild("Text"));
+			StoreButton = new AnimButtonGui(RenderHelper.Find("StoreButton"));
+			StoreButton.SetClickAction(() => stateMachine.SetStoreState(false), SoundType.UIButtonClick);
 
 			SettingsPanelGui = SettingsPanelGui.Find(SettingsWindowPanelGui.StateType.MainMenu, stateMachine, stateMachineData.ApplicationConfig, stateMachineData.SettingsManager, stateMachineData.CursorManager, assetBundleManager, stateMachineData);
 			BlackZtmlPanelGui = BlackZtmlPanelGui.Find();
@@ -43,6 +46,7 @@ namespace GameLogic
 		{
 			base.OnUpdate(elapse);
 			PlayButton.OnUpdate(elapse);
+			StoreButton.OnUpdate(elapse);
 			SettingsPanelGui.OnUpdate(elapse);
 		}
 

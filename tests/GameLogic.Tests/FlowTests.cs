@@ -179,5 +179,13 @@ namespace GameLogic.Tests
 			GUILayout.Pressed = "Load other database";
 			Frames(1);
 		}
+
+		[Fact]
+		public void MainMenuStoreButtonOpensTheStore()
+		{
+			Start();
+			Click("StoreButton");
+			RunUntil("storeState");
+		}
 	}
 }
