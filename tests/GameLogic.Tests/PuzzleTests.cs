@@ -94,5 +94,16 @@ namespace GameLogic.Tests
 		{
 			GameObject.Find(name).GetComponent<Button>().onClick.Invoke();
 		}
+
+		[Fact]
+		public void PuzzleOfALaterEpisodeShowsItsLineBeforeItCompletes()
+		{
+			var stateMachine = StartAtMainMenu();
+			stateMachine.SetPuzzleState(new PuzzleStartSettings(new Index1<EpisodeSet>(2)));
+			RunUntil(stateMachine, "puzzleState");
+			Run(stateMachine, 2);
+			Assert.Equal("Another picture! Let us put it together.", Text("DialogText"));
+			Assert.False(stateMachine.StateMachineData.ProfileManager.IsSublevelCompleted(new Index2<LevelSet>(2, 7)));
+		}
 	}
 }
