@@ -13,6 +13,7 @@ namespace GameLogic.Puzzling.Data
 		private readonly PuzzleFxController FxController;
 		private readonly MoveResult Dialog;
 		private readonly BlackZtmlPanelGui BlackZtmlPanelGui;
+		private float TimeTaken;
 
 		public PuzzleState(PuzzleStartSettings puzzleStartSettings, StateMachineData stateMachineData, IStateMachine stateMachine) : base(stateMachineData, stateMachine)
 		{
@@ -32,9 +33,10 @@ namespace GameLogic.Puzzling.Data
 		{
 			base.OnUpdate(elapse);
 			FxController.OnUpdate(elapse);
+			TimeTaken += elapse;
 			if (Dialog.FxProcessList.All(p => p.Finished))
 			{
-				StateMachineData.ProfileManager.CompleteSublevel(StartSettings.LevelIndex, default(ScoreInfo), false, 0, false);
+				StateMachineData.ProfileManager.CompleteSublevel(StartSettings.LevelIndex, default(ScoreInfo), false, (int) TimeTaken, false);
 				StateMachine.SetStoreState(true);
 			}
 		}

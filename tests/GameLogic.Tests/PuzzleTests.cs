@@ -105,5 +105,13 @@ namespace GameLogic.Tests
 			Assert.Equal("Another picture! Let us put it together.", Text("DialogText"));
 			Assert.False(stateMachine.StateMachineData.ProfileManager.IsSublevelCompleted(new Index2<LevelSet>(2, 7)));
 		}
+
+		[Fact]
+		public void PuzzleReportsTheWholeSecondsItRan()
+		{
+			var stateMachine = StartAtMainMenu();
+			stateMachine.SetPuzzleState(new PuzzleStartSettings(new Index1<EpisodeSet>(2)));
+			Assert.Contains("time_taken=1,", TestHelper.Output(() => RunUntil(stateMachine, "storeState")));
+		}
 	}
 }
