@@ -253,6 +253,7 @@ namespace GameLogic
 			if (Progress.State == HogProgress.StateType.GameplayCompletedLose)
 			{
 				LoseWindowPanelGui.Hide();
+				FxManager.ZtmlPanelGui.SetActive(false);
 				FxManager.Add(Progress.OnLosePanelOkButtonClick());
 			}
 		}

@@ -7,6 +7,7 @@ namespace GameLogic
 		public override void OnStartProcess()
 		{
 			WinWindowPanelGui.Show(HogFxProcess.Score);
+			ZtmlPanelGui.SetActive(true);
 			FinishStartWait(0f);
 		}
 

@@ -356,5 +356,26 @@ namespace GameLogic.Tests
 			Assert.True(progress.IsWin());
 			Assert.Single(progress.ForceGameplayCompleted().FxProcessList.OfType<ShowWinWindowFxProcess>());
 		}
+
+		[Fact]
+		public void TheDimmingLayerShowsWithTheInstructionAndLoseWindows()
+		{
+			var state = OpenLevel(Settings());
+			var dimming = GameObject.Find("ZtmlPanel");
+			Assert.False(dimming.activeSelf);
+			Press("HogFrame/InstructionButton");
+			Frames(5);
+			Assert.True(dimming.activeSelf);
+			Press("InstructionWindowPanelGui/OkButton");
+			Frames(5);
+			Assert.False(dimming.activeSelf);
+
+			GUILayout.Pressed = "Lose";
+			Get<HogController>(state, "Controller").OnCheatGui();
+			Frames(30);
+			Assert.True(dimming.activeSelf);
+			Press("LoseWindowPanelGui/OkButton");
+			Assert.False(dimming.activeSelf);
+		}
 	}
 }
