@@ -40,8 +40,13 @@ namespace GameLogic
 
 		public void Refresh(MoveableProcessType processType)
 		{
-			CountText.SetText(HintProgress.Count.ToString());
-			Fill.MoveToWithConstTime((float)HintProgress.Fill / HintProgress.FillMax, 0.5f, Helper.Slow, processType);
+			Refresh(HintProgress.Count, HintProgress.Fill, processType);
+		}
+
+		public void Refresh(int count, int fill, MoveableProcessType processType)
+		{
+			CountText.SetText(count.ToString());
+			Fill.MoveToWithConstTime((float)fill / HintProgress.FillMax, 0.5f, Helper.Slow, processType);
 		}
 
 		public new void OnUpdate(float elapse)

@@ -8,7 +8,7 @@ namespace GameLogic
 
 		public override void OnStartProcess()
 		{
-			GridManager.HintButtonGui.Refresh(MoveableProcessType.FxProcess);
+			GridManager.HintButtonGui.Refresh(HogFxProcess.Count, HogFxProcess.Fill, MoveableProcessType.FxProcess);
 			FinishStartWait(0f);
 		}
 

@@ -377,5 +377,17 @@ namespace GameLogic.Tests
 			Press("LoseWindowPanelGui/OkButton");
 			Assert.False(dimming.activeSelf);
 		}
+
+		[Fact]
+		public void TheHintButtonShowsTheCountAndFillOfItsRefresh()
+		{
+			var state = OpenLevel(Settings());
+			var moveResult = new MoveResult();
+			moveResult.Add(new RefreshHintFxProcess(5, 2));
+			Get<HogFxManager>(state, "FxManager").Add(moveResult);
+			Frames(30);
+			Assert.Equal("5", GameObject.Find("HintButtonGui/CountText").GetComponent<UnityEngine.UI.Text>().text);
+			Assert.Equal(2f / HintProgress.FillMax, GameObject.Find("HintButtonGui/FillBar").transform.localScale.x, 3);
+		}
 	}
 }
