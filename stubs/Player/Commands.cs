@@ -86,7 +86,7 @@ namespace Player
 		{
 			var point = target.GetComponents<Collider>().Length > 0 ? VisiblePoint(target) : ScreenText.ScreenPoint(target);
 			Input.mousePosition = new Vector3(point.x, point.y);
-			return new PointerEventData(null) { position = Input.mousePosition };
+			return new PointerEventData() { position = Input.mousePosition };
 		}
 
 		/// <summary>The point of the object's collider nearest its centre that no nearer collider covers: where a person aims at what they see.</summary>

@@ -88,8 +88,8 @@ namespace Player
 					return $"image {i.sprite?.name} tint {i.color}" + (i.transform.lossyScale.x < 0 ? " mirrored" : "");
 				case Text t when t.enabled:
 					return $"text \"{t.text.Replace("\n", "\\n")}\"";
-				case Button b:
-					return b.interactable ? "button" : "button (off)";
+				case Button:
+					return "button";
 				case Animator a when a.LastTrigger != null:
 					return "anim " + a.LastTrigger;
 				default:

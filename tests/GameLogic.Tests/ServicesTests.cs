@@ -89,12 +89,12 @@ namespace GameLogic.Tests
 			Assert.Equal(new Vector3(300, 200, 0), cursor.position);
 			Assert.False(Cursor.visible);
 
-			trigger.OnPointerEnter(new PointerEventData(null));
+			trigger.OnPointerEnter(new PointerEventData());
 			cursorManager.OnUpdate(0f);
 			Assert.False(state1.activeSelf);
 			Assert.True(state2.activeSelf);
 
-			trigger.OnPointerExit(new PointerEventData(null));
+			trigger.OnPointerExit(new PointerEventData());
 			cursorManager.OnUpdate(0f);
 			Assert.True(state1.activeSelf);
 			Assert.False(state2.activeSelf);

@@ -10,17 +10,16 @@ namespace UnityEngine.UI
 		[Serializable]
 		public class ButtonClickedEvent : UnityEvent { }
 
-		public bool interactable { get; set; } = true;
 		public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
 
 		public virtual void OnPointerClick(PointerEventData eventData)
 		{
-			if (interactable && isActiveAndEnabled) onClick.Invoke();
+			if (isActiveAndEnabled) onClick.Invoke();
 		}
 
 		internal override void CloneTo(GameObject owner)
 		{
-			owner.AddComponent<Button>().interactable = interactable;
+			owner.AddComponent<Button>();
 		}
 	}
 }
