@@ -16,7 +16,7 @@ namespace GameLogic
 
 		public static bool operator ==(Index2<TSet> a, Index2<TSet> b) { return a.Value1 == b.Value1 && a.Value2 == b.Value2; }
 		public static bool operator !=(Index2<TSet> a, Index2<TSet> b) { return !(a == b); }
-		public override bool Equals(object obj) { return obj is Index2<TSet> other && other == this; }
+		public override bool Equals(object obj) { return obj is Index2<TSet> && (Index2<TSet>)obj == this; }
 		public override int GetHashCode() { return Value1 * 1000 + Value2; }
 		public override string ToString() { return Value1 + "." + Value2; }
 	}
