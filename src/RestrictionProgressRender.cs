@@ -15,7 +15,6 @@ namespace GameLogic
 		private readonly IMaterialStorage MaterialStorage;
 		private readonly MoveableBool Alpha = new MoveableBool(false);
 		private Item Item;
-		private bool Shown;
 
 		public RestrictionProgressRender(RestrictionProgress restrictionProgress, GameObject gameObject, bool monochrome, IMaterialStorage materialStorage)
 		{
@@ -25,7 +24,7 @@ namespace GameLogic
 			MaterialStorage = materialStorage;
 		}
 
-		public bool Finished { get { return Alpha.ValueFloat == (Shown ? 1f : 0f); } }
+		public bool Finished { get { return Alpha.Finished; } }
 
 		public void SetVisible(bool visible)
 		{
@@ -47,7 +46,6 @@ namespace GameLogic
 			{
 				Item.SetItemId(itemTemplate, material);
 			}
-			Shown = true;
 			Alpha.Set(true, MoveableProcessType.FxProcess);
 			Refresh();
 			return this;
@@ -55,7 +53,6 @@ namespace GameLogic
 
 		public IProcessStatus Hide()
 		{
-			Shown = false;
 			Alpha.Set(false, MoveableProcessType.FxProcess);
 			return this;
 		}

@@ -15,6 +15,8 @@ namespace Utils
 
 		public float ValueFloat { get; private set; }
 
+		public bool Finished { get { return ValueFloat == (Value ? 1f : 0f); } }
+
 		public void Set(bool value, MoveableProcessType processType)
 		{
 			Value = value;
