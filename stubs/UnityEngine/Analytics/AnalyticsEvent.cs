@@ -6,9 +6,9 @@ namespace UnityEngine.Analytics
 {
 	public static class AnalyticsEvent
 	{
-		public static void Custom(string customEventName, IDictionary<string, object> eventData = null)
+		public static void Custom(string customEventName, IDictionary<string, object> eventData)
 		{
-			Debug.Log("Analytics " + customEventName + " {" + string.Join(", ", (eventData ?? new Dictionary<string, object>()).Select(p => p.Key + "=" + p.Value)) + "}");
+			Debug.Log("Analytics " + customEventName + " {" + string.Join(", ", eventData.Select(p => p.Key + "=" + p.Value)) + "}");
 		}
 	}
 }
