@@ -52,6 +52,7 @@ namespace GameLogic
 			eventValue.Add("episode_index", episodeIndex);
 			eventValue.Add("sublevel_index", sublevelIndex);
 			eventValue.Add("total_index", totalSublevelIndex);
+			eventValue.Add("time_taken", timeTaken);
 			eventValue.Add("bundle", Application.identifier);
 
 			AnalyticsEvent.Custom(eventName, eventValue);

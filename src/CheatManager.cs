@@ -54,7 +54,7 @@ namespace GameLogic
 				if (Input.GetKeyDown(KeyCode.F5))
 				{
 					var ticks = DateTime.Now.Ticks;
-					SaveScreenshotToFile("screenshot_" + ticks + ".png");
+					UnityEngine.Object.Destroy(SaveScreenshotToFile("screenshot_" + ticks + ".png"));
 					Debug.Log("Make screen shot");
 				}
 

@@ -48,8 +48,8 @@ namespace GameLogic
 
         /// <summary>
         /// The finished check runs both before and after the progress update. A wait that ends on
-        /// this frame is handled in the same frame. If Finished is still true on the second check,
-        /// OnWaitEnd and SetNeedDestroy run twice, so overrides must tolerate a repeat call.
+        /// this frame is handled in the same frame, once: the second check skips a renderer that the
+        /// first has already ended.
         /// </summary>
         public override void OnUpdateProcess(float elapse)
         {
@@ -66,7 +66,7 @@ namespace GameLogic
                 OnWaitUpdate(elapse, WaitAnimator.Progress);
             }
 
-            if (WaitAnimator.Finished)
+            if (WaitAnimator.Finished && !NeedDestroy)
             {
                 OnWaitEnd();
                 SetNeedDestroy();

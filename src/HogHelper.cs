@@ -150,7 +150,7 @@ namespace GameLogic
             switch (setParam)
             {
                 case ParamValueVariant.SinglePosition1: //Single
-                    return GetRandomHeapPosition(random, new Vector3(0.1f, 0.1f), 0.05f, 0.05f, restrictionHogMode);
+                    return GetRandomHeapPosition(random, new Vector3(0.5f, 0.5f), 0.4f, 0.3f, restrictionHogMode);
 
                 case ParamValueVariant.PairPosition1: //Pair1
                     return GetRandomHeapPosition(random, new Vector3(0.25f, 0.5f), 0.15f, 0.3f, restrictionHogMode);

@@ -92,6 +92,10 @@ namespace GameLogic
             ItemQueue.Clear();
             ItemProgressList.Clear();
             RestrictionEnable = StartSettings.RestrictionHogMode != RestrictionHogMode.Off;
+            RestrictionTimerEnable = true;
+            RestrictionTimer = 0;
+            ShuffleTimer = 0;
+            BubbleTimer = 0;
             ShuffleTimerEnable = StartSettings.ShuffleHogMode != ShuffleHogMode.Off;
             BubbleTimerEnable = StartSettings.BubbleHogMode == BubbleHogMode.On;
             HintItemList.Clear();

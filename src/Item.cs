@@ -104,7 +104,7 @@ namespace GameLogic {
 
     /// <summary>
     /// Reading MeshRenderer.material makes a per-renderer material copy; below the 0.01 threshold
-    /// that copy is dropped and the shared material is put back, so items without a glow keep
+    /// that copy is destroyed and the shared material is put back, so items without a glow keep
     /// sharing one material.
     /// </summary>
     public void RefreshAdditiveColor() {
@@ -112,6 +112,9 @@ namespace GameLogic {
         MeshRenderer.material.SetColor("_AdditiveColor",
           new Color(AdditiveColor, AdditiveColor, AdditiveColor, 0));
       } else {
+        if (MeshRenderer.sharedMaterial != SharedMaterial) {
+          Object.Destroy(MeshRenderer.sharedMaterial);
+        }
         MeshRenderer.material = null;
         MeshRenderer.sharedMaterial = SharedMaterial;
       }

@@ -71,10 +71,11 @@ namespace GameLogic.Tests
 		}
 
 		static HogStartSettings Settings(ParamVariant set = ParamVariant.Two, SplitHogMode split = 0, ColorHogMode color = 0, SizeHogMode size = 0, RestrictionHogMode restriction = 0,
-			ActionHogMode action = 0, BlockerHogMode blocker = 0, BonusHogMode bonus = 0, BubbleHogMode bubble = 0, int totalRepeat = 1, ShuffleHogMode shuffle = 0)
+			ActionHogMode action = 0, BlockerHogMode blocker = 0, BonusHogMode bonus = 0, BubbleHogMode bubble = 0, int totalRepeat = 1, ShuffleHogMode shuffle = 0,
+			int groups = 10, PositionHogMode position = 0)
 		{
-			return new HogStartSettings(Level, 10, set, split, color, ParamVariant.Three.ToJust(), size, ParamVariant.Three.ToJust(), AlphaHogMode.Opaque, RotationHogMode.Off,
-				PositionHogMode.Broad, restriction, action, blocker, shuffle, bonus, bubble, totalRepeat, 180, 20, StartSettingsGeneratorHelper.GetUsedAtlasList(Level), 1);
+			return new HogStartSettings(Level, groups, set, split, color, ParamVariant.Three.ToJust(), size, ParamVariant.Three.ToJust(), AlphaHogMode.Opaque, RotationHogMode.Off,
+				position, restriction, action, blocker, shuffle, bonus, bubble, totalRepeat, 180, 20, StartSettingsGeneratorHelper.GetUsedAtlasList(Level), 1);
 		}
 
 		/// <summary>A level's progress started and past its instruction.</summary>
@@ -121,8 +122,14 @@ namespace GameLogic.Tests
 			var state = OpenLevel(Settings());
 			var progress = Get<HogProgress>(state, "Progress");
 			var set = Mains(progress).GroupBy(i => i.ItemInfo.ItemTemplate).First().ToList();
+			var render = Get<HogGridManager>(state, "GridManager").GetItem(set[0]);
 			ClickItem(state, set[0]);
-			Assert.True(Get<bool>(Get<HogGridManager>(state, "GridManager").GetItem(set[0]), "Selected"));
+			Assert.True(Get<bool>(render, "Selected"));
+			// The glow's material copy is destroyed once the item is no longer selected.
+			var glow = Get<MeshRenderer>(Get<Item>(render, "Item"), "MeshRenderer").sharedMaterial;
+			ClickItem(state, Mains(progress).First(i => i.ItemInfo.ItemTemplate != set[0].ItemInfo.ItemTemplate));
+			Assert.True(glow == null);
+			ClickItem(state, set[0]);
 			Assert.Equal(10, progress.MatchCount);
 			ClickItem(state, set[1]);
 			Frames(5);
@@ -282,6 +289,25 @@ namespace GameLogic.Tests
 			var result = Match(progress, Mains(progress).Where(i => i.ItemInfo.ItemTemplate == allowed).ToList());
 			Assert.Single(result.OfType<CombineHogFxProcess>());
 			Assert.NotEqual(allowed, progress.RestrictionArray.First().ItemTemplate);
+		}
+
+		[Fact]
+		public void TimedRestrictionChangesRunAgainAfterARestart()
+		{
+			var progress = Play(Settings(set: ParamVariant.One, restriction: RestrictionHogMode.RestrictionShape, groups: 4));
+			Click(progress, Mains(progress).First(i => i.ItemInfo.ItemTemplate == progress.RestrictionArray.First().ItemTemplate));
+			progress.OnUpdate(20);
+			Assert.Empty(progress.ChangeRestriction().FxProcessList);
+			progress.Restart();
+			progress.OnUpdate(20);
+			Assert.True(progress.CheckRestrictionTimer());
+		}
+
+		[Fact]
+		public void ASingleVariantHeapSpreadsOverTheField()
+		{
+			var xs = Mains(Play(Settings(set: ParamVariant.One, position: PositionHogMode.Heap))).Select(i => i.Position.x).ToList();
+			Assert.True(xs.Max() - xs.Min() > (HogHelper.HogRightNoRestriction - HogHelper.HogLeft) / 2);
 		}
 
 		[Fact]
