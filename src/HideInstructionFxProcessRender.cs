@@ -7,7 +7,7 @@ namespace GameLogic
 		public override void OnStartProcess()
 		{
 			HogFxManager.InstructionWindowPanelGui.Hide();
-			ZtmlPanelGui.SetActive(false);
+			ShadePanelGui.SetActive(false);
 			FinishStartWait(0f);
 		}
 

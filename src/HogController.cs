@@ -35,7 +35,7 @@ namespace GameLogic
 		private Vector3 PressItemPosition;
 		private bool Dragging;
 
-		public HogController(LoseWindowPanelGui loseWindowPanelGui, WinWindowPanelGui winWindowPanelGui, InstructionWindowPanelGui instructionWindowPanelGui, SettingsPanelGui settingsPanelGui, ScoreContainerGui scoreContainerGui, PipelineController pipelineController, ZtmlPanelGui ztmlPanelGui, IStateMachine stateMachine, ILocalizer localizer, ProfileManager profileManager, HogSceneHierarchy sceneHierarchy, HogGridManager gridManager, HogProgress progress, HogFxManager fxManager, FireworkManager fireworkManager)
+		public HogController(LoseWindowPanelGui loseWindowPanelGui, WinWindowPanelGui winWindowPanelGui, InstructionWindowPanelGui instructionWindowPanelGui, SettingsPanelGui settingsPanelGui, ScoreContainerGui scoreContainerGui, PipelineController pipelineController, ShadePanelGui shadePanelGui, IStateMachine stateMachine, ILocalizer localizer, ProfileManager profileManager, HogSceneHierarchy sceneHierarchy, HogGridManager gridManager, HogProgress progress, HogFxManager fxManager, FireworkManager fireworkManager)
 		{
 			LoseWindowPanelGui = loseWindowPanelGui;
 			WinWindowPanelGui = winWindowPanelGui;
@@ -253,7 +253,7 @@ namespace GameLogic
 			if (Progress.State == HogProgress.StateType.GameplayCompletedLose)
 			{
 				LoseWindowPanelGui.Hide();
-				FxManager.ZtmlPanelGui.SetActive(false);
+				FxManager.ShadePanelGui.SetActive(false);
 				FxManager.Add(Progress.OnLosePanelOkButtonClick());
 			}
 		}

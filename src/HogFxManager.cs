@@ -16,7 +16,7 @@ namespace GameLogic
         public readonly LoseWindowPanelGui LoseWindowPanelGui;
         public readonly WinWindowPanelGui WinWindowPanelGui;
         public readonly FireworkManager FireworkManager;
-        public readonly ZtmlPanelGui ZtmlPanelGui;
+        public readonly ShadePanelGui ShadePanelGui;
         public readonly InstructionWindowPanelGui InstructionWindowPanelGui;
         public readonly ScoreContainerGui ScoreContainerGui;
         public readonly PipelineController PipelineController;
@@ -30,7 +30,7 @@ namespace GameLogic
             LoseWindowPanelGui loseWindowPanelGui,
             WinWindowPanelGui winWindowPanelGui,
             FireworkManager fireworkManager,
-            ZtmlPanelGui ztmlPanelGui,
+            ShadePanelGui shadePanelGui,
             InstructionWindowPanelGui instructionWindowPanelGui,
             ScoreContainerGui scoreContainerGui,
             PipelineController pipelineController
@@ -40,7 +40,7 @@ namespace GameLogic
             LoseWindowPanelGui = loseWindowPanelGui;
             WinWindowPanelGui = winWindowPanelGui;
             this.FireworkManager = fireworkManager;
-            this.ZtmlPanelGui = ztmlPanelGui;
+            this.ShadePanelGui = shadePanelGui;
             this.InstructionWindowPanelGui = instructionWindowPanelGui;
             this.ScoreContainerGui = scoreContainerGui;
             this.PipelineController = pipelineController;

@@ -41,7 +41,7 @@ namespace GameLogic
 
         protected ScoreContainerGui ScoreContainerGui { get { return HogFxManager.ScoreContainerGui; } }
 
-        protected ZtmlPanelGui ZtmlPanelGui { get { return HogFxManager.ZtmlPanelGui; } }
+        protected ShadePanelGui ShadePanelGui { get { return HogFxManager.ShadePanelGui; } }
 
         protected PipelineController PipelineController { get { return HogFxManager.PipelineController; } }
 

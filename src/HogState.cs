@@ -18,8 +18,8 @@ namespace GameLogic
 		private readonly WinWindowPanelGui WinWindowPanelGui;
 		private readonly InstructionWindowPanelGui InstructionWindowPanelGui;
 		private readonly SettingsPanelGui SettingsPanelGui;
-		private readonly ZtmlPanelGui ZtmlPanelGui;
-		private readonly BlackZtmlPanelGui BlackZtmlPanelGui;
+		private readonly ShadePanelGui ShadePanelGui;
+		private readonly BlackShadePanelGui BlackShadePanelGui;
 		private readonly HogGridManager GridManager;
 		private readonly HogFxManager FxManager;
 		private readonly HogProgress Progress;
@@ -41,13 +41,13 @@ namespace GameLogic
 
 			InstructionWindowPanelGui=InstructionWindowPanelGui.Find(hogStartSettings, stateMachineData);
 
-			BlackZtmlPanelGui=BlackZtmlPanelGui.Find();
+			BlackShadePanelGui=BlackShadePanelGui.Find();
 
 			SettingsPanelGui=SettingsPanelGui.Find(SettingsWindowPanelGui.StateType.MainMenuBackButton, stateMachine, stateMachineData.ApplicationConfig, stateMachineData.SettingsManager, stateMachineData.CursorManager, stateMachineData.AssetBundleManager, stateMachineData);
 
 			ScoreContainerGui=ScoreContainerGui.Find(SceneHierarchy, stateMachineData);
 			
-			ZtmlPanelGui=ZtmlPanelGui.Find();
+			ShadePanelGui=ShadePanelGui.Find();
 			
 			// Progress is needed before the grid manager and pipeline controller, which both take
 			// it.
@@ -61,11 +61,11 @@ namespace GameLogic
 			
 			// The effects manager takes the grid and all windows, so it comes after them and
 			// before the controller.
-			FxManager=new HogFxManager(GridManager, LoseWindowPanelGui, WinWindowPanelGui, FireworkManager, ZtmlPanelGui, InstructionWindowPanelGui, ScoreContainerGui, PipelineController);
+			FxManager=new HogFxManager(GridManager, LoseWindowPanelGui, WinWindowPanelGui, FireworkManager, ShadePanelGui, InstructionWindowPanelGui, ScoreContainerGui, PipelineController);
 
 			StartSettings=hogStartSettings;
 			
-			Controller=new HogController(LoseWindowPanelGui, WinWindowPanelGui, InstructionWindowPanelGui, SettingsPanelGui, ScoreContainerGui, PipelineController, ZtmlPanelGui, stateMachine, stateMachineData, StateMachineData.ProfileManager, SceneHierarchy, GridManager, Progress, FxManager, FireworkManager);
+			Controller=new HogController(LoseWindowPanelGui, WinWindowPanelGui, InstructionWindowPanelGui, SettingsPanelGui, ScoreContainerGui, PipelineController, ShadePanelGui, stateMachine, stateMachineData, StateMachineData.ProfileManager, SceneHierarchy, GridManager, Progress, FxManager, FireworkManager);
 			
 			// Listeners are set last, because the controller exists only after everything it
 			// depends on.
@@ -103,9 +103,9 @@ namespace GameLogic
 			return Controller.OnCheatGui();
 		}
 
-		public override BlackZtmlPanelGui GetBlackZtmlPanelGui()
+		public override BlackShadePanelGui GetBlackShadePanelGui()
 		{
-			return BlackZtmlPanelGui;
+			return BlackShadePanelGui;
 		}
 		
 		public override MusicType GetMusicType()

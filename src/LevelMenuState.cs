@@ -13,7 +13,7 @@ namespace GameLogic
 	{
 		private readonly Index1<EpisodeSet> Episode;
 		private readonly List<AnimButtonGui> SublevelButtons = new List<AnimButtonGui>();
-		private readonly BlackZtmlPanelGui BlackZtmlPanelGui;
+		private readonly BlackShadePanelGui BlackShadePanelGui;
 
 		public LevelMenuState(StateMachineData stateMachineData, IStateMachine stateMachine) : base(stateMachineData, stateMachine)
 		{
@@ -36,7 +36,7 @@ namespace GameLogic
 				SublevelButtons.Add(button);
 			}
 
-			BlackZtmlPanelGui = BlackZtmlPanelGui.Find();
+			BlackShadePanelGui = BlackShadePanelGui.Find();
 		}
 
 		/// <summary>
@@ -92,9 +92,9 @@ namespace GameLogic
 			return false;
 		}
 
-		public override BlackZtmlPanelGui GetBlackZtmlPanelGui()
+		public override BlackShadePanelGui GetBlackShadePanelGui()
 		{
-			return BlackZtmlPanelGui;
+			return BlackShadePanelGui;
 		}
 
 		public override MusicType GetMusicType()

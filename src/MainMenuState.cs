@@ -15,7 +15,7 @@ namespace GameLogic
 		private readonly TextGui PlayText;
 		private readonly AnimButtonGui StoreButton;
 		private readonly SettingsPanelGui SettingsPanelGui;
-		private readonly BlackZtmlPanelGui BlackZtmlPanelGui;
+		private readonly BlackShadePanelGui BlackShadePanelGui;
 
 		public MainMenuState(AssetBundleManager assetBundleManager, StateMachineData stateMachineData, IStateMachine stateMachine) : base(stateMachineData, stateMachine)
 		{
@@ -28,7 +28,7 @@ namespace GameLogic
 			StoreButton.SetClickAction(() => stateMachine.SetStoreState(false), SoundType.UIButtonClick);
 
 			SettingsPanelGui = SettingsPanelGui.Find(SettingsWindowPanelGui.StateType.MainMenu, stateMachine, stateMachineData.ApplicationConfig, stateMachineData.SettingsManager, stateMachineData.CursorManager, assetBundleManager, stateMachineData);
-			BlackZtmlPanelGui = BlackZtmlPanelGui.Find();
+			BlackShadePanelGui = BlackShadePanelGui.Find();
 		}
 
 		public override void OnEnter(AnimationTriggerType closeButtonAnimation, AnimationTriggerType leftArrowButtonAnimation, AnimationTriggerType rightArrowButtonAnimation)
@@ -67,9 +67,9 @@ namespace GameLogic
 			return false;
 		}
 
-		public override BlackZtmlPanelGui GetBlackZtmlPanelGui()
+		public override BlackShadePanelGui GetBlackShadePanelGui()
 		{
-			return BlackZtmlPanelGui;
+			return BlackShadePanelGui;
 		}
 
 		public override MusicType GetMusicType()

@@ -7,7 +7,7 @@ namespace GameLogic
 		public override void OnStartProcess()
 		{
 			LoseWindowPanelGui.Show();
-			ZtmlPanelGui.SetActive(true);
+			ShadePanelGui.SetActive(true);
 			FinishStartWait(0f);
 		}
 

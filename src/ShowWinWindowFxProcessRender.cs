@@ -7,7 +7,7 @@ namespace GameLogic
 		public override void OnStartProcess()
 		{
 			WinWindowPanelGui.Show(HogFxProcess.Score);
-			ZtmlPanelGui.SetActive(true);
+			ShadePanelGui.SetActive(true);
 			FinishStartWait(0f);
 		}
 

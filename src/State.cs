@@ -54,7 +54,7 @@ namespace GameLogic
 			return false;
 		}
 
-		public virtual BlackZtmlPanelGui GetBlackZtmlPanelGui()
+		public virtual BlackShadePanelGui GetBlackShadePanelGui()
 		{
 			return null;
 		}

@@ -208,8 +208,8 @@ namespace GameLogic
 
             // Phase is set before OnExit so any SetState call made from OnExit is ignored.
             Phase = StateMachinePhase.WaitingForBlackZtm;
-            BlackZtmlPanelGui blackZtmlPanelGui = State.GetBlackZtmlPanelGui();
-            if (null != blackZtmlPanelGui) blackZtmlPanelGui.Show();
+            BlackShadePanelGui blackShadePanelGui = State.GetBlackShadePanelGui();
+            if (null != blackShadePanelGui) blackShadePanelGui.Show();
 
             // Only buttons visible now and hidden in the next state are asked to hide on exit;
             // buttons visible in both stay up through the transition.
@@ -364,8 +364,8 @@ namespace GameLogic
                 // the first rendered frame.
                 State.OnUpdate(0);
                 
-                BlackZtmlPanelGui blackZtmlPanelGui = State.GetBlackZtmlPanelGui();
-                if (null != blackZtmlPanelGui) blackZtmlPanelGui.OnUpdate(0);
+                BlackShadePanelGui blackShadePanelGui = State.GetBlackShadePanelGui();
+                if (null != blackShadePanelGui) blackShadePanelGui.OnUpdate(0);
             }
             catch (Exception)
             {
@@ -401,8 +401,8 @@ namespace GameLogic
                 {
                     State.OnUpdate(elapse);
                     
-                    BlackZtmlPanelGui blackZtmlPanelGui = State.GetBlackZtmlPanelGui();
-                    if (null != blackZtmlPanelGui) blackZtmlPanelGui.OnUpdate(elapse);
+                    BlackShadePanelGui blackShadePanelGui = State.GetBlackShadePanelGui();
+                    if (null != blackShadePanelGui) blackShadePanelGui.OnUpdate(elapse);
                 }
                 catch (Exception)
                 {
@@ -432,13 +432,13 @@ namespace GameLogic
 
         private bool WaitingForBlackZtm(float elapse)
         {
-            BlackZtmlPanelGui blackZtmlPanelGui = State.GetBlackZtmlPanelGui();
-            if (null != blackZtmlPanelGui)
+            BlackShadePanelGui blackShadePanelGui = State.GetBlackShadePanelGui();
+            if (null != blackShadePanelGui)
             {
-                blackZtmlPanelGui.OnUpdate(elapse);
+                blackShadePanelGui.OnUpdate(elapse);
             }
             // When the state has no fade panel, the load starts at once.
-            if (null == blackZtmlPanelGui || blackZtmlPanelGui.Showed())
+            if (null == blackShadePanelGui || blackShadePanelGui.Showed())
             {
                 Phase = StateMachinePhase.NeedLoadScene;
                 return true;

@@ -14,7 +14,7 @@ namespace GameLogic
 		private readonly bool FromPuzzle;
 		private readonly PuzzleFxController FxController;
 		private readonly List<ItemRender> ItemRenderList = new List<ItemRender>();
-		private readonly BlackZtmlPanelGui BlackZtmlPanelGui;
+		private readonly BlackShadePanelGui BlackShadePanelGui;
 
 		public StoreState(bool fromPuzzle, StateMachineData stateMachineData, IStateMachine stateMachine) : base(stateMachineData, stateMachine)
 		{
@@ -30,7 +30,7 @@ namespace GameLogic
 			}
 			FxController = new PuzzleFxController(stateMachineData.AssetBundleManager);
 			FxController.PlayDialog(stateMachineData.DataBase, 0);
-			BlackZtmlPanelGui = BlackZtmlPanelGui.Find();
+			BlackShadePanelGui = BlackShadePanelGui.Find();
 		}
 
 		private void OnCloseButtonClick()
@@ -51,9 +51,9 @@ namespace GameLogic
 			EnterNavigationButtons(closeButtonAnimation, leftArrowButtonAnimation, rightArrowButtonAnimation, OnCloseButtonClick, null, null);
 		}
 
-		public override BlackZtmlPanelGui GetBlackZtmlPanelGui()
+		public override BlackShadePanelGui GetBlackShadePanelGui()
 		{
-			return BlackZtmlPanelGui;
+			return BlackShadePanelGui;
 		}
 
 		public override MusicType GetMusicType()

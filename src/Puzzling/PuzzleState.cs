@@ -12,7 +12,7 @@ namespace GameLogic.Puzzling.Data
 		private readonly PuzzleStartSettings StartSettings;
 		private readonly PuzzleFxController FxController;
 		private readonly MoveResult Dialog;
-		private readonly BlackZtmlPanelGui BlackZtmlPanelGui;
+		private readonly BlackShadePanelGui BlackShadePanelGui;
 		private float TimeTaken;
 
 		public PuzzleState(PuzzleStartSettings puzzleStartSettings, StateMachineData stateMachineData, IStateMachine stateMachine) : base(stateMachineData, stateMachine)
@@ -23,7 +23,7 @@ namespace GameLogic.Puzzling.Data
 				stateMachineData.AssetBundleManager.Load<Sprite>(AssetBundleManager.AssetType.PuzzleTextures, puzzleTable.PictureName));
 			FxController = new PuzzleFxController(stateMachineData.AssetBundleManager);
 			Dialog = FxController.PlayDialog(stateMachineData.DataBase, puzzleStartSettings.EpisodeIndex.Value);
-			BlackZtmlPanelGui = BlackZtmlPanelGui.Find();
+			BlackShadePanelGui = BlackShadePanelGui.Find();
 		}
 
 		/// <summary>
@@ -49,9 +49,9 @@ namespace GameLogic.Puzzling.Data
 			EnterNavigationButtons(closeButtonAnimation, leftArrowButtonAnimation, rightArrowButtonAnimation, StateMachine.SetLevelMenuState, null, null);
 		}
 
-		public override BlackZtmlPanelGui GetBlackZtmlPanelGui()
+		public override BlackShadePanelGui GetBlackShadePanelGui()
 		{
-			return BlackZtmlPanelGui;
+			return BlackShadePanelGui;
 		}
 
 		public override MusicType GetMusicType()

@@ -6,20 +6,20 @@ namespace GameLogic
 	/// The black fade over the whole scene: a new scene starts black and fades in; Show fades it
 	/// out again before the StateMachine loads the next scene.
 	/// </summary>
-	public class BlackZtmlPanelGui : ImageGui
+	public class BlackShadePanelGui : ImageGui
 	{
 		private const float FadeTime = 0.3f;
 
 		private float Alpha = 1f;
 		private bool Visible;
 
-		private BlackZtmlPanelGui(UnityEngine.GameObject gameObject) : base(gameObject)
+		private BlackShadePanelGui(UnityEngine.GameObject gameObject) : base(gameObject)
 		{
 		}
 
-		public static BlackZtmlPanelGui Find()
+		public static BlackShadePanelGui Find()
 		{
-			return new BlackZtmlPanelGui(RenderHelper.Find("BlackZtmlPanel"));
+			return new BlackShadePanelGui(RenderHelper.Find("BlackZtmlPanel"));
 		}
 
 		public void Show()
