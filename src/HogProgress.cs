@@ -691,8 +691,8 @@ namespace GameLogic
             {
                 case PositionHogMode.Broad:
                     // Broad placement covers the whole field; the right edge depends on the
-                    // restriction mode, which probably leaves room for the restriction panel.
-                    return new Vector3(Helper.Interpolate((float) random.NextDouble(), -1150, HogHelper.GetHogRight(restrictionHogMode)), Helper.Interpolate((float) random.NextDouble(), -500, 550), 0);
+                    // restriction mode, which leaves room for the restriction panel.
+                    return new Vector3(Helper.Interpolate((float) random.NextDouble(), HogHelper.HogLeft, HogHelper.GetHogRight(restrictionHogMode)), Helper.Interpolate((float) random.NextDouble(), HogHelper.HogBottom, HogHelper.HogTop), 0);
                 case PositionHogMode.Narrow:
                     return new Vector3(Helper.Interpolate((float) random.NextDouble(), -200, 200), Helper.Interpolate((float) random.NextDouble(), -200, 200), 0);
                 case PositionHogMode.Heap:
@@ -1217,21 +1217,21 @@ namespace GameLogic
                     var newPosition = HogHelper.GetItemPosition(position + shift, itemProgress.Layer);
                     // The shifted position is clamped to the same field bounds as Broad placement:
                     // x from -1150 to the right edge, y from -500 to 550.
-                    if (newPosition.X < -1150)
+                    if (newPosition.X < HogHelper.HogLeft)
                     {
-                        newPosition.X = -1150;
+                        newPosition.X = HogHelper.HogLeft;
                     }
                     if (newPosition.X > HogHelper.GetHogRight(StartSettings.RestrictionHogMode))
                     {
                         newPosition.X = HogHelper.GetHogRight(StartSettings.RestrictionHogMode);
                     }
-                    if (newPosition.Y < -500)
+                    if (newPosition.Y < HogHelper.HogBottom)
                     {
-                        newPosition.Y = -500;
+                        newPosition.Y = HogHelper.HogBottom;
                     }
-                    if (newPosition.Y > 550)
+                    if (newPosition.Y > HogHelper.HogTop)
                     {
-                        newPosition.Y = 550;
+                        newPosition.Y = HogHelper.HogTop;
                     }
 
                     // The z value from GetItemPosition is replaced by the item's own z, so the
@@ -1483,8 +1483,8 @@ namespace GameLogic
             // The item keeps the position as tapped, before the clamping below; only the effect
             // target is clamped to the field.
             itemProgress.Position = position;
-            Helper.LimitDownUp(ref position.x, -1150, HogHelper.GetHogRight(StartSettings.RestrictionHogMode));
-            Helper.LimitDownUp(ref position.y, -500, 550);
+            Helper.LimitDownUp(ref position.x, HogHelper.HogLeft, HogHelper.GetHogRight(StartSettings.RestrictionHogMode));
+            Helper.LimitDownUp(ref position.y, HogHelper.HogBottom, HogHelper.HogTop);
             moveResult.Add(new BurstBubbleFxProcess(itemProgress, HogHelper.GetItemPosition(position, itemProgress.Layer)));
         }
     }

@@ -60,7 +60,7 @@ namespace GameLogic
 		{
 			// Each episode counts for seven sublevels, so e.g. episode internal index 2, sublevel
 			// 3 gives 17.
-			return (SetInfoHelper.EpisodeSet.GetInternalIndex(SetInfoHelper.GetEpisodeIndex(levelIndex)) * 7) + SetInfoHelper.SublevelSet.GetInternalIndex(SetInfoHelper.GetSublevelIndex(levelIndex));
+			return (SetInfoHelper.EpisodeSet.GetInternalIndex(SetInfoHelper.GetEpisodeIndex(levelIndex)) * SetInfoHelper.SublevelSet.Count) + SetInfoHelper.SublevelSet.GetInternalIndex(SetInfoHelper.GetSublevelIndex(levelIndex));
 		}
 
 		public struct ModeStruct

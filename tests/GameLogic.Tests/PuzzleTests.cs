@@ -30,7 +30,7 @@ namespace GameLogic.Tests
 				"A picture? I will find the pieces first! /Right",
 				"Then let us start. /Left",
 			}, lines);
-			Assert.True(stateMachine.StateMachineData.ProfileManager.IsSublevelCompleted(new Index2<LevelSet>(1, 7)));
+			Assert.True(stateMachine.StateMachineData.ProfileManager.IsSublevelCompleted(SetInfoHelper.GetLevelIndex(new Index1<EpisodeSet>(1), GameplayHelper.PuzzleIndex)));
 
 			Run(stateMachine, 30);
 			var prize = GameObject.Find("puzzle_01").GetComponent<SpriteRenderer>();
@@ -46,7 +46,7 @@ namespace GameLogic.Tests
 		public void StoreShowsOnlyEarnedPrizesWithItsLineAndGoesBackToTheMainMenu()
 		{
 			var stateMachine = StartAtMainMenu();
-			stateMachine.StateMachineData.ProfileManager.CompleteSublevel(new Index2<LevelSet>(2, 7), default(ScoreInfo), true, 0, false);
+			stateMachine.StateMachineData.ProfileManager.CompleteSublevel(SetInfoHelper.GetLevelIndex(new Index1<EpisodeSet>(2), GameplayHelper.PuzzleIndex), default(ScoreInfo), true, 0, false);
 			stateMachine.SetStoreState(false);
 			RunUntil(stateMachine, "storeState");
 			Run(stateMachine, 30);
@@ -103,7 +103,7 @@ namespace GameLogic.Tests
 			RunUntil(stateMachine, "puzzleState");
 			Run(stateMachine, 2);
 			Assert.Equal("Another picture! Let us put it together.", Text("DialogText"));
-			Assert.False(stateMachine.StateMachineData.ProfileManager.IsSublevelCompleted(new Index2<LevelSet>(2, 7)));
+			Assert.False(stateMachine.StateMachineData.ProfileManager.IsSublevelCompleted(SetInfoHelper.GetLevelIndex(new Index1<EpisodeSet>(2), GameplayHelper.PuzzleIndex)));
 		}
 
 		[Fact]

@@ -47,7 +47,7 @@ namespace GameLogic.Tests
 			var stateMachineData = new StateMachineData();
 			stateMachineData.AssetBundleManager.Init();
 			while (!stateMachineData.AssetBundleManager.Loaded)
-				stateMachineData.OnUpdate(1f / 30);
+				stateMachineData.OnUpdate(FrameLoop.FrameTime);
 			stateMachineData.InitData();
 			return stateMachineData;
 		}
