@@ -146,10 +146,10 @@ namespace GameLogic
         {
             ItemProgressRender renderItem = ItemProgressRenderList[index];
 
-            XVector3<HogCenterLinearSpace3> finalInitPosition = HogHelper.GetItemPosition(renderItem.ItemProgress.Position, renderItem.ItemProgress.Layer);
-            XVector3<HogCenterLinearSpace3> finalFinalPosition = HogHelper.GetItemPosition(renderItem.ItemProgress.Position * 3, renderItem.ItemProgress.Layer);
-            renderItem.Position = finalInitPosition;
-            renderItem.MoveTo(finalFinalPosition, 4.0f, Utils.Helper.Square);
+            XVector3<HogCenterLinearSpace3> homePosition = HogHelper.GetItemPosition(renderItem.ItemProgress.Position, renderItem.ItemProgress.Layer);
+            XVector3<HogCenterLinearSpace3> awayPosition = HogHelper.GetItemPosition(renderItem.ItemProgress.Position * 3, renderItem.ItemProgress.Layer);
+            renderItem.Position = homePosition;
+            renderItem.MoveTo(awayPosition, 4.0f, Utils.Helper.Square);
             renderItem.BurstBubble();
             renderItem.SetVisible(false, 2.0f, MoveableProcessType.FxProcess);
         }
@@ -160,10 +160,10 @@ namespace GameLogic
         {
             ItemProgressRender renderItem = ItemProgressRenderList[index];
 
-            XVector3<HogCenterLinearSpace3> finalInitPosition = HogHelper.GetItemPosition(renderItem.ItemProgress.Position, renderItem.ItemProgress.Layer);
-            XVector3<HogCenterLinearSpace3> finalFinalPosition = HogHelper.GetItemPosition(renderItem.ItemProgress.Position * 2, renderItem.ItemProgress.Layer);
-            renderItem.Position = finalFinalPosition;
-            renderItem.MoveTo(finalInitPosition, 4.0f, Utils.Helper.Slow);
+            XVector3<HogCenterLinearSpace3> homePosition = HogHelper.GetItemPosition(renderItem.ItemProgress.Position, renderItem.ItemProgress.Layer);
+            XVector3<HogCenterLinearSpace3> awayPosition = HogHelper.GetItemPosition(renderItem.ItemProgress.Position * 2, renderItem.ItemProgress.Layer);
+            renderItem.Position = awayPosition;
+            renderItem.MoveTo(homePosition, 4.0f, Utils.Helper.Slow);
 
             if (renderItem.ItemProgress.Visible)
             {
@@ -175,10 +175,10 @@ namespace GameLogic
         {
             // Backgrounds cycle over four files. Episode index 5 gives 5 % 4 = 1, so file suffix 2
             // is loaded. Value throws if there is no episode index.
-            int episodeIndex = SetInfoHelper.GetEpisodeIndex(Progress.StartSettings.LevelIndex).Value % 4;
+            int backgroundIndex = SetInfoHelper.GetEpisodeIndex(Progress.StartSettings.LevelIndex).Value % 4;
             
             {
-                Sprite sprite = AssetBundleManager.Load<Sprite>(AssetBundleManager.AssetType.BlueBackground, string.Format("00_blue_background_{0}", Helper.Digit2(episodeIndex + 1)));
+                Sprite sprite = AssetBundleManager.Load<Sprite>(AssetBundleManager.AssetType.BlueBackground, string.Format("00_blue_background_{0}", Helper.Digit2(backgroundIndex + 1)));
                 BlueBackground.SetSprite(sprite);
             }            
         }

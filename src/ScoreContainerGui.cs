@@ -39,8 +39,8 @@ namespace GameLogic
 		{
 			// Converts the world point to real screen pixels first, then maps it into virtual
 			// screen space, which is the space the popup positions use.
-			var localPosition = LinearSpaceHelper.GlobalToRealScreen(SceneHierarchy.Camera, position, new UnityEngine.Vector2(0f, 0f));
-			var logicPosition = LinearSpaceHelper.RealToVirtualMap.Map(localPosition);
+			var realPosition = LinearSpaceHelper.GlobalToRealScreen(SceneHierarchy.Camera, position, new UnityEngine.Vector2(0f, 0f));
+			var logicPosition = LinearSpaceHelper.RealToVirtualMap.Map(realPosition);
 
 			var scoreRecordGui = new ScoreRecordGui(score, timeBonus, this, logicPosition, Localizer, RenderHelper.CreateGameObject("HogGameplay/ScoreRecordGui"));
 			ScoreRecordGuiList.Add(scoreRecordGui);

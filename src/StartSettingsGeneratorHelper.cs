@@ -140,9 +140,9 @@ namespace GameLogic
 			};
 		}
 
-		public static HogStartSettings Generate(Index2<LevelSet> levelSet, int permutationIndex)
+		public static HogStartSettings Generate(Index2<LevelSet> levelIndex, int permutationSeed)
 		{
-			var modeStruct = GetModeStruct(levelSet, permutationIndex);
+			var modeStruct = GetModeStruct(levelIndex, permutationSeed);
 			return Generate(modeStruct);
 		}
 
