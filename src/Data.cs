@@ -120,9 +120,7 @@ namespace GameLogic
 
 		public HogStartSettings GetLevelStartSettings(Index2<LevelSet> levelIndex)
 		{
-			var settings = DataBaseHelper.GetLevelStartSettings(DataBase, GlobalSettings, levelIndex);
-
-			return settings;
+			return DataBaseHelper.GetLevelStartSettings(DataBase, GlobalSettings, levelIndex);
 		}
 	}
 }

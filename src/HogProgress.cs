@@ -333,8 +333,7 @@ namespace GameLogic
             // The check is 2D: z (layer depth) is ignored, so a radius of 200 on screen counts as
             // blocking.
             diff.z = 0;
-            var distance = diff.magnitude;
-            return distance < 200f;
+            return diff.magnitude < 200f;
         }
 
         private void HideNecessaryItem(Dictionary<ItemTemplate, List<ItemProgress>> dict)
@@ -707,7 +706,7 @@ namespace GameLogic
             return itemProgress.Visible &&
                    !SelectedItemList.Contains(itemProgress) &&
                    (itemProgress.ItemType == ItemType.Main || itemProgress.ItemType == ItemType.Waste)
-                   && !itemProgress.Bubble && !itemProgress.Picked && itemProgress.Visible;
+                   && !itemProgress.Bubble && !itemProgress.Picked;
         }
 
         private bool IsStar(ItemProgress newItemProgress)
@@ -1039,8 +1038,7 @@ namespace GameLogic
 
         private int GetScoreOnPick(int bonusLevel)
         {
-            var scoreOnPick = bonusLevel*100;
-            return scoreOnPick;
+            return bonusLevel*100;
         }
 
         private void CheckWasteItem(MoveResult moveResult)
@@ -1295,8 +1293,7 @@ namespace GameLogic
 
         public bool IsLose()
         {
-            var timeLeft = GetTimeLeft();
-            return timeLeft < 0;
+            return GetTimeLeft() < 0;
         }
 
         public bool IsGameplayCompleted()

@@ -133,8 +133,7 @@ namespace GameLogic {
     }
 
     public void SetColliderEnable(bool enable) {
-      Collider collider = GameObject.GetComponent<Collider>();
-      collider.enabled = enable;
+      GameObject.GetComponent<Collider>().enabled = enable;
     }
 
     public bool IsItem(GameObject go) {

@@ -431,9 +431,7 @@ namespace GameLogic
 			var total = GetTotalHogSublevel(levelIndex);
 			// Seeding with the sublevel number makes the pick repeatable for a given level.
 			var random = new Random(total);
-			var result = bananaModeIndexList.PeekRandom(random);
-
-			return result;
+			return bananaModeIndexList.PeekRandom(random);
 		}
 
 		public static List<int> GetUsedAtlasList(Index2<LevelSet> levelIndex)

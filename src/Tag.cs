@@ -30,16 +30,8 @@ namespace GameLogic
 
             foreach (XmlNodeResult itemNode in xmlNodeResult.GetList("Item"))
             {
-                string atlasName;
-                {
-                    var _xmlNodeResult = itemNode.Get("atlasName");
-                    atlasName = _xmlNodeResult.ValueString;
-                }
-                int itemIndex;
-                {
-                    var _xmlNodeResult = itemNode.Get("itemIndex");
-                    itemIndex = _xmlNodeResult.GetValueInt();
-                }
+                string atlasName = itemNode.Get("atlasName").ValueString;
+                int itemIndex = itemNode.Get("itemIndex").GetValueInt();
 
                 ItemPairList.Add(new ItemPair {AtlasName = atlasName, ItemIndex = itemIndex});
             }

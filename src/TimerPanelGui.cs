@@ -34,8 +34,7 @@ namespace GameLogic
             if (HogProgress.IsWin())
                 return;
 
-            var final = HogProgress.GetTimeLeft();
-            var total = (int)final;
+            var total = (int)HogProgress.GetTimeLeft();
             // Negative time left is shown as zero.
             Helper.LimitDown(ref total, 0);
 
