@@ -138,13 +138,13 @@ namespace GameLogic
 			AssetParamLanguage[type] = dictionary;
 			foreach (var language in UsedLanguageList)
 			{
-				var value = ConfigParam(param, language);
-				if (!Dictionary.ContainsKey(value))
+				var key = ConfigParam(param, language);
+				if (!Dictionary.ContainsKey(key))
 				{
-					throw new Exception($"There is no param {Helper.Envelope(value)}");
+					throw new Exception($"There is no param {Helper.Envelope(key)}");
 				}
 
-				dictionary[language] = Dictionary[value].FirstOrDefault();
+				dictionary[language] = Dictionary[key].FirstOrDefault();
 			}
 		}
 

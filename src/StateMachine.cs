@@ -493,14 +493,14 @@ namespace GameLogic
             
             // The panel goes under the scene canvas named Canvas, or MosaicCanvasPref when that
             // canvas is not in the scene.
-            GameObject MosaicCanvasPref = GameObject.Find("Canvas");
+            GameObject canvas = GameObject.Find("Canvas");
 
-            if (MosaicCanvasPref == null)
+            if (canvas == null)
             {
-                MosaicCanvasPref = GameObject.Find("MosaicCanvasPref");
+                canvas = GameObject.Find("MosaicCanvasPref");
             }
 
-            DialoguePanelGui = GameLogic.DialoguePanelGui.Create(this, MosaicCanvasPref);
+            DialoguePanelGui = GameLogic.DialoguePanelGui.Create(this, canvas);
             DialoguePanelGui.SetListener(onOk, onCancel);
             DialoguePanelGui.SetText(text);
         }
@@ -514,14 +514,14 @@ namespace GameLogic
         {
             if (MessagePanelGui != null) throw new Exception("MessagePanelGui already exist");
             
-            GameObject MosaicCanvasPref = GameObject.Find("Canvas");
+            GameObject canvas = GameObject.Find("Canvas");
 
-            if (MosaicCanvasPref == null)
+            if (canvas == null)
             {
-                MosaicCanvasPref = GameObject.Find("MosaicCanvasPref");
+                canvas = GameObject.Find("MosaicCanvasPref");
             }
 
-            MessagePanelGui = GameLogic.MessagePanelGui.Create(size, MosaicCanvasPref);
+            MessagePanelGui = GameLogic.MessagePanelGui.Create(size, canvas);
             MessagePanelGui.SetText(text);
             MessagePanelGui.SetOnCloseAction(onClose);
         }
@@ -544,14 +544,14 @@ namespace GameLogic
         {
             if (TooltipPanelGui == null)
             {
-                GameObject mosaicCanvasPref = GameObject.Find("Canvas");
+                GameObject canvas = GameObject.Find("Canvas");
 
-                if (mosaicCanvasPref == null)
+                if (canvas == null)
                 {
-                    mosaicCanvasPref = GameObject.Find("MosaicCanvasPref");
+                    canvas = GameObject.Find("MosaicCanvasPref");
                 }
 
-                TooltipPanelGui = GameLogic.TooltipPanelGui.Create(mosaicCanvasPref);
+                TooltipPanelGui = GameLogic.TooltipPanelGui.Create(canvas);
             }
 
             TooltipPanelGui.Show(text, position);
