@@ -76,8 +76,7 @@ namespace GameLogic
 		{
 			if (ShowStateMenu && CheatEnabled)
 			{
-				var exit = state.OnCheatGui();
-				if (exit)
+				if (state.OnCheatGui())
 				{
 					ShowStateMenu = false;
 				}
@@ -95,8 +94,7 @@ namespace GameLogic
 		private static Texture2D SaveScreenshotToFile(string fileName)
 		{
 			var tex = Screenshot();
-			var bytes = tex.EncodeToPNG();
-			File.WriteAllBytes(fileName, bytes);
+			File.WriteAllBytes(fileName, tex.EncodeToPNG());
 
 			return tex;
 		}
